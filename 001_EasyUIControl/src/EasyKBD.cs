@@ -1,0 +1,142 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Interop;
+
+namespace EasyUIControl
+{
+    /// <summary>
+    /// Each method sends a key-down (flag 0) and then a key-up (0x2, KEYEVENTF_KEYUP) for one
+    /// virtual key, so the key is never left held. The input goes to whichever window has focus.
+    /// </summary>
+    public sealed class EasyKBD
+    {
+        [DllImport("user32.dll")]
+        static extern UInt32 keybd_event(byte bVk, byte bScan, Int32 dwFlags, Int32 dwExtraInfo);
+
+        /// Play 또는 Pause 동작 실행 ... 
+        static public void PenKey_PlayPause()
+        {
+            keybd_event(0xB3, 0, 0x0, 0);    // MediaPlayPause
+            keybd_event(0xB3, 0, 0x2, 0);    // MediaPlayPause
+        }
+
+        /// Stop 동작 실행 .... 
+        static public void PenKey_Stop()
+        {
+            keybd_event(0xB2, 0, 0x0, 0);    // MediaStop
+            keybd_event(0xB2, 0, 0x2, 0);    // MediaStop
+        }
+
+        /// Page UP 동작 실행
+        static public void PenKey_PageUp()
+        {
+            keybd_event(33, 0, 0x0, 0);    // VK_PUP
+            keybd_event(33, 0, 0x2, 0);    // VK_PUP
+        }
+
+        /// Page down 동작 실행
+        static public void PenKey_PageDown()
+        {
+            keybd_event(34, 0, 0x0, 0);    // VK_PDOWN
+            keybd_event(34, 0, 0x2, 0);    // VK_PDOWN
+        }
+
+        /// Home 동작 실행
+        static public void PenKey_Home()
+        {
+            keybd_event(36, 0, 0x0, 0);    // VK_HOME
+            keybd_event(36, 0, 0x2, 0);    // VK_HOME
+        }
+
+        /// End 동작 실행
+        static public void PenKey_End()
+        {
+            keybd_event(35, 0, 0x0, 0);    // VK_END
+            keybd_event(35, 0, 0x2, 0);    // VK_END
+        }
+
+        /// Pause Key 동작 실행
+        static public void PenKey_PauseKey()
+        {
+            keybd_event(0x13, 0, 0x0, 0);    // VK_PAUSE
+            keybd_event(0x13, 0, 0x2, 0);    // VK_PAUSE
+        }
+
+        /// Mouse Right Button Click
+        static public void PenKey_MouseRightButton()
+        {
+            keybd_event(0x02, 0, 0x0, 0);
+            keybd_event(0x02, 0, 0x2, 0);
+        }
+
+        /// Volume Up
+        static public void PenKey_VolumeUp()
+        {
+            keybd_event(0xAF, 0, 0x0, 0);
+            keybd_event(0xAF, 0, 0x2, 0);
+        }
+
+        /// Volume Down
+        static public void PenKey_VolumeDown()
+        {
+            keybd_event(0xAE, 0, 0x0, 0);
+            keybd_event(0xAE, 0, 0x2, 0);
+        }
+
+        /// DEL Down
+        static public void PenKey_Delete()
+        {
+            keybd_event(0x2E, 0, 0x0, 0);
+            keybd_event(0x2E, 0, 0x2, 0);
+        }
+
+        /// Close Windows Media Player
+        static public void PenKey_CloseWMPlayer()
+        {
+            // Kills every process named wmplayer without waiting for it to exit. Any exception
+            // ends the loop and is swallowed, so later processes may keep running and the caller
+            // gets no signal.
+            try
+            {
+                System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcessesByName("wmplayer");
+
+                if (procs.Length > 0)
+                {
+                    for (int i = 0; i < procs.Length; i++)
+                    {
+                        System.Diagnostics.Process process = procs[i];
+                        process.Kill();
+                        process.Dispose();
+                        process.Close();
+                    }
+                }
+            }
+            catch
+            { }
+        }
+
+        /// Close Internet Explorer
+        static public void PenKey_CloseInternetExplorer()
+        {
+            // Same as above for iexplore, walking the array from the last entry to the first.
+            try
+            {
+                System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcessesByName("iexplore");
+
+                if (procs.Length > 0)
+                {
+                    for (int i = procs.Length - 1; i >= 0; i--)
+                    {
+                        System.Diagnostics.Process process = procs[i];
+                        process.Kill();
+                        process.Dispose();
+                        process.Close();
+                    }
+                }
+            }
+            catch
+            { }
+        }
+    }
+}

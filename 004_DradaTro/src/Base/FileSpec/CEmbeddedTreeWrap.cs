@@ -1,0 +1,42 @@
+#pragma warning disable 1591
+
+namespace DradaTro.Base.FileSpec
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using HandiPDFCore.Base.FileSpec;
+    using DradaTro;
+
+    public partial class CEmbeddedTreeWrap : IDisposable
+    {
+        internal unsafe CEmbeddedFileTree* m_pNativeObj;
+
+        #region IDisposable member
+        /// <summary>
+        /// Either flag value ends in dgc, so dgc must cope with being called from a finalizer
+        /// thread.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
+        {
+            if (managedObject)
+            {
+                dgb();
+                return;
+            }
+            dgc();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void dgb()
+        {
+            dgc();
+        }
+        #endregion
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,43 @@
+#pragma warning disable 1591
+
+namespace DradaTro.Base.FileSpec
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using HandiPDFCore.Base.FileSpec;
+    using HandiPDFCore.Base.DataFormat;
+    using HandiPDFCore.Base.DataType;
+
+    public partial class CFileSpecWrap : IDisposable
+    {
+        internal unsafe CFileSpec* m_pNativeObj;
+
+        #region IDisposable member
+        /// <summary>
+        /// managedObject only picks the route: true goes through dfz, false calls dga directly, and
+        /// dfz itself just calls dga.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
+        {
+            if (managedObject)
+            {
+                dfz();
+                return;
+            }
+            dga();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void dfz()
+        {
+            dga();
+        }
+        #endregion
+    }
+}
+#pragma warning restore 1591

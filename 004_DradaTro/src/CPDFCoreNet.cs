@@ -1,0 +1,77 @@
+using System;
+
+using WeltaNo;
+using TellevikPDFCore;
+using System.IO;
+
+namespace DradaTro
+{
+    public class CPDFCoreNet 
+    {
+        unsafe public static void InitializeEnvironment()
+        {
+            try
+            {
+                // A new id is made only while none is held; otherwise the existing one is kept.
+                if (Module1.gb == null)
+                {
+                    string guid;
+
+                    guid = Guid.NewGuid().ToString();
+                    if ( guid != null )
+                    {
+                        // One byte beyond the text length, e.g. 37 bytes for a 36-character GUID.
+                        Module1.gb = (sbyte*)Module1.malloc((uint)(guid.Length + 1));
+                        Module1.aar(Module1.gb, guid);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }	
+
+            // Runs even if creating the id failed, because errors above are swallowed.
+            Module1.amo();
+        }
+
+        unsafe public static void FinalizeEnvironment()
+        {
+            // The engine stops before its working folder is deleted.
+            Module1.amw();
+            
+            try
+            {
+                if ( Module1.gb != null )
+                {
+                    string tempPath;
+                    DirectoryInfo enginePath;
+                    string enginePathName;
+			
+                    // Copy the id into a string before its buffer is freed.
+                    tempPath = Module1.aas(Module1.gb);
+				
+                    if ( Module1.gb != null )
+                    {
+                        Module1.free((void*)Module1.gb);
+                        // Cleared so a later InitializeEnvironment call creates a fresh id.
+                        Module1.gb = (sbyte*)0;
+                    }
+                    
+                    // Deletes the session folder under Documents with everything inside it.
+                    enginePathName = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + "TellevikPDF\\Engine\\" + tempPath;
+                    if ( Directory.Exists(enginePathName) )
+                    {	
+                        enginePath = new DirectoryInfo(enginePathName);
+                        if ( enginePath != null )
+                        {
+                            enginePath.Delete(true);
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,68 @@
+#pragma warning disable 1591
+
+namespace DradaTro
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using HandiPDFCore;
+    using HandiPDFCore.Base.DataType;
+    using File = System.IO.File;
+
+    public class CPDFPageLabelWrap : IDisposable
+    {
+        internal unsafe HandiPDFCore.CPDFPageLabel* m_nativeObj;
+        internal Boolean m_bMustFree;
+        internal unsafe CPDFPageLabelWrap(HandiPDFCore.CPDFPageLabel* nativeObj)
+        {
+            // Starts non-owning: dhe frees the native label only once m_bMustFree has been set to
+            // true.
+            m_bMustFree = false;
+            m_nativeObj = nativeObj;
+        }
+        #region IDisposable member
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
+        {
+            // Both paths call dhe, which touches no other managed object, so it is fit for the
+            // finalizer path.
+            if (managedObject)
+            {
+                dhe();
+                return;
+            }
+            dhe();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private unsafe void dhe()
+        {
+            if (m_bMustFree)
+            {
+                HandiPDFCore.CPDFPageLabel* tmpptr;
+                HandiPDFCore.CPDFPageLabel* _tmpPointer = m_nativeObj;
+                if (_tmpPointer != null)
+                {
+                    tmpptr = _tmpPointer;
+                    // The CTString at byte offset 4 is released before the block is deleted, as it
+                    // cannot be reached afterwards.
+                    HandiPDFCore.Module1.adv((CTString*)((byte*)tmpptr + 4));
+                    HandiPDFCore.Module1.delete((void*)tmpptr, 28);
+                    // Clearing the pointer makes a second dispose a no-op.
+                    m_nativeObj = null;
+                }
+            }
+            GC.KeepAlive(this);
+        }
+
+        private void dhf()
+        {
+            dhe();
+        }
+        #endregion
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,20 @@
+using TellevikPDFCore.Graphics.ColorSpace;
+
+using WeltaNo;
+
+
+namespace DradaTro.Graphics.ColorSpace
+{
+    public class CTilingPatternSpaceWrap : CColorSpaceWrap
+    {
+        #region 构造和析构
+        /// <summary>
+        /// Takes a base color space pointer and passes it on unchanged.
+        /// </summary>
+        unsafe internal CTilingPatternSpaceWrap(CBaseColorSpace* nativeObj)
+            : base(nativeObj)
+        {
+        }
+        #endregion	//构造和析构
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using CalveDorCore.Graphics.Font.CMap;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+namespace DradaTro.Graphics.Font
+{
+    public partial class CCID2GIDMapWrap : IDisposable
+    {
+        internal unsafe CCID2GIDMap* m_nativeObj;
+
+        /// <summary>
+        /// An explicit Dispose runs the managed step; with disposing false only the native step
+        /// runs.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                UnitTestManaged();
+            }
+            else
+            {
+                UnitTestNative();
+            }
+        }
+
+        /// <summary>
+        /// Cleanup is already done, so finalization is suppressed.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using CalveDorCore.Graphics.Font.CMap;
+using System.Runtime.InteropServices;
+
+namespace DradaTro.Graphics.Font
+{
+    public partial class CCIDSystemInfoWrap : IDisposable
+    {
+        internal unsafe CCIDSystemInfo* m_nativeObj;
+
+        /// <summary>
+        /// Chains into the native step, so the managed path is a superset of the native one.
+        /// </summary>
+        private void UnitTestManaged()
+        {
+            UnitTestNative();
+        }
+
+        /// <summary>
+        /// Finalizer-style calls (disposing false) run only the native step.
+        /// </summary>
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                UnitTestManaged();
+            }
+            else
+            {
+                UnitTestNative();
+            }
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using CalveDorCore.Graphics.Font;
+using System.Runtime.InteropServices;
+
+namespace DradaTro.Graphics.Font
+{
+    public partial class CFontDescriptorWrap : IDisposable
+    {
+        internal unsafe CFontDescriptor* m_nativeObj;
+
+        /// <summary>
+        /// Runs the native step as well, so an explicit Dispose releases both sides.
+        /// </summary>
+        private void UnitTestManaged()
+        {
+            UnitTestNative();
+        }
+
+        /// <summary>
+        /// With disposing false only the native step runs, and no managed members are used.
+        /// </summary>
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                UnitTestManaged();
+            }
+            else
+            {
+                UnitTestNative();
+            }
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.InteropServices;
+using CalveDorCore.Graphics.OCG;
+
+namespace DradaTro.Graphics.OCG
+{
+    public partial class COCGApplicationUsageWrap : IDisposable
+    {
+        internal unsafe COCGApplicationUsage* m_nativeObj;
+
+        private void UnitTestManaged()
+        {
+            UnitTestNative();
+        }
+
+        /// <summary>
+        /// Both branches run only the native step, whatever the value of disposing.
+        /// </summary>
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                UnitTestNative();
+            }
+            else
+            {
+                UnitTestNative();
+            }
+        }
+        /// <summary>
+        /// Cleanup is already done, so finalization is suppressed.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.InteropServices;
+using CalveDorCore.Graphics.OCG;
+
+namespace DradaTro.Graphics.OCG
+{
+    public unsafe partial class COCGArrayWrap : IDisposable
+    {
+        internal unsafe COCGArray* m_nativeObj;
+
+        /// <summary>
+        /// Chains into the native step, so an explicit Dispose covers both.
+        /// </summary>
+        private void UnitTestManaged()
+        {
+            UnitTestNative();
+        }
+
+        /// <summary>
+        /// With disposing false only the native step runs.
+        /// </summary>
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                UnitTestManaged();
+            }
+            else
+            {
+                UnitTestNative();
+            }
+        }
+        /// <summary>
+        /// Cleanup is already done, so finalization is suppressed.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,38 @@
+#pragma warning disable 1591
+
+namespace DradaTro.Graphics.OCG
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using HandiPDFCore.Graphics.OCG;
+
+    public partial class COCGExportWrap : IDisposable
+    {
+        internal unsafe COCGExport* m_nativeObj;
+
+        #region IDisposable member
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
+        {
+            if (managedObject)
+            {
+                dgm();
+                return;
+            }
+            // Reached only when managedObject is false; the true branch returns after dgm.
+            dgl();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void dgm()
+        {
+            dgl();
+        }
+        #endregion
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,41 @@
+#pragma warning disable 1591
+
+namespace DradaTro.Graphics.OCG
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using HandiPDFCore.Graphics.OCG;
+
+    public partial class COCGPageElementWrap : IDisposable
+    {
+        internal unsafe COCGPageElement* m_nativeObj;
+
+        #region IDisposable member
+        /// <summary>
+        /// Both branches end in dgt, the explicit one by way of dgu, so dgt sees the same state
+        /// either way.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
+        {
+            if (managedObject)
+            {
+                dgu();
+                return;
+            }
+            dgt();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void dgu()
+        {
+            dgt();
+        }
+        #endregion
+    }
+}
+#pragma warning restore 1591

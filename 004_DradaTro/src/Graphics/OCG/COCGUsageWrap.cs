@@ -1,0 +1,40 @@
+#pragma warning disable 1591
+
+namespace DradaTro.Graphics.OCG
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using HandiPDFCore.Graphics.OCG;
+
+    public partial class COCGUsageWrap : IDisposable
+    {
+        internal unsafe COCGUsage* m_nativeObj;
+
+        #region IDisposable member
+        /// <summary>
+        /// Both branches end in dgv; the flag only decides whether dgw is passed through first.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
+        {
+            if (managedObject)
+            {
+                dgw();
+                return;
+            }
+            dgv();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void dgw()
+        {
+            dgv();
+        }
+        #endregion
+    }
+}
+#pragma warning restore 1591

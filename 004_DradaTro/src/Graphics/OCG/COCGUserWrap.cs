@@ -1,0 +1,38 @@
+#pragma warning disable 1591
+
+namespace DradaTro.Graphics.OCG
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using HandiPDFCore.Graphics.OCG;
+
+    public partial class COCGUserWrap : IDisposable
+    {
+        internal unsafe COCGUser* m_nativeObj;
+
+        #region IDisposable member
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
+        {
+            if (managedObject)
+            {
+                dgs();
+                return;
+            }
+            // Reached only when managedObject is false; the true branch returns after dgs.
+            dgr();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void dgs()
+        {
+            dgr();
+        }
+        #endregion
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,38 @@
+#pragma warning disable 1591
+
+namespace DradaTro.Graphics.OCG
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using HandiPDFCore.Graphics.OCG;
+
+    public partial class COCGZoomWrap : IDisposable
+    {
+        internal unsafe COCGZoom* m_nativeObj;
+
+        #region IDisposable member
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
+        {
+            if (managedObject)
+            {
+                dgo();
+                return;
+            }
+            // Reached only when managedObject is false; the true branch returns after dgo.
+            dgn();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void dgo()
+        {
+            dgn();
+        }
+        #endregion
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,38 @@
+using System;
+using TellevikPDFCore;
+using TellevikPDFCore.Interactive.AcroForm;
+using DradaTro.Base;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace DradaTro.Interactive.AcroForm
+{
+	//Native:TellevikPDFCore.Interactive.AcroForm.COptTitleArray
+	public partial class COptTitleArrayWrap : IDisposable
+	{
+		internal unsafe COptTitleArray* m_nativeObj;
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				this.DisposeManaged();
+			}
+			else
+			{
+				this.ReleaseResources();
+			}
+		}
+
+		/// <summary>
+		/// Suppresses finalization once resources are released.
+		/// </summary>
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+	}
+}

@@ -1,0 +1,18 @@
+namespace DradaTro.Interactive.AcroForm
+{
+	/// <summary>
+	/// Runs from ultra-condensed at 0 to ultra-expanded at 8, with normal at 4.
+	/// </summary>
+	public enum ETTextFontStrechWrap
+	{
+		ET_TEXTFONT_STRECH_ULTRA_CONDENSED,
+		ET_TEXTFONT_STRECH_EXTRA_CONDENSED,
+		ET_TEXTFONT_STRECH_CONDENSED,
+		ET_TEXTFONT_STRECH_SEMI_CONDENSED,
+		ET_TEXTFONT_STRECH_NORAML,
+		ET_TEXTFONT_STRECH_SEMI_EXPANDED,
+		ET_TEXTFONT_STRECH_EXPANDED,
+		ET_TEXTFONT_STRECH_EXTRA_EXPANDED,
+		ET_TEXTFONT_STRECH_ULTRA_EXPANDED
+	}
+}

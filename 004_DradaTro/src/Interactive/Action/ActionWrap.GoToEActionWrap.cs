@@ -1,0 +1,18 @@
+using System;
+using TellevikPDFCore.Interactive.Action;
+
+namespace DradaTro.Interactive.Action
+{
+    /// <summary>
+    /// Wrapper for a native embedded go-to action. Adds nothing to CActionWrap.
+    /// </summary>
+    public unsafe class CGotoEActionWrap : CActionWrap
+    {
+        /// <summary>
+        /// The pointer is upcast to CAction, so the native type must derive from it.
+        /// </summary>
+        internal unsafe CGotoEActionWrap(CGotoEAction* p_pAction) : base((CAction*)p_pAction)
+        {
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using TellevikPDFCore.Interactive.Action;
+
+namespace DradaTro.Interactive.Action
+{
+    /// <summary>
+    /// Wrapper for a native transition action. Adds nothing to CActionWrap.
+    /// </summary>
+    public unsafe class CTransActionWrap : CActionWrap
+    {
+        /// <summary>
+        /// The pointer is upcast to CAction, so the native type must derive from it.
+        /// </summary>
+        internal unsafe CTransActionWrap(CTransAction* p_pAction) : base((CAction*)p_pAction)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using TellevikPDFCore.Interactive.Action;
+
+namespace DradaTro.Interactive.Action
+{
+    /// <summary>
+    /// Wrapper for a native URI action. Adds nothing to CActionWrap.
+    /// </summary>
+    public unsafe class CURIActionWrap : CActionWrap
+    {
+        /// <summary>
+        /// The pointer is upcast to CAction, so the native type must derive from it.
+        /// </summary>
+        internal unsafe CURIActionWrap(CURIAction* p_pAction) : base((CAction*)p_pAction)
+        {
+
+        }
+    }
+}

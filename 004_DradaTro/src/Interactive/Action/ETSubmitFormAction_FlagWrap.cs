@@ -1,0 +1,23 @@
+namespace DradaTro.Interactive.Action
+{
+    /// <summary>
+    /// Members take implicit values 0 through 12 in declaration order, so inserting or reordering a
+    /// member shifts every later value.
+    /// </summary>
+    public enum ETSubmitFormAction_FlagWrap : int
+    {
+        ET_SUBMITFORMACTION_FLAG_INCLUDE,
+        ET_SUBMITFORMACTION_FLAG_INCLUDENOVALUEFIELDS,
+        ET_SUBMITFORMACTION_FLAG_EXPORTFORMAT,
+        ET_SUBMITFORMACTION_FLAG_GET,
+        ET_SUBMITFORMACTION_FLAG_SUBMITCOORDINATES,
+        ET_SUBMITFORMACTION_FLAG_XFDF,
+        ET_SUBMITFORMACTION_FLAG_INCLUDEAPPENDSAVES,
+        ET_SUBMITFORMACTION_FLAG_INCLUDEANNOTATIONS,
+        ET_SUBMITFORMACTION_FLAG_SUBMITPDF,
+        ET_SUBMITFORMACTION_FLAG_CANONICALFORMAT,
+        ET_SUBMITFORMACTION_FLAG_EXCLNONUSERANNOTS,
+        ET_SUBMITFORMACTION_FLAG_EXCLFKEY,
+        ET_SUBMITFORMACTION_FLAG_EMBEDFORM,
+    }
+}

@@ -1,0 +1,21 @@
+using TellevikPDFCore.Interactive.Annotation;
+using WeltaNo;
+
+
+namespace DradaTro.Interactive.Annotation
+{
+    /// <summary>
+    /// Base for form fields; the pointer reaches the annotation wrapper unchanged.
+    /// </summary>
+    public class CWidgetAnnotationWrap : CAnnotationWrap
+    {
+        unsafe internal CWidgetAnnotationWrap(CAnnotation* nativeObj)
+            : base(nativeObj)
+        {
+        }
+
+        protected CWidgetAnnotationWrap()
+        {
+        }
+    }
+}

@@ -1,0 +1,43 @@
+#pragma warning disable 1591
+
+namespace DradaTro.Interactive
+{
+	namespace Multimedia
+	{
+		public partial class CMediaClipWrap : global::System.IDisposable
+		{
+			unsafe internal CalveDorCore.Interactive.Multimedia.CMediaClip* m_pNativeObj;
+			private void DisposeCore()
+			{
+				this.dnw();
+			}
+			/// <summary>
+			/// Both branches call dnw directly, so the result is the same whether disposing is true
+			/// or false.
+			/// </summary>
+			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			{
+				if (A_0)
+				{
+					this.dnw();
+				}
+				else
+				{
+					this.dnw();
+				}
+			}
+			/// <summary>
+			/// Suppression comes after cleanup, so a throw from dnw leaves finalization registered.
+			/// </summary>
+			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
+			public void Dispose()
+			{
+				this.Dispose(true);
+				global::System.GC.SuppressFinalize(this);
+			}
+		}
+	}
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,35 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using HandiPDFCore.Interactive.Multimedia;
+
+namespace DradaTro.Interactive.Multimedia;
+
+public partial class CRenditionTreeWrap : IDisposable
+{
+	internal unsafe CRenditionTree* m_pNativeObj;
+
+	private unsafe void Destruct()
+	{
+		Release();
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			Release();
+			return;
+		}
+		Release();
+	}
+
+	public void Dispose()
+	{
+		Dispose(disposing: true);
+		// Native resources are already released here, so the finalizer is skipped to avoid
+		// releasing them twice.
+		GC.SuppressFinalize(this);
+	}
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.InteropServices;
+using CalveDorCore.Interactive.RichMedia;
+using CalveDorCore.Base.DataType;
+using DradaTro.Base.DataType;
+using DradaTro.Graphics.PDFStream.FilterWarpper.Declaration;
+
+namespace DradaTro.Interactive.RichMedia
+{
+    public unsafe partial class CRichMediaParamsWrap : IDisposable
+    {
+        internal unsafe CRichMediaParams* m_pNativeObj;
+
+        /// <summary>
+        /// Chains into the native step, so an explicit Dispose covers both.
+        /// </summary>
+        private void UnitTestManaged()
+        {
+            UnitTestNative();
+        }
+
+        /// <summary>
+        /// With disposing false only the native step runs, and no managed members are used.
+        /// </summary>
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                UnitTestManaged();
+            }
+            else
+            {
+                UnitTestNative();
+            }
+        }
+        /// <summary>
+        /// Cleanup is already done, so finalization is suppressed.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using TellevikPDFCore;
+using TellevikPDFCore.Interactive.ThreeD;
+using TellevikPDFCore.Plugins;
+using DradaTro.Base;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace DradaTro.Interactive.ThreeD
+{
+	//Native:TellevikPDFCore.Interactive.ThreeD.C3DMarkup
+	public partial class C3DMarkupWrap : IDisposable
+	{
+		internal unsafe C3DMarkup* m_pNativeObj;
+
+		private void DisposeManaged()
+		{
+			this.ReleaseResources();
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				this.ReleaseResources();
+			}
+			else
+			{
+				this.ReleaseResources();
+			}
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+	}
+}

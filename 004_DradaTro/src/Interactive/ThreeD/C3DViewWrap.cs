@@ -1,0 +1,46 @@
+using System;
+using DradaTro.Base.Point;
+using System.Runtime.InteropServices;
+using DradaTro.Base.Object;
+using CalveDorCore.Interactive.ThreeD;
+using DradaTro.Graphics.Matrix;
+
+namespace DradaTro.Interactive.ThreeD
+{
+    public partial class C3DViewWrap : IDisposable
+    {
+        internal unsafe C3DView* m_pNativeObj;
+
+        /// <summary>
+        /// Chains into the native step, so an explicit Dispose covers both.
+        /// </summary>
+        private void UnitTestManaged()
+        {
+            UnitTestNative();
+        }
+
+        /// <summary>
+        /// With disposing false only the native step runs.
+        /// </summary>
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                UnitTestManaged();
+            }
+            else
+            {
+                UnitTestNative();
+            }
+        }
+        /// <summary>
+        /// Cleanup is already done, so finalization is suppressed.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

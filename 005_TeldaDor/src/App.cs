@@ -1,0 +1,36 @@
+using System.Windows;
+using System.Windows.Resources;
+
+using System.Net.Sockets;
+using System.Windows.Threading;
+
+using TeldaDor;
+
+namespace TeldaDor
+{
+    /**
+     * Interaction logic for App.xaml
+     */
+    public partial class App : Application
+    {
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+            MainWindow i;
+            i = new MainWindow();
+
+            // Only the first argument is used, as a file path handed to the window before it is
+            // shown. Any further arguments are ignored.
+            if(e.Args.Length == 0)
+            {
+                i.Show();
+            }
+            else
+            {
+                string strFilePath = e.Args[0].ToString();
+                i.SetCmdFilePath(strFilePath);
+                i.Show();
+            }
+        }
+    }
+}

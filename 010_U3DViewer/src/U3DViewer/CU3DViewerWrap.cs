@@ -1,0 +1,206 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace U3DViewer;
+
+public unsafe partial class CU3DViewerWrap : IDisposable
+{
+	/// <summary>
+	/// Returns false without a viewer or when the file name cannot be converted; otherwise true
+	/// only when the exporter returns 0.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	public bool StartExport(string strOutFileName, int nSaveFormat, int nWriteMode)
+	{
+		if (m_nativeObject == null)
+		{
+			return false;
+		}
+		char* ptr = Module1.avm(strOutFileName);
+		if (ptr == null)
+		{
+			return false;
+		}
+		int num = 0;
+		// Mode 0 exports PRC and mode 1 exports U3D; the exporter is created once and cached in
+		// m_pcsExporter until StopExport.
+		switch (m_nLoadMode)
+		{
+		case 0:
+		{
+			CKExportPRC* exporter = (CKExportPRC*)m_pcsExporter;
+			if (exporter == null)
+			{
+				void* obj = Module1.@new(6284u);
+				bool flag = false;
+				// The flag stays false only if the constructor throws, and finally then frees the
+				// raw 6284-byte block.
+				try
+				{
+					if (obj != null)
+					{
+						exporter = Module1.agl((CKExportPRC*)obj);
+						flag = true;
+					}
+					else
+					{
+						exporter = null;
+						flag = true;
+					}
+				}
+				finally
+				{
+					if (!flag)
+					{
+						Module1.delete(obj, 6284u);
+					}
+				}
+				m_pcsExporter = exporter;
+			}
+			// Models registered through RegisterExportModelByID reach the exporter through
+			// m_pcsExportParam.
+			num = Module1.ago(exporter, m_nativeObject, m_pcsExportParam, ptr, nSaveFormat, nWriteMode);
+			break;
+		}
+		case 1:
+		{
+			CKExportU3D* exporter = (CKExportU3D*)m_pcsExporter;
+			if (exporter == null)
+			{
+				void* obj = Module1.@new(6284u);
+				bool flag = false;
+				try
+				{
+					if (obj != null)
+					{
+						exporter = Module1.asf((CKExportU3D*)obj);
+						flag = true;
+					}
+					else
+					{
+						exporter = null;
+						flag = true;
+					}
+				}
+				finally
+				{
+					if (!flag)
+					{
+						Module1.delete(obj, 6284u);
+					}
+				}
+				m_pcsExporter = exporter;
+			}
+			num = Module1.ash(exporter, m_nativeObject, m_pcsExportParam, ptr, nSaveFormat, nWriteMode);
+			break;
+		}
+		}
+		Module1.free(ptr);
+		return num == 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public bool StopExport()
+	{
+		// The cached exporter is cast by m_nLoadMode, so the mode must not change while an
+		// exporter exists.
+		void* ptr = m_pcsExporter;
+		if (ptr != null)
+		{
+			if (m_nLoadMode == 0)
+			{
+				CKExportPRC* ptr2 = (CKExportPRC*)ptr;
+				Module1.agq(ptr2);
+				if (ptr2 != null)
+				{
+					Module1.agm(ptr2);
+					Module1.delete(ptr2, 6284u);
+				}
+				m_pcsExporter = null;
+			}
+			else
+			{
+				CKExportU3D* ptr3 = (CKExportU3D*)ptr;
+				Module1.asi(ptr3);
+				if (ptr3 != null)
+				{
+					Module1.asg(ptr3);
+					Module1.delete(ptr3, 6284u);
+				}
+				m_pcsExporter = null;
+			}
+			// The parameter list goes with the exporter, so models must be registered again before
+			// the next export.
+			void* ptr4 = m_pcsExportParam;
+			if (ptr4 != null)
+			{
+				CKExportParam* ptr5 = (CKExportParam*)ptr4;
+				Module1.yk(ptr5);
+				Module1.delete(ptr5, 28u);
+				m_pcsExportParam = null;
+			}
+		}
+		return true;
+	}
+
+	public int GetExportPercent()
+	{
+		// Reports 0 when no export has been started or after StopExport.
+		void* ptr = m_pcsExporter;
+		if (ptr != null)
+		{
+			if (m_nLoadMode == 0)
+			{
+				return Module1.agr((CKExportPRC*)ptr);
+			}
+			return Module1.asj((CKExportU3D*)ptr);
+		}
+		return 0;
+	}
+
+	public int GetExportLastCode()
+	{
+		void* ptr = m_pcsExporter;
+		if (ptr != null)
+		{
+			if (m_nLoadMode == 0)
+			{
+				return Module1.agt((CKExportPRC*)ptr);
+			}
+			return Module1.asl((CKExportU3D*)ptr);
+		}
+		return 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public bool GetExportState()
+	{
+		void* ptr = m_pcsExporter;
+		if (ptr != null)
+		{
+			if (m_nLoadMode == 0)
+			{
+				return Module1.ags((CKExportPRC*)ptr);
+			}
+			return Module1.ask((CKExportU3D*)ptr);
+		}
+		return false;
+	}
+
+	protected CPDF3DViewer* m_nativeObject;
+
+	protected IntPtr m_hwnd;
+
+	protected IntPtr m_hinstance;
+
+	protected CK3DExportSDK* m_pcsH3DP;
+
+	protected Panel m_pFakeWnd;
+
+	protected void* m_pcsExporter;
+
+	protected void* m_pcsExportParam;
+
+	protected int m_nLoadMode;
+}
