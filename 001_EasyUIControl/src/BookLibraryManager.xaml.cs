@@ -7,14 +7,15 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Interop;
 using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using System.Windows.Threading;
 using System.IO;
 using System.Diagnostics;
 
 namespace EasyUIControl
 {
+#if EASYEVENT_DUPLICATE // declared in EasyEvent.cs, the copy that is built
     public delegate void BookLibraryEventHandler(object sender, BookLibraryEventArgs e);
+#endif
     public class BookLibraryEventArgs : EventArgs
     {
         string _path;

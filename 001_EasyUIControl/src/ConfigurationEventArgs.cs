@@ -6,6 +6,7 @@ namespace EasyUIControl
     public enum enAnnotationType { Unknown,Pen,Circle,Arrow,Text,Line,Square,Brush};
     public enum enStatusChange { Unknown,NormalMode,DualMode,DualModeSwitch,RunningMode,DetailMode,MapMode,MapPlay,MapDense,Rotation90,Rotation0,
                                         Rotation180,Rotation270,ZoomMode,ZoomIn,ZoomOut,PreviousPage,NextPage,Previous10Page,Next10Page,SpecificPage,Split,AddBook};
+#if EASYEVENT_DUPLICATE // a second enConfig with no user; EasyEvent.cs holds the one that is built
     /// <summary>
     /// Member names repeat those of enStatusChange, but the numeric values differ (NormalMode is 1
     /// there and far higher here), so convert between the two by name, never by cast.
@@ -95,6 +96,7 @@ namespace EasyUIControl
         GetBookCodeFromDuoBook,
         PageChanged
     };
+#endif
 
     /// <summary>
     /// Event data carrying one configuration command, an integer value and a pen color.

@@ -122,7 +122,7 @@ namespace EasyUIControl
 
                 System.Drawing.Bitmap bitmap = writer.Write(txtBarcodeContentEncode.Text);
 
-                imageBarcodeEncoder.Source = BitmapSourceConverter.ToBitmapSource(bitmap);
+                imageBarcodeEncoder.Source = WPFBitmap.CreateBitmapSourceFromBitmap(bitmap);
                 IsDicaCodeEncoded = true;
 
                 btnSave.IsEnabled = true;
@@ -162,7 +162,7 @@ namespace EasyUIControl
 
                 System.Drawing.Bitmap bitmap = writer.Write(encodeStr);
 
-                return BitmapSourceConverter.ToBitmapSource(bitmap);
+                return WPFBitmap.CreateBitmapSourceFromBitmap(bitmap);
             }
             catch
             {
@@ -199,7 +199,7 @@ namespace EasyUIControl
 
                 System.Drawing.Bitmap bitmap = writer.Write(encodeStr);
 
-                return BitmapSourceConverter.ToBitmapSource(bitmap);
+                return WPFBitmap.CreateBitmapSourceFromBitmap(bitmap);
             }
             catch
             {

@@ -9,7 +9,7 @@ namespace EasyUIControl
     /// neither.
     /// </summary>
     [Flags]
-    public enum DialogResult { Ok = 0x01, Cancel = 0x02, };
+    public enum DialogResult { Ok = 0x01, Cancel = 0x02, OK = Ok, };
 
     /// <summary>
     /// Byte-backed and numbered by position from Null = 0. Inserting a member shifts every later
@@ -57,6 +57,9 @@ namespace EasyUIControl
         SlidingAndInkMedia = 0,
         SlidingPageWithInterval,
         SlidingPageWithoutInterval,
+        // Names the host reads, with the values of the members they stand for.
+        PlayingInkMedia = SlidingAndInkMedia,
+        PageScroll = SlidingPageWithoutInterval,
     };
 
     /// <summary>
@@ -66,6 +69,9 @@ namespace EasyUIControl
     {
         OneTimeOnly=0,
         LoopBack,
+        // Names the host reads, with the values of the members they stand for.
+        None = OneTimeOnly,
+        FlushAll = LoopBack,
     }
 
     /// <summary>
@@ -82,6 +88,8 @@ namespace EasyUIControl
         AnnoWeb,
         AnnoFlash,
         AnnoShape,
+        // Names the host reads, with the values of the members they stand for.
+        WebLink = AnnoWeb,
     }
     
     /// <summary>
@@ -94,6 +102,7 @@ namespace EasyUIControl
         PritaRio,
         EasyP2P,
         FireBase=99,
+        BUFSPTITUI = ALRIVO,
     }
 
     /// <summary>
@@ -103,10 +112,14 @@ namespace EasyUIControl
     {
         Pen = 0,
         Marker = 1,
+        // Names the host reads, with the values of the members they stand for.
+        PenToolMode = Pen,
+        MarkerToolMode = Marker,
     }
     #region Annotation
     public delegate void EasyStampEventHandler(object sender, StampEventArgs e);
-    public enum YellowStickerCmd { None = 0, OKBtn, CancelBtn,DoBtn, };
+    public enum YellowStickerCmd { None = 0, OKBtn, CancelBtn,DoBtn,
+        DefaultSetting = OKBtn, DefaultSettingRecall = CancelBtn, Perform = DoBtn, };
     /// <summary>
     /// Unlike the handler above, this one passes only the event args with no sender, as do several
     /// below.
@@ -128,6 +141,12 @@ namespace EasyUIControl
         InkPad,PageLinker, WebLinker,
         ASY3D, U3D, ClipArt, Cancel,
         TTSAuto,QRCode, YoutubeLinker,WebControl,
+        InsertAirMouse,
+        // Names the host reads, with the values of the members they stand for.
+        TextBox = FreeText, StickerBox = Sticker, VideoPlayer = Video, AudioPlayer = Audio,
+        ImageFile = Image, AniGif = AniGIF, ScreenGrab = Grabber, AttachedFile = AttachFile,
+        InkToolLink = InkPad, PageLink = PageLinker, WebLink = WebLinker, TTS = TTSAuto,
+        InsertQRcode = QRCode, Close = Cancel,
     };
     #endregion
 
@@ -145,7 +164,16 @@ namespace EasyUIControl
         g3MoveTop, g3MoveForward, g3MoveBackward, g3MoveBottom,
         g4StickerNumber, g4ResetAngle, g4FreeText, g4DelAnnotation,
         g4ShapeTemplate,g4ShapeShadow,g4ShapeGrow,
-        g5Save3DView
+        g5Save3DView,
+        // Names the host reads, with the values of the members they stand for.
+        enPropertyDialogClosed = Quit, enBorderFillColor = g1FillColor,
+        enBorderColor = g1BorderColor, enBorderThickness = g1BorderThickness,
+        enGifSizeAni = g1AniSize, enGifFadeAni = g1AniFade, enGifShakeAni = g1AniShake, enGifCursorAni = g1AniCursor, enInkAttachMP3 = g1AddOnMP3,
+        enMagicEye = g2MagicEye, enAnnotationActionLink = g2PlayerMode, enAnnotationAutoStart = g2AutoStart, enAnnotationAutoRewind = g2Autorewind, enAnnotationToolpad = g2Actionlink,
+        enAnnotationOrderTOP = g3MoveTop, enAnnotationOrderFWD = g3MoveForward, enAnnotationOrderBWD = g3MoveBackward, enAnnotationOrderBOT = g3MoveBottom,
+        enAnnotationStickerPreview = g4StickerNumber, enShapeGrow = g4ResetAngle, enTextBox = g4FreeText, enAnnotationDelete = g4DelAnnotation,
+        enTemplate = g4ShapeTemplate, enAnnotationShadow = g4ShapeShadow, enShapeGlow = g4ShapeGrow,
+        enAnnotationU3DSave = g5Save3DView
     };
     public delegate void EasyAnnoPropertyEventHandler(AnnoPropertyEventArgs e);
 
@@ -158,7 +186,8 @@ namespace EasyUIControl
     #endregion
     #region FileBook
    
-    public enum enBookManamer { None = 0, PDFBook, ImageBook, RecentFiles, }
+    public enum enBookManamer { None = 0, PDFBook, ImageBook, RecentFiles,
+        LoadPdf = PDFBook, LoadImageFolder = ImageBook, PrepareNothing = None, }
     public delegate void BookLibraryEventHandler(object sender, BookLibraryEventArgs e);
 
     #endregion
@@ -172,7 +201,8 @@ namespace EasyUIControl
     
     #region EasyMp3
     
-    public enum enMP3Command { None = 0, DeviceChanged, OK, Cancel, Exit, }
+    public enum enMP3Command { None = 0, DeviceChanged, OK, Cancel, Exit,
+        DEVICE_CHANGED = DeviceChanged, SET_MP3 = OK, CANCEL_MP3 = Cancel, }
     public delegate void MP3RecordingEventHandler(object sender, MP3RecordEventArgs e);
     #endregion
     #region TTSConfig
@@ -232,6 +262,21 @@ namespace EasyUIControl
         PushScreen_All,
         HandsUpMonitor,
         P2PMonitor,
+        ButtonSwitchPen,
+        ButtonZoomChanged,
+        // Names the host reads, with the values of the members they stand for.
+        ButtonMultiMenu = Exit,
+        ButtonLiveActions = StudyOneToOneMode,
+        ButtonVibrate = AutoConnectWithStatus,
+        ButtonPrevPage = PrevPage,
+        ButtonNextPage = NextPage,
+        ButtonSyncMove = SyncedMovePage,
+        ButtonSeparateMove = SeperatedMovePage,
+        ButtonSave_PenPanel = SaveMemberPDF,
+        ButtonWritingOff = PenInputEnabled,
+        ButtonWritingOn = PenInputDisabled,
+        ButtonPullPageNoArtifact = PullInkStrokes_One,
+        ButtonPullPageWithArtifact = PullScreen_One,
     }
 
     #endregion
@@ -241,6 +286,7 @@ namespace EasyUIControl
         Basic,
         SmartBoard,
         SmartSheet,
+        Portable,
     }
 
     public enum enSmartPaperType
@@ -259,6 +305,8 @@ namespace EasyUIControl
         Basic,
         Gateway,
         Full,
+        P_DAYS,
+        None = No,
     }
 
     public enum enSupportCollaboType
@@ -266,6 +314,7 @@ namespace EasyUIControl
         No,
         Basic,
         Full,
+        None = No,
     }
 
     public enum enSupportChat
@@ -280,6 +329,9 @@ namespace EasyUIControl
         No,
         View,
         Full,
+        EasyU3D,
+        eNOSET = No,
+        Movable = View,
     }
 
     public enum enProductName
@@ -290,6 +342,16 @@ namespace EasyUIControl
         DicaBoard,
         DicaNote,
         PaperTablet,
+        G,
+        Board,
+        ClassTalk,
+        SimpleDisplay,
+        DORVIDEX_KID,
+        DorvidexBoard_NW,
+        HiClassPro,
+        HiPoll,
+        Pen2me,
+        Hi = HiClass,
     }
 
     public enum enProductFunctionType
@@ -302,7 +364,16 @@ namespace EasyUIControl
         Pentalk,
         GroupC2C,
         Free,
-
+        HiClass,
+        HiClassS,
+        HiClass3D,
+        HiClass3DV,
+        HiClassSC,
+        HiClassC,
+        HiClassR3D,
+        HiClassR,
+        HiPoll,
+        Full,
     }
     #endregion
     #region Ancestor

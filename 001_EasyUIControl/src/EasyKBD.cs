@@ -13,6 +13,8 @@ namespace EasyUIControl
     {
         [DllImport("user32.dll")]
         static extern UInt32 keybd_event(byte bVk, byte bScan, Int32 dwFlags, Int32 dwExtraInfo);
+        [DllImport("user32.dll")]
+        static extern bool SetForegroundWindow(IntPtr hWnd);
 
         /// Play 또는 Pause 동작 실행 ... 
         static public void PenKey_PlayPause()
@@ -89,6 +91,41 @@ namespace EasyUIControl
         {
             keybd_event(0x2E, 0, 0x0, 0);
             keybd_event(0x2E, 0, 0x2, 0);
+        }
+
+        /// Hand touch on/off in a slide show: Ctrl+A (arrow, touch moves the pointer) and Ctrl+P
+        /// (pen, touch writes) take turns, starting with the arrow.
+        static bool _sontouchArrow = false;
+        static public void PenKey_ToggleSontouch()
+        {
+            _sontouchArrow = !_sontouchArrow;
+            byte key = (byte)(_sontouchArrow ? 0x41 : 0x50);   // 'A' or 'P'
+            keybd_event(0x11, 0, 0x0, 0);    // VK_CONTROL
+            keybd_event(key, 0, 0x0, 0);
+            keybd_event(key, 0, 0x2, 0);
+            keybd_event(0x11, 0, 0x2, 0);    // VK_CONTROL
+        }
+
+        /// Page UP to the main window of the named process (brought to the front first)
+        static public void KB_PageUp_ByProcess(string exeName)
+        {
+            if (KB_Foreground_ByProcess(exeName)) PenKey_PageUp();
+        }
+
+        /// Page down to the main window of the named process (brought to the front first)
+        static public void KB_PageDown_ByProcess(string exeName)
+        {
+            if (KB_Foreground_ByProcess(exeName)) PenKey_PageDown();
+        }
+
+        /// Brings the first running instance's main window to the front, so the next key goes
+        /// there. False when no such process or window exists.
+        static bool KB_Foreground_ByProcess(string exeName)
+        {
+            System.Diagnostics.Process[] procs = System.Diagnostics.Process.GetProcessesByName(exeName);
+            if (procs.Length == 0 || procs[0].MainWindowHandle == IntPtr.Zero)
+                return false;
+            return SetForegroundWindow(procs[0].MainWindowHandle);
         }
 
         /// Close Windows Media Player

@@ -422,9 +422,9 @@ namespace EasyUIControl {
             if (_dialog == en_DialogBox.AnnoWeb) {
                 // Text shorter than 3 chars opens a fixed start page instead.
                 if (userData.Text != null && userData.Text.Length >= 3)
-                    System.Diagnostics.Process.Start(userData.Text);
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(userData.Text) { UseShellExecute = true });
                 else
-                    System.Diagnostics.Process.Start("https://www.vendor.example");
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://www.vendor.example") { UseShellExecute = true });
             }
             else {
                 // Puts the process working directory back after the dialog closes.

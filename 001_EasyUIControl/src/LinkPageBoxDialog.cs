@@ -109,7 +109,7 @@ namespace EasyUIControl
 
                 // Subtract one so page 1 becomes index 0.
                 _pageSelected = Convert.ToInt32(GotoPageNo.Text) - 1;
-                if (_pageSelected >= 0 || _pageSelected < _maxPages)
+                if (_pageSelected >= 0 && _pageSelected < _maxPages)
                 {
                     _result = true;
                 }

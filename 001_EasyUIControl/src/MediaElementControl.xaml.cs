@@ -7,7 +7,9 @@ using System.Windows.Threading;
 
 namespace EasyUIControl
 {
+#if EASYEVENT_DUPLICATE // declared in EasyEvent.cs, the copy that is built
     public delegate void MediaPlayerControlEventHandler(object sender, MediaPlayerControlEventArgs e);
+#endif
 
     /// <summary>
     /// MediaElementControl.xaml에 대한 상호 작용 논리

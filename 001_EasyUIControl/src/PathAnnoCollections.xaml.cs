@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Shapes;
-using Ink2SVG_ImgProc;
 using Localization;
 
 namespace EasyUIControl

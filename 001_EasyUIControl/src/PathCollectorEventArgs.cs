@@ -4,6 +4,18 @@ namespace EasyUIControl
 {
     public class PathCollectorEventArgs : EventArgs
     {
+        /// <summary>
+        /// The Command numbers: PathDone is what the geometry constructor sets, the four shape
+        /// commands are the Tags of the ink-shape images, and the host reads SetLanguage as
+        /// ShowCollectorDone and MathGraphShowSVGPath as SVGimageClicked.
+        /// </summary>
+        public enum enPathCollectionMessage : byte
+        {
+            PathDone = 0, LineDone, TriangleDone, RectangleDone, EllipseDone,
+            SetLanguage, DiagramInsertOrDelete, MathGraphShowSVGPath,
+            ShowCollectorDone = SetLanguage, SVGimageClicked = MathGraphShowSVGPath,
+        }
+
         private int _command;
         private System.Windows.Media.Geometry path;
 
@@ -22,6 +34,11 @@ namespace EasyUIControl
         public PathCollectorEventArgs(int command)
         {
             _command = command;
+        }
+
+        public PathCollectorEventArgs(enPathCollectionMessage message)
+        {
+            _command = (int)message;
         }
 
         public System.Windows.Media.Geometry PathSelected

@@ -11,7 +11,9 @@ namespace EasyUIControl
     /// ProtractorControl.xaml에 대한 상호 작용 논리
     /// </summary>
     /// 
+#if EASYEVENT_DUPLICATE // declared in EasyEvent.cs, the copy that is built
     public delegate void ProtractorEventHandler(object sender, ProtractorEventArgs e);
+#endif
     public partial class ProtractorControl : UserControl
     {
         /// <summary>

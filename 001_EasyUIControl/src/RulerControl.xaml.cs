@@ -10,7 +10,9 @@ namespace EasyUIControl
     /// RulerControl.xaml에 대한 상호 작용 논리
     /// </summary>
     /// 
+#if EASYEVENT_DUPLICATE // declared in EasyEvent.cs, the copy that is built
     public delegate void RulerEventHandler(object sender, RulerEventArgs e);
+#endif
     public partial class RulerControl : UserControl
     {
         public event RulerEventHandler RulerEvent;

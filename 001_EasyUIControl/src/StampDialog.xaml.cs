@@ -5,7 +5,9 @@ using System.Windows.Media.Imaging;
 
 namespace EasyUIControl
 {
+#if EASYEVENT_DUPLICATE // declared in EasyEvent.cs, the copy that is built
     public delegate void EasyStampEventHandler(object sender, StampEventArgs e);
+#endif
 
     /// <summary>
     /// StampDialog.xaml에 대한 상호 작용 논리

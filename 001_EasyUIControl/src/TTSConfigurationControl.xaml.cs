@@ -10,7 +10,6 @@ namespace EasyUIControl {
     using System.Windows.Controls;
     using System.Windows.Interop;
     using System.Windows.Media.Animation;
-    using zxing;
     using System.Windows.Threading;
     public class TTSConfigEventArgs : EventArgs {
         public TTSConfigEventArgs(enTTSConfCommand ttsCommand) { TTSConfCommand = ttsCommand; }

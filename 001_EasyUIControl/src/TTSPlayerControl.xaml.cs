@@ -10,7 +10,6 @@ namespace EasyUIControl {
     using System.Windows.Interop;
     using System.Windows.Media;
     using System.Windows.Media.Animation;
-    using zxing;
     using System.Windows.Threading;
     using System.Windows.Media.Effects;
 
