@@ -111,7 +111,7 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 			if (m_nLoadMode == 0)
 			{
 				CKExportPRC* ptr2 = (CKExportPRC*)ptr;
-				Module1.agq(ptr2);
+				Module1.PrcExportStop(ptr2);
 				if (ptr2 != null)
 				{
 					Module1.agm(ptr2);
@@ -122,7 +122,7 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 			else
 			{
 				CKExportU3D* ptr3 = (CKExportU3D*)ptr;
-				Module1.asi(ptr3);
+				Module1.U3DExportStop(ptr3);
 				if (ptr3 != null)
 				{
 					Module1.asg(ptr3);
@@ -152,9 +152,9 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 		{
 			if (m_nLoadMode == 0)
 			{
-				return Module1.agr((CKExportPRC*)ptr);
+				return Module1.PrcExportGetProgress((CKExportPRC*)ptr);
 			}
-			return Module1.asj((CKExportU3D*)ptr);
+			return Module1.U3DExportGetProgress((CKExportU3D*)ptr);
 		}
 		return 0;
 	}
@@ -166,9 +166,9 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 		{
 			if (m_nLoadMode == 0)
 			{
-				return Module1.agt((CKExportPRC*)ptr);
+				return Module1.PrcExportGetStatus((CKExportPRC*)ptr);
 			}
-			return Module1.asl((CKExportU3D*)ptr);
+			return Module1.U3DExportGetStatus((CKExportU3D*)ptr);
 		}
 		return 0;
 	}
@@ -181,9 +181,9 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 		{
 			if (m_nLoadMode == 0)
 			{
-				return Module1.ags((CKExportPRC*)ptr);
+				return Module1.PrcExportIsRunning((CKExportPRC*)ptr);
 			}
-			return Module1.ask((CKExportU3D*)ptr);
+			return Module1.U3DExportIsRunning((CKExportU3D*)ptr);
 		}
 		return false;
 	}

@@ -30,4 +30,22 @@ public unsafe partial class CU3DViewerWrap
 		Dispose(true);
 		GC.SuppressFinalize(this);
 	}
+
+	private void bal()
+	{
+		// The export runs on the viewer, so it stops before the viewer goes.
+		StopExport();
+		CPDF3DViewer* viewer = m_nativeObject;
+		if (viewer != null)
+		{
+			Module1.ViewerScalarDelete(viewer, 1u);
+			m_nativeObject = null;
+		}
+		CK3DExportSDK* sdk = m_pcsH3DP;
+		if (sdk != null)
+		{
+			Module1.ExportSdkScalarDelete(sdk, 1u);
+			m_pcsH3DP = null;
+		}
+	}
 }

@@ -33,17 +33,17 @@ public unsafe partial class CU3DViewerWrap
 
 	public void StartAnimation()
 	{
-		Module1.azg(m_nativeObject);
+		Module1.ViewerAction4(m_nativeObject);
 	}
 
 	public void StopAnimation()
 	{
-		Module1.azh(m_nativeObject);
+		Module1.ViewerAction5(m_nativeObject);
 	}
 
 	public void ResetAnimation()
 	{
-		Module1.azi(m_nativeObject);
+		Module1.ViewerAction6(m_nativeObject);
 	}
 
 	public BitmapSource GetThumbnailImage()
@@ -61,7 +61,7 @@ public unsafe partial class CU3DViewerWrap
 
 	public void ResetHighlight()
 	{
-		Module1.aze(m_nativeObject);
+		Module1.ViewerAction3(m_nativeObject);
 	}
 
 	public float GetBoundingRadius()
@@ -84,12 +84,12 @@ public unsafe partial class CU3DViewerWrap
 
 	public void SaveCurrentVisible()
 	{
-		Module1.azc(m_nativeObject);
+		Module1.ViewerAction1(m_nativeObject);
 	}
 
 	public void RestoreSavedVisible()
 	{
-		Module1.azd(m_nativeObject);
+		Module1.ViewerAction2(m_nativeObject);
 	}
 
 	public System.Drawing.Color GetBackColor()
@@ -100,75 +100,75 @@ public unsafe partial class CU3DViewerWrap
 
 	public void SetCrossSectionType(ETCrossSectionPlaneTypeWrap planeMode)
 	{
-		// Every cross-section accessor works on the object azf returns for the native viewer.
-		Module1.azk(Module1.azf(m_nativeObject), (ETCrossSectionPlaneType)planeMode);
+		// Every cross-section accessor works on the object ViewerGetClippingPlane returns for the native viewer.
+		Module1.ClipSetPlaneType(Module1.ViewerGetClippingPlane(m_nativeObject), (ETCrossSectionPlaneType)planeMode);
 	}
 
 	public ETCrossSectionPlaneTypeWrap GetCrossSectionType()
 	{
-		return (ETCrossSectionPlaneTypeWrap)Module1.azl(Module1.azf(m_nativeObject));
+		return (ETCrossSectionPlaneTypeWrap)Module1.ClipGetPlaneType(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionOffset(int percent)
 	{
-		Module1.azm(Module1.azf(m_nativeObject), percent);
+		Module1.ClipSetParam1(Module1.ViewerGetClippingPlane(m_nativeObject), percent);
 	}
 
 	public int GetCrossSectionOffset()
 	{
-		return Module1.azn(Module1.azf(m_nativeObject));
+		return Module1.ClipGetParam1(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionTilt1(int degree)
 	{
-		Module1.azo(Module1.azf(m_nativeObject), degree);
+		Module1.ClipSetParam2(Module1.ViewerGetClippingPlane(m_nativeObject), degree);
 	}
 
 	public int GetCrossSectionTilt1()
 	{
-		return Module1.azp(Module1.azf(m_nativeObject));
+		return Module1.ClipGetParam2(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionTilt2(int degree)
 	{
-		Module1.azq(Module1.azf(m_nativeObject), degree);
+		Module1.ClipSetParam3(Module1.ViewerGetClippingPlane(m_nativeObject), degree);
 	}
 
 	public int GetCrossSectionTilt2()
 	{
-		return Module1.azr(Module1.azf(m_nativeObject));
+		return Module1.ClipGetParam3(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionShowIntersections([MarshalAs(UnmanagedType.U1)] bool bShow)
 	{
-		Module1.azs(Module1.azf(m_nativeObject), bShow);
+		Module1.ClipSetOption1(Module1.ViewerGetClippingPlane(m_nativeObject), bShow);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool GetCrossSectionShowIntersections()
 	{
-		return Module1.azt(Module1.azf(m_nativeObject));
+		return Module1.ClipGetOption1(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionShowPlane([MarshalAs(UnmanagedType.U1)] bool bShow)
 	{
-		Module1.azu(Module1.azf(m_nativeObject), bShow);
+		Module1.ClipSetOption2(Module1.ViewerGetClippingPlane(m_nativeObject), bShow);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool GetCrossSectionShowPlane()
 	{
-		return Module1.azv(Module1.azf(m_nativeObject));
+		return Module1.ClipGetOption2(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionPlaneAlpha(float alpha)
 	{
-		Module1.baa(Module1.azf(m_nativeObject), alpha);
+		Module1.ClipSetDistance(Module1.ViewerGetClippingPlane(m_nativeObject), alpha);
 	}
 
 	public float GetCrossSectionPlaneAlpha()
 	{
-		return Module1.bab(Module1.azf(m_nativeObject));
+		return Module1.ClipGetDistance(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
