@@ -2,7 +2,7 @@
 /// Class CPDFBitmapWrap definition
    
 using System;
-using HandiPDFCore.Graphics.Drawing;
+using TellevikPDFCore.Graphics.Drawing;
 namespace DradaTro
 {
 	/// <summary>
@@ -61,9 +61,8 @@ namespace DradaTro
 		/// <returns>The pointer to the bitmap buffer.</returns>
 		public unsafe System.IntPtr GetBuffer()
         {
-          // The buffer address is read as a 32-bit int, so it matches only where native pointers
-          // are 4 bytes wide.
-          IntPtr ptr = new IntPtr(*(int*)((byte*)this.m_nativeObj + 40));
+          // The buffer address is read at pointer size.
+          IntPtr ptr = new IntPtr(*(void**)((byte*)this.m_nativeObj + 40));
           return ptr;
         }
 		
@@ -74,7 +73,7 @@ namespace DradaTro
 		public unsafe DradaTro.Graphics.ColorSpace.CColorSpaceWrap GetColorSpace()
         {
           // Wraps the color-space pointer stored at offset 36 via CreateWrap.
-          return DradaTro.Graphics.ColorSpace.CColorSpaceWrap.CreateWrap(*(global::HandiPDFCore.Graphics.ColorSpace.CBaseColorSpace**)((byte*)this.m_nativeObj + 36));
+          return DradaTro.Graphics.ColorSpace.CColorSpaceWrap.CreateWrap(*(global::TellevikPDFCore.Graphics.ColorSpace.CBaseColorSpace**)((byte*)this.m_nativeObj + 36));
         }
 
 		internal unsafe CPDFBitmapWrap( CPDFBitmap* nativeObj )

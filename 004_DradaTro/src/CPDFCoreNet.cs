@@ -1,6 +1,5 @@
 using System;
 
-using WeltaNo;
 using TellevikPDFCore;
 using System.IO;
 

@@ -2,7 +2,7 @@
 /// Class CPDFDocInfoWrap definition
    
 using System;
-using HandiPDFCore;
+using TellevikPDFCore;
 namespace DradaTro
 {
 	/// <summary>

@@ -5,7 +5,7 @@ namespace DradaTro
     using System;
     using System.IO;
     using System.Runtime.InteropServices;
-    using HandiPDFCore;
+    using TellevikPDFCore;
     using File = System.IO.File;
 
     /// <summary>
@@ -13,7 +13,7 @@ namespace DradaTro
     /// </summary>
     public partial class CPDFDocWrap : IDisposable
     {
-        public ProgressDialog SaveProgressDialog = null;
+        public ProgressDialog SaveProgressDialog;
         public bool ShowSaveProgressDlg = false;
         public event EventHandler<SaveProgressEventArgs> SaveProgressHandler;
         [return: MarshalAs(UnmanagedType.U1)]
@@ -50,9 +50,9 @@ namespace DradaTro
             {
                 // установим папку для временных файлов
                 var folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                // E.g. Documents\HandiPDF\Engine, or Documents\HandiPDF\Engine\<ProductName> when
+                // E.g. Documents\TellevikPDF\Engine, or Documents\TellevikPDF\Engine\<ProductName> when
                 // a product name is set.
-                var tempFolder = folder + "\\" + "HandiPDF\\Engine";
+                var tempFolder = folder + "\\" + "TellevikPDF\\Engine";
                 if (License.ProductName != null)
                 {
                     tempFolder += "\\" + License.ProductName;

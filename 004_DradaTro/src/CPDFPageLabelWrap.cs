@@ -4,15 +4,15 @@ namespace DradaTro
 {
     using System;
     using System.Runtime.InteropServices;
-    using HandiPDFCore;
-    using HandiPDFCore.Base.DataType;
+    using TellevikPDFCore;
+    using TellevikPDFCore.Base.DataType;
     using File = System.IO.File;
 
     public class CPDFPageLabelWrap : IDisposable
     {
-        internal unsafe HandiPDFCore.CPDFPageLabel* m_nativeObj;
+        internal unsafe TellevikPDFCore.CPDFPageLabel* m_nativeObj;
         internal Boolean m_bMustFree;
-        internal unsafe CPDFPageLabelWrap(HandiPDFCore.CPDFPageLabel* nativeObj)
+        internal unsafe CPDFPageLabelWrap(TellevikPDFCore.CPDFPageLabel* nativeObj)
         {
             // Starts non-owning: dhe frees the native label only once m_bMustFree has been set to
             // true.
@@ -42,15 +42,15 @@ namespace DradaTro
         {
             if (m_bMustFree)
             {
-                HandiPDFCore.CPDFPageLabel* tmpptr;
-                HandiPDFCore.CPDFPageLabel* _tmpPointer = m_nativeObj;
+                TellevikPDFCore.CPDFPageLabel* tmpptr;
+                TellevikPDFCore.CPDFPageLabel* _tmpPointer = m_nativeObj;
                 if (_tmpPointer != null)
                 {
                     tmpptr = _tmpPointer;
                     // The CTString at byte offset 4 is released before the block is deleted, as it
                     // cannot be reached afterwards.
-                    HandiPDFCore.Module1.adv((CTString*)((byte*)tmpptr + 4));
-                    HandiPDFCore.Module1.delete((void*)tmpptr, 28);
+                    Module1.adv((CTString*)((byte*)tmpptr + 4));
+                    Module1.delete((void*)tmpptr, 28);
                     // Clearing the pointer makes a second dispose a no-op.
                     m_nativeObj = null;
                 }

@@ -1,5 +1,4 @@
 using System;
-using WeltaNo;
 using TellevikPDFCore;
 
 namespace DradaTro

@@ -10,7 +10,7 @@ namespace DradaTro.Interactive
 			/// Both Dispose paths end in dmf, so this pointer is cleaned up the same way whichever
 			/// path runs.
 			/// </summary>
-			unsafe internal CalveDorCore.Interactive.Annotation.CAnnotBorderEffect* m_nativeObj;
+			unsafe internal TellevikPDFCore.Interactive.Annotation.CAnnotBorderEffect* m_nativeObj;
 			private void DisposeCore()
 			{
 				this.dmf();

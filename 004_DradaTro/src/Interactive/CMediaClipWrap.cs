@@ -6,7 +6,7 @@ namespace DradaTro.Interactive
 	{
 		public partial class CMediaClipWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.Multimedia.CMediaClip* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.Multimedia.CMediaClip* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dnw();

@@ -6,7 +6,7 @@ namespace DradaTro.Interactive
 	{
 		public partial class CRichMediaConfigurationWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.RichMedia.CRichMediaConfiguration* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaConfiguration* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dmh();
@@ -46,7 +46,7 @@ namespace DradaTro.Interactive
 	{
 		public partial class CRichMediaDimensionWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.RichMedia.CRichMediaDimension* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaDimension* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dmj();
@@ -85,7 +85,7 @@ namespace DradaTro.Interactive
 	{
 		public partial class CRichMediaPositionWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.RichMedia.CRichMediaPosition* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaPosition* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dml();
@@ -114,7 +114,7 @@ namespace DradaTro.Interactive
 		}
 		public partial class CRichMediaWindowWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.RichMedia.CRichMediaWindow* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaWindow* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dmn();
@@ -143,7 +143,7 @@ namespace DradaTro.Interactive
 		}
 		public partial class CRichMediaPresentationWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.RichMedia.CRichMediaPresentation* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaPresentation* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dmp();
@@ -172,7 +172,7 @@ namespace DradaTro.Interactive
 		}
 		public partial class CRichMediaAnimationWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.RichMedia.CRichMediaAnimation* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaAnimation* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dmr();
@@ -208,7 +208,7 @@ namespace DradaTro.Interactive
 	{
 		public partial class CRichMediaActivationWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.RichMedia.CRichMediaActivation* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaActivation* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dmt();
@@ -237,7 +237,7 @@ namespace DradaTro.Interactive
 		}
 		public partial class CRichMediaDeactivationWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.RichMedia.CRichMediaDeactivation* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaDeactivation* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dmv();
@@ -266,7 +266,7 @@ namespace DradaTro.Interactive
 		}
 		public partial class CRichMediaSettingsWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.RichMedia.CRichMediaSettings* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaSettings* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dmx();
@@ -295,7 +295,7 @@ namespace DradaTro.Interactive
 		}
 		public partial class CRichMediaContentWrap : global::System.IDisposable
 		{
-			unsafe internal CalveDorCore.Interactive.RichMedia.CRichMediaContent* m_pNativeObj;
+			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaContent* m_pNativeObj;
 			private void DisposeCore()
 			{
 				this.dmz();

@@ -2,7 +2,7 @@
 /// Class CJSTimerManager definition
    
 using System;
-using HandiPDFCore;
+using TellevikPDFCore;
 using PDFJS;
 namespace DradaTro.PDFJS
 {
@@ -27,6 +27,12 @@ namespace DradaTro.PDFJS
                 }
                 if (m_arrTimerInfo is IDisposable)
                     (m_arrTimerInfo as IDisposable).Dispose();
+            }
+            // The 3D timer is stopped too, so it no longer ticks On3DTimer for a released document.
+            if (m_3dTimer != null)
+            {
+                Enable3DTimer(false);
+                m_3dTimer = null;
             }
         }
 
@@ -153,7 +159,7 @@ namespace DradaTro.PDFJS
         {
             // Each tick pumps the document's script agent message loop. Nothing happens if the
             // document, its native object or the agent is null.
-            HandiPDFCore.CPDFDoc* pDoc = ((HandiPDFCore.CPDFDoc*)(m_doc == null ? null : m_doc.m_nativeObj));
+            TellevikPDFCore.CPDFDoc* pDoc = ((TellevikPDFCore.CPDFDoc*)(m_doc == null ? null : m_doc.m_nativeObj));
 
             if (pDoc != null)
             {

@@ -4,7 +4,7 @@ namespace DradaTro.Base.FileSpec
 {
     using System;
     using System.Runtime.InteropServices;
-    using HandiPDFCore.Base.FileSpec;
+    using TellevikPDFCore.Base.FileSpec;
     using DradaTro;
 
     public partial class CEmbeddedTreeWrap : IDisposable

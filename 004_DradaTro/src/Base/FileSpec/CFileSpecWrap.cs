@@ -4,9 +4,8 @@ namespace DradaTro.Base.FileSpec
 {
     using System;
     using System.Runtime.InteropServices;
-    using HandiPDFCore.Base.FileSpec;
-    using HandiPDFCore.Base.DataFormat;
-    using HandiPDFCore.Base.DataType;
+    using TellevikPDFCore.Base.FileSpec;
+    using TellevikPDFCore.Base.DataType;
 
     public partial class CFileSpecWrap : IDisposable
     {

@@ -4,12 +4,12 @@ namespace DradaTro.Base.Filter
 {
     using System;
     using System.Runtime.InteropServices;
-    using HandiPDFCore.Base.Filter;
+    using TellevikPDFCore.Base.Filter;
 
     public partial class CEncoderWrap : IDisposable
     {
         internal unsafe CEncoder* m_nativeObj;
-        internal unsafe HandiPDFCore.Common.CKMemoryStreamWriter* m_memStream;
+        internal unsafe TellevikPDFCore.Common.CKMemoryStreamWriter* m_memStream;
         /// <summary>
         /// Keeps the given pointer as is; this constructor leaves m_memStream null.
         /// </summary>

@@ -4,7 +4,7 @@ namespace DradaTro.Base.Function
 {
     using System;
     using System.Runtime.InteropServices;
-    using HandiPDFCore.Base.Function;
+    using TellevikPDFCore.Base.Function;
 
     public partial class CFunctionWrap : IDisposable
     {

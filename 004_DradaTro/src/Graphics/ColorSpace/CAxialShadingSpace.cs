@@ -1,10 +1,6 @@
-using DradaTro.Base.Matrix;
 using DradaTro.Base.Object;
-using DradaTro.Common;
-using DradaTro.Graphics.Contents;
 using DradaTro.Graphics.OCG;
-using DradaTro.Graphics.Pattern;
-using HandiPDFCore.Graphics.ColorSpace;
+using TellevikPDFCore.Graphics.ColorSpace;
 
 #pragma warning disable 1591
 namespace DradaTro.Graphics.ColorSpace

@@ -2,7 +2,7 @@
 /// Class CTilingContentSpaceWrap definition
    
 using System;
-using HandiPDFCore.Graphics.ColorSpace;
+using TellevikPDFCore.Graphics.ColorSpace;
 namespace DradaTro.Graphics.ColorSpace
 {
 	/// <summary>
@@ -14,7 +14,7 @@ namespace DradaTro.Graphics.ColorSpace
 		/// The native color-space pointer is passed straight to the base wrapper, which holds it
 		/// from here on.
 		/// </summary>
-		internal unsafe CTilingContentSpaceWrap( global::HandiPDFCore.Graphics.ColorSpace.CBaseColorSpace* nativeObj ) : base(nativeObj)
+		internal unsafe CTilingContentSpaceWrap( global::TellevikPDFCore.Graphics.ColorSpace.CBaseColorSpace* nativeObj ) : base(nativeObj)
 		{
 		}
 		

@@ -1,6 +1,5 @@
 using TellevikPDFCore.Graphics.ColorSpace;
 
-using WeltaNo;
 
 
 namespace DradaTro.Graphics.ColorSpace

@@ -1,5 +1,4 @@
 using TellevikPDFCore.Graphics.Element;
-using WeltaNo;
 
 
 namespace DradaTro.Graphics.Element

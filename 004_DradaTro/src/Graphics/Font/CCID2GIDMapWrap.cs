@@ -1,5 +1,5 @@
 using System;
-using CalveDorCore.Graphics.Font.CMap;
+using TellevikPDFCore.Graphics.Font.CMap;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
@@ -18,7 +18,7 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestManaged();
+                UnitTestNative();
             }
             else
             {

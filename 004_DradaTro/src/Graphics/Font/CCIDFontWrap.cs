@@ -1,5 +1,4 @@
-using CalveDorCore.Graphics.Font;
-using DradaTro.Base.FileAccess;
+using TellevikPDFCore.Graphics.Font;
 using DradaTro.Base.Object;
 
 namespace DradaTro.Graphics.Font

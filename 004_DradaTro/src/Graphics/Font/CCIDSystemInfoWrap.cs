@@ -1,5 +1,5 @@
 using System;
-using CalveDorCore.Graphics.Font.CMap;
+using TellevikPDFCore.Graphics.Font.CMap;
 using System.Runtime.InteropServices;
 
 namespace DradaTro.Graphics.Font

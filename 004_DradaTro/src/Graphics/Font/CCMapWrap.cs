@@ -1,4 +1,4 @@
-using CalveDorCore.Graphics.Font.CMap;
+using TellevikPDFCore.Graphics.Font.CMap;
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;

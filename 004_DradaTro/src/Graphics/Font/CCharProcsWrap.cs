@@ -1,9 +1,7 @@
 using System;
-using CalveDorCore.Graphics.Font;
+using TellevikPDFCore.Graphics.Font;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
-using CalveDorCore.Graphics.Path;
-using CalveDorCore.Graphics.Shading;
 
 namespace DradaTro.Graphics.Font
 {

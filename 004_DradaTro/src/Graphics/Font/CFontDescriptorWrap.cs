@@ -1,5 +1,5 @@
 using System;
-using CalveDorCore.Graphics.Font;
+using TellevikPDFCore.Graphics.Font;
 using System.Runtime.InteropServices;
 
 namespace DradaTro.Graphics.Font

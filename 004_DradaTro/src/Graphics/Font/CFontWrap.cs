@@ -1,10 +1,9 @@
 using System;
 using DradaTro.Base.Object;
 using System.Runtime.InteropServices;
-using DradaTro.Base.FileAccess;
-using CalveDorCore.Graphics.Font;
+using TellevikPDFCore.Graphics.Font;
 using System.Runtime.ExceptionServices;
-using CalveDorCore;
+using TellevikPDFCore;
 
 namespace DradaTro.Graphics.Font
 {

@@ -1,7 +1,7 @@
 using System;
-using CalveDorCore.Graphics.Font;
+using TellevikPDFCore.Graphics.Font;
 using System.Runtime.InteropServices;
-using CalveDorCore.Base.DataType;
+using TellevikPDFCore.Base.DataType;
 
 namespace DradaTro.Graphics.Font
 {

@@ -1,9 +1,8 @@
 using System;
-using CalveDorCore.Graphics.Font;
+using TellevikPDFCore.Graphics.Font;
 using System.Runtime.InteropServices;
-using CalveDorCore.Base.DataType;
+using TellevikPDFCore.Base.DataType;
 using System.Drawing.Drawing2D;
-using DradaTro.Graphics.Path;
 using System.Drawing;
 using System.Windows;
 

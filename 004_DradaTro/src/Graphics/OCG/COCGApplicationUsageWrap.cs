@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using CalveDorCore.Graphics.OCG;
+using TellevikPDFCore.Graphics.OCG;
 
 namespace DradaTro.Graphics.OCG
 {

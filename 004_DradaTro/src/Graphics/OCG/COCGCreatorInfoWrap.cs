@@ -4,7 +4,7 @@ namespace DradaTro.Graphics.OCG
 {
     using System;
     using System.Runtime.InteropServices;
-    using HandiPDFCore.Graphics.OCG;
+    using TellevikPDFCore.Graphics.OCG;
 
     public partial class COCGCreatorInfoWrap : IDisposable
     {

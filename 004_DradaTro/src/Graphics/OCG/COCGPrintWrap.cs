@@ -1,5 +1,5 @@
 using System;
-using CalveDorCore.Graphics.OCG;
+using TellevikPDFCore.Graphics.OCG;
 using System.Runtime.InteropServices;
 
 namespace DradaTro.Graphics.OCG

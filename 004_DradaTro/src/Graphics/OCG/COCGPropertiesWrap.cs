@@ -4,10 +4,8 @@ namespace DradaTro.Graphics.OCG
 {
     using System;
     using System.Runtime.InteropServices;
-    using HandiPDFCore.Graphics.OCG;
-    using HandiPDFCore.Base.Object;
-    using HandiPDFCore.Base.DataType;
-    using HandiPDFCore.Graphics.OCG.Config;
+    using TellevikPDFCore.Graphics.OCG;
+    using TellevikPDFCore.Base.DataType;
 
     public partial class COCGPropertiesWrap : IDisposable
     {

@@ -1,5 +1,4 @@
 using TellevikPDFCore.Graphics.XObject;
-using WeltaNo;
 
 
 namespace DradaTro.Graphics.XObject

@@ -1,6 +1,5 @@
 using System.Windows.Media.Imaging;
 using TellevikPDFCore.Graphics.XObject;
-using WeltaNo;
 
 
 namespace DradaTro.Graphics.XObject

@@ -1,6 +1,5 @@
 using TellevikPDFCore.Graphics.XObject;
 using TellevikPDFCore.PDFStore;
-using WeltaNo;
 
 
 namespace DradaTro.Graphics.XObject

@@ -1,18 +1,7 @@
 using TellevikPDFCore.Graphics.Font;
-using TellevikPDFCore.Graphics.Shading;
 using TellevikPDFCore.Interactive.AcroForm;
 using TellevikPDFCore.Interactive.Annotation;
-using TellevikPDFCore.Interactive.Viewer;
-using TellevikPDFCore.Multimedia;
-using DradaTro.Document;
-using DradaTro.Graphics;
-using DradaTro.Graphics.Color;
-using DradaTro.Graphics.Layer;
 using DradaTro.Interactive.Annotation;
-using DradaTro.Interactive.Viewer;
-using DradaTro.Pages;
-using DradaTro.Signature;
-using DradaTro.lib.helper;
 
 namespace DradaTro.Interactive.AcroForm
 {

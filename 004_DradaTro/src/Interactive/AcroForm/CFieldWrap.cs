@@ -1,10 +1,9 @@
 using TellevikPDFCore.Interactive.Annotation;
 using TellevikPDFCore.Interactive.AcroForm;
-using WeltaNo;
 
 namespace DradaTro.Interactive.AcroForm
 {
-    public class CFieldWrap : Annotation.CWidgetAnnotationWrap
+    public partial class CFieldWrap : Annotation.CWidgetAnnotationWrap
     {
         /// <summary>
         /// A field is handed to the base as a widget annotation pointer.

@@ -2,8 +2,8 @@
 /// Class CFormWrap definition
    
 using System;
-using HandiPDFCore.Interactive.AcroForm;
-using HandiPDFCore.Interactive.XFA;
+using TellevikPDFCore.Interactive.AcroForm;
+using TellevikPDFCore.Interactive.XFA;
 namespace DradaTro.Interactive.AcroForm
 {
 	/// <summary>

@@ -2,7 +2,7 @@
 /// Class CIconFitWrap definition
    
 using System;
-using HandiPDFCore.Interactive.AcroForm;
+using TellevikPDFCore.Interactive.AcroForm;
 namespace DradaTro.Interactive.AcroForm
 {
 	/// <summary>

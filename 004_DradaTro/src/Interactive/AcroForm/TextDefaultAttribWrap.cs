@@ -2,7 +2,7 @@
 /// Class TextDefaultAttribWrap definition
    
 using System;
-using HandiPDFCore.Interactive.AcroForm;
+using TellevikPDFCore.Interactive.AcroForm;
 namespace DradaTro.Interactive.AcroForm
 {
 	/// <summary>
@@ -23,7 +23,7 @@ namespace DradaTro.Interactive.AcroForm
                 _stTextDefaultAttrib* obj = current;
                 // The embedded color has to be destroyed before the block that holds it is
                 // deleted.
-                SysUtilsUTF8.DestroyColor((global::HandiPDFCore.Base.DataType.CTColor*)((byte*)obj + 128));
+                SysUtilsUTF8.DestroyColor((global::TellevikPDFCore.Base.DataType.CTColor*)((byte*)obj + 128));
                 SysUtilsUTF8.delete((void*) obj, 152u);
                 this.m_pNativeObj = null;
             }

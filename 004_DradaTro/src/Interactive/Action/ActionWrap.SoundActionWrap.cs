@@ -1,6 +1,5 @@
 using System;
 using TellevikPDFCore.Interactive.Action;
-using TellevikPDFCore.Multimedia;
 
 namespace DradaTro.Interactive.Action
 {

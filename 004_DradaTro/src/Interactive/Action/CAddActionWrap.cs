@@ -2,7 +2,7 @@
 /// Class CAddActionWrap definition
    
 using System;
-using HandiPDFCore.Interactive.Action;
+using TellevikPDFCore.Interactive.Action;
 namespace DradaTro.Interactive.Action
 {
 	/// <summary>

@@ -24,10 +24,9 @@ namespace DradaTro.Interactive.Action
     [HandleProcessCorruptedStateExceptions]
     protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
     {
-      // The disposing path goes through Destroy, and the other path calls ReleaseNative directly.
       if (A_0)
       {
-        Destroy();
+        ReleaseNative();
       }
       else
       {

@@ -1,5 +1,4 @@
 using TellevikPDFCore.Interactive.Annotation;
-using DradaTro.Multimedia;
 
 namespace DradaTro.Interactive.Annotation
 {

@@ -2,7 +2,7 @@
 /// Class CAnnotAppearanceWrap
    
 using System;
-using HandiPDFCore.Interactive.Annotation;
+using TellevikPDFCore.Interactive.Annotation;
 namespace DradaTro.Interactive.Annotation
 {
 	/// <summary>

@@ -2,7 +2,7 @@
 /// Class CAnnotBorderWrap definition
    
 using System;
-using HandiPDFCore.Interactive.Annotation;
+using TellevikPDFCore.Interactive.Annotation;
 namespace DradaTro.Interactive.Annotation
 {
 	/// <summary>

@@ -2,7 +2,7 @@
 /// Class CAnnotationWrap definition
    
 using System;
-using HandiPDFCore.Interactive.Annotation;
+using TellevikPDFCore.Interactive.Annotation;
 namespace DradaTro.Interactive.Annotation
 {
 	/// <summary>
@@ -55,7 +55,7 @@ namespace DradaTro.Interactive.Annotation
           return p_other == null ? false : m_nativeObj == p_other.m_nativeObj;
         }
 
-        internal bool onChangeAnnot(HandiPDFCore._ETChangeDocType type)
+        internal bool onChangeAnnot(TellevikPDFCore._ETChangeDocType type)
         {
             ChangeDocEventArgs e = new ChangeDocEventArgs(type);
             // The delegate is copied to a local so a handler removed between the null check and

@@ -1,5 +1,4 @@
 using TellevikPDFCore.Interactive.Annotation;
-using WeltaNo;
 
 
 namespace DradaTro.Interactive.Annotation

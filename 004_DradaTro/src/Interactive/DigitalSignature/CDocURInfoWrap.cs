@@ -1,8 +1,6 @@
 using System;
 
 
-using TellevikPDFCore.Interactive.DigitalSignature;
-using WeltaNo;
 
 
 namespace DradaTro.Interactive.DigitalSignature

@@ -1,7 +1,5 @@
 using System;
 
-using TellevikPDFCore.Interactive.DigitalSignature;
-using WeltaNo;
 
 namespace DradaTro.Interactive.DigitalSignature
 {

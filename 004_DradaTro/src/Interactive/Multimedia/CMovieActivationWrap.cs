@@ -849,11 +849,10 @@ namespace DradaTro.Interactive.Multimedia
     [HandleProcessCorruptedStateExceptions]
     protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
     {
-      // The disposing branch goes through Destroy, and the other runs ReleaseNative, which has no
-      // body here.
+      // Both branches run ReleaseNative, which has no body here.
       if (A_0)
       {
-        Destroy();
+        ReleaseNative();
       }
       else
       {

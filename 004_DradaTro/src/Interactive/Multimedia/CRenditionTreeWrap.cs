@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using HandiPDFCore.Interactive.Multimedia;
+using TellevikPDFCore.Interactive.Multimedia;
 
 namespace DradaTro.Interactive.Multimedia;
 
@@ -11,7 +11,7 @@ public partial class CRenditionTreeWrap : IDisposable
 
 	private unsafe void Destruct()
 	{
-		Release();
+		ReleaseNative();
 	}
 
 	[HandleProcessCorruptedStateExceptions]
@@ -19,10 +19,10 @@ public partial class CRenditionTreeWrap : IDisposable
 	{
 		if (disposing)
 		{
-			Release();
+			ReleaseNative();
 			return;
 		}
-		Release();
+		ReleaseNative();
 	}
 
 	public void Dispose()

@@ -3,7 +3,7 @@
    
 
 using System;
-using HandiPDFCore.Interactive.Navigation;
+using TellevikPDFCore.Interactive.Navigation;
 namespace DradaTro.Interactive.Navigation
 {
 	/// <summary>

@@ -2,7 +2,7 @@
 /// Class CViewerReferenceWrap definition
    
 using System;
-using HandiPDFCore.Interactive.Navigation;
+using TellevikPDFCore.Interactive.Navigation;
 namespace DradaTro.Interactive.Navigation
 {
 	/// <summary>

@@ -1,7 +1,7 @@
 using System;
-using CalveDorCore.Interactive.RichMedia;
+using TellevikPDFCore.Interactive.RichMedia;
 using System.Runtime.InteropServices;
-using CalveDorCore.Base.DataType;
+using TellevikPDFCore.Base.DataType;
 using DradaTro.Base.DataType;
 
 namespace DradaTro.Interactive.RichMedia

@@ -1,9 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using CalveDorCore.Interactive.RichMedia;
-using CalveDorCore.Base.DataType;
+using TellevikPDFCore.Interactive.RichMedia;
+using TellevikPDFCore.Base.DataType;
 using DradaTro.Base.DataType;
-using DradaTro.Graphics.PDFStream.FilterWarpper.Declaration;
 
 namespace DradaTro.Interactive.RichMedia
 {

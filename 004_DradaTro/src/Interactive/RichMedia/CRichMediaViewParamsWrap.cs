@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using CalveDorCore.Interactive.RichMedia;
+using TellevikPDFCore.Interactive.RichMedia;
 
 namespace DradaTro.Interactive.RichMedia
 {

@@ -1,10 +1,8 @@
 using System;
 using TellevikPDFCore;
-using TellevikPDFCore.Base;
 using TellevikPDFCore.Base.DataType;
 using TellevikPDFCore.Interactive.Annotation;
 using TellevikPDFCore.Interactive.ThreeD;
-using TellevikPDFCore.Plugins;
 using DradaTro.Base;
 using DradaTro.Interactive.Annotation;
 using System.Runtime.ExceptionServices;

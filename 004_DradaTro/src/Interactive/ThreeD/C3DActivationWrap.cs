@@ -1,8 +1,5 @@
-using DradaTro.Base.Point;
-using CalveDorCore.Interactive.ThreeD;
+using TellevikPDFCore.Interactive.ThreeD;
 using DradaTro.Base.Object;
-using DradaTro.Base.Object.Array;
-using DradaTro.Base.Object.Dictionary;
 
 namespace DradaTro.Interactive.ThreeD
 {

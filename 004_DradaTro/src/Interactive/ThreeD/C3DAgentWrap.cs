@@ -1,8 +1,7 @@
 using System;
-using CalveDorCore.Interactive.ThreeD;
+using TellevikPDFCore.Interactive.ThreeD;
 using System.Runtime.InteropServices;
 using DradaTro.Base.Object;
-using DradaTro.Graphics.PDFStream.FilterWarpper.Declaration;
 using System.Windows.Forms;
 
 namespace DradaTro.Interactive.ThreeD

@@ -1,9 +1,6 @@
-using DradaTro.Base.FileAccess;
 using DradaTro.Base.Object;
-using CalveDorCore.Base.FileAccess;
-using CalveDorCore.Interactive.ThreeD;
-using CalveDorCore.Base.DataType;
-using CalveDorCore.Base.Object;
+using TellevikPDFCore.Interactive.ThreeD;
+using TellevikPDFCore.Base.DataType;
 
 namespace DradaTro.Interactive.ThreeD
 {

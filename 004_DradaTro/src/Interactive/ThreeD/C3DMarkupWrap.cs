@@ -1,7 +1,6 @@
 using System;
 using TellevikPDFCore;
 using TellevikPDFCore.Interactive.ThreeD;
-using TellevikPDFCore.Plugins;
 using DradaTro.Base;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;

@@ -1,9 +1,7 @@
 using System;
-using DradaTro.Base.Point;
 using System.Runtime.InteropServices;
 using DradaTro.Base.Object;
-using CalveDorCore.Interactive.ThreeD;
-using DradaTro.Graphics.Matrix;
+using TellevikPDFCore.Interactive.ThreeD;
 
 namespace DradaTro.Interactive.ThreeD
 {

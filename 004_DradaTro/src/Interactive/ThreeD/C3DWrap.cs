@@ -4,7 +4,6 @@ using System.Runtime.InteropServices.ComTypes;
 
 using TellevikPDFCore;
 using TellevikPDFCore.Interactive.ThreeD;
-using TellevikPDFCore.Document;
 
 namespace DradaTro.Interactive.ThreeD
 {

@@ -1,7 +1,6 @@
 using System;
-using CalveDorCore.Interactive.ThreeD;
+using TellevikPDFCore.Interactive.ThreeD;
 using System.Runtime.InteropServices;
-using DradaTro.Base.FileAccess;
 
 namespace DradaTro.Interactive.ThreeD
 {

@@ -2,7 +2,7 @@
 /// Class CXComponentWrap definition
    
 using System;
-using HandiPDFCore.Interactive.XFA;
+using TellevikPDFCore.Interactive.XFA;
 namespace DradaTro.Interactive.XFA
 {
 	public class CXComponentWrap : IDisposable

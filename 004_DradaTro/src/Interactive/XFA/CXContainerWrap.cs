@@ -1,5 +1,4 @@
 using TellevikPDFCore.Interactive.XFA;
-using WeltaNo;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 namespace DradaTro.Interactive.XFA

@@ -2,7 +2,7 @@
 /// Class CXFAFormWrap definition
    
 using System;
-using HandiPDFCore.Interactive.XFA;
+using TellevikPDFCore.Interactive.XFA;
 namespace DradaTro.Interactive.XFA
 {
 	/// <summary>
