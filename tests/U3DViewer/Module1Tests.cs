@@ -1,6 +1,6 @@
 extern alias U3D;
 using Xunit;
-using Module1 = U3D::Module1;
+using U3DModule1 = U3D::Module1;
 
 namespace HiClass.Tests.U3DViewer
 {
@@ -12,7 +12,7 @@ namespace HiClass.Tests.U3DViewer
             char[] name = "a:b\\c.d/e-f,g h\0".ToCharArray();
             fixed (char* p = name)
             {
-                Assert.True(Module1.FilterNameBySign(p));
+                Assert.True(U3DModule1.FilterNameBySign(p));
             }
             Assert.Equal("a_b_c_d_e_f_g h\0", new string(name));
         }
@@ -27,7 +27,7 @@ namespace HiClass.Tests.U3DViewer
             char[] l = left.ToCharArray(), r = right.ToCharArray();
             fixed (char* pl = l, pr = r)
             {
-                Assert.Equal(expected, Module1.WCharCompare(pl, pr, count));
+                Assert.Equal(expected, U3DModule1.WCharCompare(pl, pr, count));
             }
         }
 
@@ -36,7 +36,7 @@ namespace HiClass.Tests.U3DViewer
         {
             fixed (char* p = "abc\0def")
             {
-                Assert.Equal(3u, Module1.WCharLength(p));
+                Assert.Equal(3u, U3DModule1.WCharLength(p));
             }
         }
 
@@ -47,18 +47,18 @@ namespace HiClass.Tests.U3DViewer
         public void IntVectorCalculateGrowth_GrowsByHalf_UnlessMoreIsAsked(int capacity, uint newSize, uint expected)
         {
             int* vector = stackalloc int[3] { 0, 0, capacity * 4 };
-            Assert.Equal(expected, Module1.IntVectorCalculateGrowth((U3D::std.bi*)vector, newSize));
+            Assert.Equal(expected, U3DModule1.IntVectorCalculateGrowth((U3D::std.bi*)vector, newSize));
         }
 
         [Fact]
         public void AllocationSize_IsMaxValueOncePastTheMaximumCount()
         {
-            Assert.Equal(4294967292u, Module1.IntAllocationSize(1073741823u));
-            Assert.Equal(uint.MaxValue, Module1.IntAllocationSize(1073741824u));
-            Assert.Equal(4294967292u, Module1.Float3AllocationSize(357913941u));
-            Assert.Equal(uint.MaxValue, Module1.Float3AllocationSize(357913942u));
-            Assert.Equal(4294967168u, Module1.MaterialAllocationSize(33554431u));
-            Assert.Equal(uint.MaxValue, Module1.MaterialAllocationSize(33554432u));
+            Assert.Equal(4294967292u, U3DModule1.IntAllocationSize(1073741823u));
+            Assert.Equal(uint.MaxValue, U3DModule1.IntAllocationSize(1073741824u));
+            Assert.Equal(4294967292u, U3DModule1.Float3AllocationSize(357913941u));
+            Assert.Equal(uint.MaxValue, U3DModule1.Float3AllocationSize(357913942u));
+            Assert.Equal(4294967168u, U3DModule1.MaterialAllocationSize(33554431u));
+            Assert.Equal(uint.MaxValue, U3DModule1.MaterialAllocationSize(33554432u));
         }
 
         [Theory]
@@ -71,7 +71,7 @@ namespace HiClass.Tests.U3DViewer
         {
             // The 28-byte parameter block: the counted range at +12..+16, the steps at +24.
             int* block = stackalloc int[7] { 0, 0, 0, 64, 64 + count * 4, 0, steps };
-            Assert.Equal(expected, Module1.ExportParamGetProgress((U3D::U3DViewer.CKExportParam*)block));
+            Assert.Equal(expected, U3DModule1.ExportParamGetProgress((U3D::U3DViewer.CKExportParam*)block));
         }
     }
 }
