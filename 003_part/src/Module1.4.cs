@@ -13,10 +13,10 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			// The byte count passed to bso is the full capacity, taken from the end word and not
+			// The byte count passed to DeallocateBytes is the full capacity, taken from the end word and not
 			// from the last word. The shift and multiply round it down to whole 4-byte entries;
 			// for example, 40 bytes means 10 entries, which is 40 bytes.
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -91,7 +91,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -142,12 +142,12 @@ internal partial class Module1
 			{
 				cfk(ptr);
 			}
-			// The first word is read again after the loop, so the block passed to bso is the one
+			// The first word is read again after the loop, so the block passed to DeallocateBytes is the one
 			// the list holds once cfk has run.
 			begin = (std.lj*)(*(int*)h);
 			// The capacity in bytes is rounded down to whole records. For example, 4 records take
 			// 48 bytes, so 48 / 12 * 12 = 48.
-			bso(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 12 * 12));
+			DeallocateBytes(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 12 * 12));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -315,7 +315,7 @@ internal partial class Module1
 				dcx(ptr);
 			}
 			begin = (FileFormats.ObjectGeometry*)(*(int*)h);
-			bso(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 96 * 96));
+			DeallocateBytes(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 96 * 96));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -372,7 +372,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -384,7 +384,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -396,7 +396,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -408,7 +408,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -420,7 +420,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -443,7 +443,7 @@ internal partial class Module1
 				cey(ptr);
 			}
 			begin = (std.mc*)(*(int*)h);
-			bso(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 12 * 12));
+			DeallocateBytes(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 12 * 12));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -466,7 +466,7 @@ internal partial class Module1
 				bjn((FileFormats.C3MFTextureDesc*)((IntPtr)ptr + 8));
 			}
 			begin = (FileFormats.C3MFModelXmlWriter.UsedTextureRecord*)(*(int*)h);
-			bso(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 68 * 68));
+			DeallocateBytes(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 68 * 68));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -478,7 +478,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -502,7 +502,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 6) * 64));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 6) * 64));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -514,7 +514,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -547,7 +547,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -559,7 +559,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -571,7 +571,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -583,7 +583,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -703,7 +703,7 @@ internal partial class Module1
 		uint nextObject = (uint)(*(int*)h);
 		if (nextObject != 0U)
 		{
-			bso((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
+			DeallocateBytes((void*)nextObject, (uint)(((int)((uint)(*(int*)((IntPtr)h + 8)) - nextObject) >> 2) * 4));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -736,7 +736,7 @@ internal partial class Module1
 	/// <summary>
 	/// Slices are 32 bytes long. The first word of each slice is a buffer released with
 	/// _aligned_free, so it must have come from an aligned allocation. The slice array itself is
-	/// then freed through bso.
+	/// then freed through DeallocateBytes.
 	/// </summary>
 	internal static unsafe void cfv(std.mw* h)
 	{
@@ -750,7 +750,7 @@ internal partial class Module1
 				_aligned_free((void*)(*(int*)ptr));
 			}
 			begin = (FileFormats.Slice*)(*(int*)h);
-			bso(begin, (uint)(((*(int*)((IntPtr)h + 8) - (int)begin) >> 5) * 32));
+			DeallocateBytes(begin, (uint)(((*(int*)((IntPtr)h + 8) - (int)begin) >> 5) * 32));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -773,7 +773,7 @@ internal partial class Module1
 				dcu(ptr, 0U);
 			}
 			begin = (FileFormats.C3MFTextureStreamDesc*)(*(int*)h);
-			bso(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 28 * 28));
+			DeallocateBytes(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 28 * 28));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -796,7 +796,7 @@ internal partial class Module1
 				blz(ptr);
 			}
 			begin = (std.gu*)(*(int*)h);
-			bso(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 12 * 12));
+			DeallocateBytes(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 12 * 12));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -865,7 +865,7 @@ internal partial class Module1
 				dey((MeshTools.TextureInfo*)((IntPtr)ptr + 4));
 			}
 			begin = (MeshTools.MaterialInfo*)(*(int*)h);
-			bso(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 76 * 76));
+			DeallocateBytes(begin, (uint)((*(int*)((IntPtr)h + 8) - (int)begin) / 76 * 76));
 			*(int*)h = 0;
 			*(int*)((IntPtr)h + 4) = 0;
 			*(int*)((IntPtr)h + 8) = 0;
@@ -1030,7 +1030,7 @@ internal partial class Module1
 	{
 		// Releases _Count 4-byte entries. The count must be the capacity the block was allocated
 		// with, so that the byte size matches.
-		bso(_Ptr, _Count << 2);
+		DeallocateBytes(_Ptr, _Count << 2);
 	}
 
 	internal static unsafe std.ng* cgw(std.nx* h)
@@ -1076,7 +1076,7 @@ internal partial class Module1
 
 	internal static unsafe void chc(std.ng* h, MeshTools.Geometry** _Ptr, uint _Count)
 	{
-		bso(_Ptr, _Count << 2);
+		DeallocateBytes(_Ptr, _Count << 2);
 	}
 
 	internal static unsafe std.lj** chd(std.nh* h)
@@ -1125,7 +1125,7 @@ internal partial class Module1
 		}
 		void* ptr;
 		// Requests of 4096 bytes or more go through brf and smaller ones through new. The block is
-		// later given back through bso with the same byte count, so both paths must stay matched
+		// later given back through DeallocateBytes with the same byte count, so both paths must stay matched
 		// with that release.
 		if (num >= 4096U)
 		{
@@ -1146,7 +1146,7 @@ internal partial class Module1
 	{
 		// Frees _Count * 12 bytes. Counts above 357913941 would wrap, but allocation never hands
 		// out a block that large.
-		bso(_Ptr, _Count * 12U);
+		DeallocateBytes(_Ptr, _Count * 12U);
 	}
 
 	internal static unsafe FileFormats.C3MFTextureStreamDesc** chl(std.ni* h)
@@ -1209,7 +1209,7 @@ internal partial class Module1
 
 	internal static unsafe void chw(std.nc* h, lm* _Ptr, uint _Count)
 	{
-		bso(_Ptr, _Count << 2);
+		DeallocateBytes(_Ptr, _Count << 2);
 	}
 
 	internal static unsafe FileFormats.ObjectGeometry** chx(std.nk* h)
@@ -1266,7 +1266,7 @@ internal partial class Module1
 	internal static unsafe void cid(std.oe* h, FileFormats.ObjectGeometry* _Ptr, uint _Count)
 	{
 		// _Count * 96 must equal the byte size used when the block was allocated.
-		bso(_Ptr, _Count * 96U);
+		DeallocateBytes(_Ptr, _Count * 96U);
 	}
 
 	internal static unsafe std.ha** cie(std.nl* h)

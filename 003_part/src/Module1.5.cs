@@ -3,13 +3,11 @@ using System.Security;
 using System.Runtime.CompilerServices;
 internal unsafe partial class Module1
 {
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "_aligned_free", CallingConvention=CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("ucrtbase.dll", EntryPoint = "_aligned_free", CallingConvention=CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void _aligned_free(void* p0);
 
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "memmove", CallingConvention=CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("ucrtbase.dll", EntryPoint = "memmove", CallingConvention=CallingConvention.Cdecl, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void* memmove(void* p0, void* p1, uint p2);
 
@@ -864,7 +862,7 @@ internal unsafe partial class Module1
         uint oldVec = (uint)(*(int*)h);
         if (oldVec != 0)
         {
-            bso(oldVec, (*(uint*)((int)h + 8) - oldVec >> 2 << 2));
+            DeallocateBytes(oldVec, (*(uint*)((int)h + 8) - oldVec >> 2 << 2));
         }
         *(int*)h = (int)_Newvec;
         *(int*)((int)h + 4) = (int)((int)_Newsize * 4 + (int)_Newvec);
@@ -966,7 +964,7 @@ internal unsafe partial class Module1
         uint oldVec = (uint)(*(int*)h);
         if (oldVec != 0)
         {
-            bso(oldVec, (*(uint*)((int)h + 8) - oldVec >> 2 << 2));
+            DeallocateBytes(oldVec, (*(uint*)((int)h + 8) - oldVec >> 2 << 2));
         }
         *(int*)h = (int)_Newvec;
         *(int*)((int)h + 4) = (int)((int)_Newsize * 4 + (int)_Newvec);
@@ -1289,7 +1287,7 @@ internal unsafe partial class Module1
         uint oldVec = (uint)(*(int*)h);
         if (oldVec != 0)
         {
-            bso(oldVec, (*(uint*)((int)h + 8) - oldVec >> 2 << 2));
+            DeallocateBytes(oldVec, (*(uint*)((int)h + 8) - oldVec >> 2 << 2));
         }
         *(int*)h = (int)_Newvec;
         *(int*)((int)h + 4) = (int)((int)_Newsize * 4 + (int)_Newvec);

@@ -54,12 +54,12 @@ internal static void cww(std.lc* h, std.gu* _Newvec,
         // are not destroyed.
         for (_I = (std.gu*)_Old_start; _I != _Old_finish; _I = (std.gu*)((nint)_I + 12))
             blz(_I);
-        // The start is read again after the destroy loop, and the byte count passed to bso is the
+        // The start is read again after the destroy loop, and the byte count passed to DeallocateBytes is the
         // full reserved capacity, not the live size.
         _Old_start = (uint)*(int*)h;
         // The freed size is rounded down to whole elements. For example, a 40-byte span gives 3 *
         // 12 = 36 bytes.
-        bso(_Old_start, (uint)((*(int*)((nint)h + 8) - (int)_Old_start) / 12 * 12));
+        DeallocateBytes(_Old_start, (uint)((*(int*)((nint)h + 8) - (int)_Old_start) / 12 * 12));
     }
     *(int*)h = (int)_Newvec;
     *(int*)((nint)h + 4) = (int)((int)_Newsize * 12 + (nint)_Newvec);
@@ -157,7 +157,7 @@ internal static void cxe(std.my* h, MeshTools.MaterialInfo* _Newvec,
         _Old_start = (uint)*(int*)h;
         // The reserved MaterialInfo storage is released only after every live element has been
         // destroyed.
-        bso(_Old_start, (uint)((*(int*)((nint)h + 8) - (int)_Old_start) / 76 * 76));
+        DeallocateBytes(_Old_start, (uint)((*(int*)((nint)h + 8) - (int)_Old_start) / 76 * 76));
     }
     *(int*)h = (int)_Newvec;
     *(int*)((nint)h + 4) = (int)((int)_Newsize * 76 + (nint)_Newvec);

@@ -331,7 +331,7 @@ internal unsafe partial class Module1
         {
             // The allocation is capacity + 1 bytes to include the terminator, so it must be freed
             // with that same size.
-            bso((sbyte*)(self->field_0x0), capacity + 1);
+            DeallocateBytes((sbyte*)(self->field_0x0), capacity + 1);
         }
         self->field_0x10 = 0;
         self->field_0x14 = 15;
@@ -497,7 +497,7 @@ internal unsafe partial class Module1
 
     internal static void dgs(std_il* self, sbyte* _Ptr, uint _Count)
     {
-        bso(_Ptr, _Count);
+        DeallocateBytes(_Ptr, _Count);
     }
 
     internal static sbyte* *dgt(sbyte* *_Arg)
@@ -910,7 +910,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static BralaTec_CKPrinterInfo* dki(BralaTec_CKPrinterInfo* self)
     {
-        self->field_0x0 = 0;
+        self->field_0x0 = (sbyte*)(null);
         self->field_0x4 = 0;
         self->field_0x8 = 0;
         self->field_0xc = 0;
@@ -1117,7 +1117,7 @@ internal unsafe partial class Module1
             first = self->field_0x0;
             // Records are 16 bytes each, so the block size is (capacity end - begin) / 16 * 16
             // bytes.
-            bso((void*)(first), (uint)((((int)((byte*)(self->field_0x8) - (byte*)(first))) >> 4)) * 16U);
+            DeallocateBytes((void*)(first), (uint)((((int)((byte*)(self->field_0x8) - (byte*)(first))) >> 4)) * 16U);
             self->field_0x0 = (BralaTec_CKPrinterInfo*)(null);
             self->field_0x4 = (BralaTec_CKPrinterInfo*)(null);
             self->field_0x8 = (BralaTec_CKPrinterInfo*)(null);
@@ -1185,7 +1185,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void dlh(std_td* self, BralaTec_CKPrinterInfo* _Ptr, uint _Count)
     {
-        bso(_Ptr, _Count * 16);
+        DeallocateBytes(_Ptr, _Count * 16);
     }
 
     internal static BralaTec_CKPrinterInfo* dli(BralaTec_CKPrinterInfo* _Arg)

@@ -66,7 +66,7 @@ internal partial class Module1
 				while (current != last);
 			}
 			oldFirst = *(uint*)vector;
-			bso((void*)oldFirst, (uint)(((int)(*(uint*)((byte*)vector + 8) - oldFirst) >> 4) * 16));
+			DeallocateBytes((void*)oldFirst, (uint)(((int)(*(uint*)((byte*)vector + 8) - oldFirst) >> 4) * 16));
 		}
 		*(int*)vector = (int)_Newvec;
 		*(int*)((byte*)vector + 4) = (int)_Newsize * 16 + (int)_Newvec;
@@ -313,7 +313,7 @@ internal partial class Module1
 		uint oldFirst = *(uint*)vector;
 		if (oldFirst != 0u)
 		{
-			bso((void*)oldFirst, (uint)(((int)(*(uint*)((byte*)vector + 8) - oldFirst) >> 6) * 64));
+			DeallocateBytes((void*)oldFirst, (uint)(((int)(*(uint*)((byte*)vector + 8) - oldFirst) >> 6) * 64));
 		}
 		*(int*)vector = (int)_Newvec;
 		*(int*)((byte*)vector + 4) = (int)_Newsize * 64 + (int)_Newvec;

@@ -625,9 +625,9 @@ namespace TeldaDor
             // Key Code Convert
             public uint ConvertKeyCode(Key dwKey)
             {
-                // Only these six navigation keys are remapped to fixed codes. Every other key
-                // reaches the agent as its WPF Key enum number unchanged.
-                uint dwVirtualKey = (uint)dwKey;
+                // The agent takes Win32 virtual-key codes; the six navigation keys keep their fixed
+                // codes.
+                uint dwVirtualKey = (uint)KeyInterop.VirtualKeyFromKey(dwKey);
             
                 switch(dwKey) {
                     case Key.Up   : dwVirtualKey = 38; break;

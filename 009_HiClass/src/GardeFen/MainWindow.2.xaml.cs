@@ -15,7 +15,7 @@ using EasyDocuments;
 
 using MessageBox = System.Windows.MessageBox;
 
-namespace GardeFen
+namespace HiClass
 {
   /// <summary>
   /// MainWindow.xaml에 대한 상호 작용 논리

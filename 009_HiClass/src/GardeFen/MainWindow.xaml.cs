@@ -14,21 +14,18 @@ using System.Windows.Threading;
 using EasyDocuments;
 
 
-using System.Speech.Recognition;
-using System.Speech.Synthesis;
 using System.Globalization;
 
 using EasyUIControl;
 using Localization;
-using Clifton.Core.ModExtensionMethods;
 
 
-namespace GardeFen
+namespace HiClass
 {
     /// <summary>
     /// MainWindow.xaml에 대한 상호 작용 논리
     /// </summary>
-    public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector
     {
         #region [Presentation Button]
 

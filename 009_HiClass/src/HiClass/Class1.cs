@@ -524,7 +524,13 @@ namespace HiClass
         rq_DefaultInkAttr = 92,
         rq_Ink_PageStroke = 93,
         /// <summary>
-        /// Values 94 to 98 are unassigned. log_Token keeps 99 apart from the command range.
+        /// Eraser gestures recorded in ink media: down, move and up of the erasing pointer.
+        /// </summary>
+        Ink_MouseDown = 94,
+        Ink_MouseMove = 95,
+        Ink_MouseUp = 96,
+        /// <summary>
+        /// Values 97 and 98 are unassigned. log_Token keeps 99 apart from the command range.
         /// </summary>
         log_Token = 99
     }
@@ -559,13 +565,17 @@ namespace HiClass
         DefaultPDF = 0,
         DefaultImage = 1,
         UserPDF = 2,
-        UserImage = 3
+        UserImage = 3,
+        TargetPage = 4
     }
     #endregion
     public enum enTeachingMode
 	{
 		Teaching = 0,
-		Studying = 1
+		Studying = 1,
+		FreestyleModeA = 2,
+		Note = 3,
+		PageMode = 4
 	}
 	/// <summary>
 	/// The byte values 0 and 1 mark whether a tab packet's payload is text or binary.

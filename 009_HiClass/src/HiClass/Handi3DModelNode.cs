@@ -1,4 +1,5 @@
-using WeltaNo.Node;
+using U3DViewer;
+using HiClass3DSDK;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Media.Media3D;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
-using System.Speech.Recognition;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
@@ -16,11 +15,9 @@ using System.Windows.Shapes;
 using System.Windows.Threading;
 using System.Net.Http;
 using Microsoft.Win32;
-using Clifton.Tools.Strings;
 
 using System.Management;
 using System.Xml.Serialization;
-using StackExchange.Redis;
 using System.Text.RegularExpressions;
 using WpfCustomFileDialog;
 
@@ -29,7 +26,6 @@ using System.Windows.Documents;
 using System.Windows.Forms.Integration;
 
 using EasyDocuments;
-using WeltaNo;
 using EasyUIControl;
 
 using HiClass3DSDK;

@@ -1,4 +1,3 @@
-using CommonAPI;
 using EasyDocuments;
 using EasyUIControl;
 using DradaTro;
@@ -9,16 +8,13 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Ports;
 
 
 
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using HiClass3DSDK_AnnotationU3Ds;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using HiClass_DigitalPen;
 using System.Management;
 using WpfCustomFileDialog;
 using System.Windows.Media;

@@ -5,7 +5,6 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Net.NetworkInformation;
-using System.Speech.Synthesis;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -556,7 +555,7 @@ namespace HiClass
         //============================================================================================
         // 프로그램 도구
         //============================================================================================
-        public enum enScrollStyle { Page, Finger }
+        public enum enScrollStyle { Page, Finger, Continous = Finger }
         public enum enScrollView  { OnePage, TwoPage }
 
         private void setLanguage_UtilityApp_Header()

@@ -14,11 +14,8 @@ using EasyUIControl;
 using EasyDocuments;
 using System.Xml.Serialization;
 using System.Windows.Interop;
-using Applicate_Environ;
 using System.Printing;
-using MyPrintBuffer;
 using WpfCustomFileDialog;
-using StackExchange.Redis;
 using System.Net.Http;
 
 namespace HiClass
@@ -88,7 +85,7 @@ namespace HiClass
                             if (_scrollDirection.Equals(enScrollDirection.Horizontal))
                             {
                                 double start_pageviewNo1 = Canvas.GetLeft(noteCanvas.Children[1]) * ratio;
-                                double width_pageviewNo1 = noteCanvas.Children[1].ActualWidth * ratio;
+                                double width_pageviewNo1 = ((FrameworkElement)noteCanvas.Children[1]).ActualWidth * ratio;
                                 double end_pageviewNo1 = start_pageviewNo1 + width_pageviewNo1;
                                 // Example with start 1000 and width 800: X in (200,1000) gives
                                 // page 0, (1000,1800) gives page 1, and (1800,2600) gives page 2.
@@ -111,7 +108,7 @@ namespace HiClass
                             else
                             {
                                 double start_pageviewNo1 = Canvas.GetTop(noteCanvas.Children[1]) * ratio;
-                                double height_pageviewNo1 = noteCanvas.Children[1].ActualHeight * ratio;
+                                double height_pageviewNo1 = ((FrameworkElement)noteCanvas.Children[1]).ActualHeight * ratio;
                                 double end_pageviewNo1 = start_pageviewNo1 + height_pageviewNo1;
                                 if (ScreenPt.Y > start_pageviewNo1 - height_pageviewNo1 && ScreenPt.Y < start_pageviewNo1)
                                 {
@@ -225,7 +222,7 @@ namespace HiClass
                     if (_scrollDirection.Equals(enScrollDirection.Horizontal))
                     {
                         double start_pageviewNo1 = Canvas.GetLeft(noteCanvas.Children[1]) * ratio;
-                        double width_pageviewNo1 = noteCanvas.Children[1].ActualWidth * ratio;
+                        double width_pageviewNo1 = ((FrameworkElement)noteCanvas.Children[1]).ActualWidth * ratio;
                         double end_pageviewNo1 = start_pageviewNo1 + width_pageviewNo1;
                         if (ScreenPt.X > start_pageviewNo1 - width_pageviewNo1 && ScreenPt.X < start_pageviewNo1)
                         {
@@ -245,7 +242,7 @@ namespace HiClass
                     else
                     {
                         double start_pageviewNo1 = Canvas.GetTop(noteCanvas.Children[1]) * ratio;
-                        double height_pageviewNo1 = noteCanvas.Children[1].ActualHeight * ratio;
+                        double height_pageviewNo1 = ((FrameworkElement)noteCanvas.Children[1]).ActualHeight * ratio;
                         double end_pageviewNo1 = start_pageviewNo1 + height_pageviewNo1;
                         if (ScreenPt.Y > start_pageviewNo1 - height_pageviewNo1 && ScreenPt.Y < start_pageviewNo1)
                         {

@@ -25,7 +25,6 @@ using Microsoft.Win32.SafeHandles;
 using System.Runtime.InteropServices;
 using Point = System.Windows.Point;
 using System.Diagnostics;
-using ezKeyboard;
 
 using System.Drawing;
 using Size = System.Drawing.Size;
@@ -37,7 +36,6 @@ using Rectangle = System.Windows.Shapes.Rectangle;
 using Matrix = System.Windows.Media.Matrix;
 using Color = System.Windows.Media.Color;
 
-using Clifton.Core.ModuleManagement;
 using Path = System.IO.Path;
 using System.Net.Sockets;
 

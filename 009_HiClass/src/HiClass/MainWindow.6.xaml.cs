@@ -1,5 +1,4 @@
 using System;
-using System.Speech.Synthesis;
 using System.Diagnostics;
 
 using System.Windows;
@@ -10,9 +9,7 @@ using System.Windows.Input;
 using System.Windows.Ink;
 using System.Windows.Media.Effects;
 
-using StackExchange.Redis;
 using EasyDocuments;
-using WeltaNo;
 
 using System.Management;
 using System.Printing;
@@ -21,16 +18,12 @@ using System.Security.Cryptography;
 
 using HiClass3DSDK;
 using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using System.Windows.Forms.Integration;
 using System.Net.Http;
 using System.IO.Compression;
-using U3DViewerNet;
+using U3DViewer;
 
-using FingerDesign;
 using System.Net.WebSockets;
-using WpfCustom.Windows;
-using OnlineClassEngine;
 using penlabLibLib;
 using System.Security.Policy;
 using System.Web;

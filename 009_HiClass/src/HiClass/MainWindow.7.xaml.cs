@@ -11,13 +11,11 @@ using System.Threading;
 
 using EasyDocuments;
 using EasyUIControl;
-using Penlab;
-using Clifton.Core;
+using penlabLibLib;
 
-using U3DViewerNet;
+using U3DViewer;
 using HiClass3DSDK;
 using System.Windows.Forms.Integration;
-using StackExchange.Redis;
 
 namespace HiClass {
     public partial class MainWindow : System.Windows.Window {
@@ -28,12 +26,6 @@ namespace HiClass {
         #endregion
 
         #region Pen-Panel Event Handler
-
-        private enum en_PlayingState {
-            none,
-            Play,
-            stop
-        };
 
         #region FLOATING_CNTMENU_Events
         #region DocFloatingMenu_EventHandlers

@@ -6,12 +6,9 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using DradaTro;
-using InteropPenlab;
+using penlabLibLib;
 using Localization;
-using Clifton.Core.ExtensionMethods;
 using EasyDocuments;
-using HiClass3D;
-using HiClassViewer;
 using System.IO;
 using Path = System.Windows.Shapes.Path;
 

@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
-using Clifton.Core.ExtensionMethods;
 using Localization;
 namespace HiClass
 {
@@ -490,7 +489,6 @@ namespace HiClass
         private Process mp3RecordingProcess { get; set; }
         private long mp3StartTime { get; set; }
         private long mp3EndTime { get; set; }
-        private DispatcherTimer mp3Timer;
 
         #region "--> Recording Process"
         void Initialize_MP3AudioRecorder()

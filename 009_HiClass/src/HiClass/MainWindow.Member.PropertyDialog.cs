@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Windows.Ink;
-using System.Speech;
 
 using System.Drawing.Imaging;
 

@@ -1,21 +1,18 @@
 using System;
 using System.Linq;
-using HandiPDF.Ink;
 using Microsoft.Win32;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Diagnostics;
 using System.IO;
-using Clifton.Core.Pmvvm;
 using System.Windows.Input;
-using HandiPDF;
 using System.Windows.Interop;
-using HandiPDF.Media;
 using System.Threading;
 using Microsoft.WindowsAPICodePack.Shell;
 using System.Printing;
 using EasyDocuments;
+using EasyUIControl;
 
 namespace HiClass
 {

@@ -6,15 +6,14 @@ using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Threading;
 using System.Collections.Concurrent;
-using StackExchange.Redis;
 using System.Diagnostics;
 using System.Threading;
 
 using DradaTro;
 
 using EasyDocuments;
-using EasyDocuments.Cmd;
 using EasyUIControl;
+using HiClass3DSDK;
 
 namespace HiClass
 {

@@ -15,9 +15,6 @@ using System.Windows.Shapes;
 using System.Windows.Resources;
 using System.Threading;
 using System.Media;
-using System.Speech.Recognition ;
-using System.Speech.Synthesis ;
-using System.Speech.AudioFormat ;
 using System.Management;
 using Microsoft.Win32;
 

@@ -12,7 +12,6 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 
 using Microsoft.Win32;
-using Clifton.Tasks;
 using System.Windows.Markup;
 
 using System.Printing;
@@ -20,7 +19,6 @@ using Microsoft.WindowsAPICodePack.Shell;
 
 using EasyUIControl;
 
-using System.Speech.Synthesis;
 
 using System.Management;
 
@@ -28,8 +26,6 @@ using System.Threading;
 using System.Web;
 using System.Net.Http;
 
-using Banner;
-using static HiClass.PrintManager;
 using System.Media;
 using System.Data.SqlTypes;
 using System.Windows.Shapes;
