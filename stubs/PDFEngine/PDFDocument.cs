@@ -15,6 +15,7 @@ using SkiaSharp;
 using TellevikPDFCore.Graphics.Drawing;
 using TellevikPDFCore.Graphics.XObject;
 using TellevikPDFCore.Interactive.AcroForm;
+using TellevikPDFCore.Interactive.Action;
 using TellevikPDFCore.Interactive.Annotation;
 
 namespace TellevikPDFCore
@@ -26,6 +27,8 @@ namespace TellevikPDFCore
         internal byte[] Saved;                                     // the document as last saved; null after a change
         internal readonly List<IntPtr> Pages = new List<IntPtr>(); // CPDFPage* in page order
         internal readonly List<IntPtr> Owned = new List<IntPtr>(); // the native objects freed with the document
+        internal readonly List<PdfDictionary> Actions = new List<PdfDictionary>(); // the action dictionaries, by CAction.m_nDict
+        readonly Dictionary<PdfDictionary, IntPtr> m_actions = new Dictionary<PdfDictionary, IntPtr>(ReferenceEqualityComparer.Instance); // CAction* of each
 
         // PDFsharp saves a document only once, so it is saved to memory and opened again from there.
         internal byte[] GetBytes()
@@ -45,6 +48,22 @@ namespace TellevikPDFCore
             void* p = NativeMemory.AllocZeroed((nuint)size);
             Owned.Add((IntPtr)p);
             return p;
+        }
+
+        // One action for each action dictionary, null for none.
+        internal CAction* GetAction(IntPtr p_hData, PdfDictionary p_dict)
+        {
+            if (p_dict == null)
+                return null;
+            if (!m_actions.TryGetValue(p_dict, out IntPtr action))
+            {
+                CAction* p = (CAction*)Alloc(sizeof(CAction));
+                p->m_hData = p_hData;
+                p->m_nDict = Actions.Count;
+                Actions.Add(p_dict);
+                m_actions.Add(p_dict, action = (IntPtr)p);
+            }
+            return (CAction*)action;
         }
 
         internal CPDFPage* AddPage(int index, IntPtr hData)
@@ -175,6 +194,12 @@ namespace TellevikPDFCore
             {
                 return false;
             }
+        }
+
+        // An action dictionary of the document (an annotation's /A or an entry of its /AA) as an action.
+        internal CAction* GetAction(PdfDictionary p_dict)
+        {
+            return Data.GetAction(m_hData, p_dict);
         }
 
         // The stand-in has no JavaScript engine.

@@ -81,12 +81,13 @@ namespace TellevikPDFCore.Interactive.AcroForm
 }
 namespace TellevikPDFCore.Interactive.Action
 {
-    public partial struct CAction { } public struct CAdditionalAction { } public struct CGoto3DAction { } public struct CGotoAction { }
+    public partial struct CAction { } public struct CAdditionalAction { } public struct CGoto3DAction { } public partial struct CGotoAction { }
     public struct CGotoEAction { } public struct CGotoRAction { } public struct CHideAction { } public struct CImportDataAction { }
-    public struct CJavaScriptAction { } public struct CLaunchAction { } public struct CNamedAction { }
+    public partial struct CJavaScriptAction { } public struct CLaunchAction { } public partial struct CNamedAction { }
     public struct CRenditionAction { } public struct CResetFormAction { } public struct CSetOCGAction { } public struct CSoundAction { }
-    public struct CSubmitFormAction { } public struct CThreadAction { } public struct CTransAction { } public struct CURIAction { }
+    public struct CSubmitFormAction { } public struct CThreadAction { } public struct CTransAction { } public partial struct CURIAction { }
     public struct CTargetDictionary { }
+    public enum _ETActionType { } public enum _ETNamedAction { }
     public enum _ETMovieActionOperation { }
     public partial struct CMovieAction { }
     // The print-document flag is the byte at 0.

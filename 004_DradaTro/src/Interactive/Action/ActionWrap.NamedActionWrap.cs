@@ -4,7 +4,7 @@ using TellevikPDFCore.Interactive.Action;
 namespace DradaTro.Interactive.Action
 {
     /// <summary>
-    /// Wrapper for a native named action. Adds nothing to CActionWrap.
+    /// Wrapper for a native named action. It exposes only the action's name.
     /// </summary>
     public unsafe class CNamedActionWrap : CActionWrap
     {
@@ -13,6 +13,16 @@ namespace DradaTro.Interactive.Action
         /// </summary>
         internal unsafe CNamedActionWrap(CNamedAction* p_pAction) : base((CAction*)p_pAction)
         {
+        }
+
+        /// <summary>
+        /// ET_NAMEDACTION_NONE for a name the engine does not know.
+        /// </summary>
+        public unsafe ETNamedActionWrap GetNamedAction()
+        {
+            _ETNamedAction ret = ((CNamedAction*)m_pNativeObj)->GetNamedAction();
+            System.GC.KeepAlive(this);
+            return (ETNamedActionWrap)ret;
         }
     }
 }

@@ -4,7 +4,7 @@ using TellevikPDFCore.Interactive.Action;
 namespace DradaTro.Interactive.Action
 {
     /// <summary>
-    /// Wrapper for a native URI action. Adds nothing to CActionWrap.
+    /// Wrapper for a native URI action. It exposes only the URI.
     /// </summary>
     public unsafe class CURIActionWrap : CActionWrap
     {
@@ -14,6 +14,16 @@ namespace DradaTro.Interactive.Action
         internal unsafe CURIActionWrap(CURIAction* p_pAction) : base((CAction*)p_pAction)
         {
 
+        }
+
+        /// <summary>
+        /// The URI to resolve; empty when the action has none.
+        /// </summary>
+        public unsafe string GetURI()
+        {
+            string ret = ((CURIAction*)m_pNativeObj)->GetURI();
+            System.GC.KeepAlive(this);
+            return ret;
         }
     }
 }
