@@ -286,9 +286,20 @@ namespace TellevikPDFCore
             return annots == null ? 0 : annots.Elements.Count;
         }
 
-        // The stand-in makes no annotation objects for a page's own annotations, so none is found to remove.
+        // Takes the annotation's dictionary out of the page's /Annots.
         internal bool RemoveAnnot(CAnnotation* p_annot)
         {
+            PdfArray annots = Page.Elements.GetArray("/Annots");
+            PdfDictionary dict = p_annot == null ? null : p_annot->Dict;
+            for (int i = 0; annots != null && dict != null && i < annots.Elements.Count; i++)
+            {
+                if (annots.Elements.GetDictionary(i) == dict)
+                {
+                    annots.Elements.RemoveAt(i);
+                    Data.Saved = null;
+                    return true;
+                }
+            }
             return false;
         }
 
