@@ -217,8 +217,10 @@ namespace EasyDocuments
             InkPage page = CurInkPage;
             if (page == null)
                 return;
+            if (_flagSelectedAdorner)
+                _rrm_ClearAdornerLayerOfElement();
             remove_FromPage(page, new StrokeCollection(page.Strokes),
-                page.Children.Cast<UIElement>().ToList());
+                page.Children.Cast<UIElement>().Where(el => !is_PdfAnnotation(el)).ToList());
             send_InkRecEvent(new InkPageEventArgs(en_InkPageEvent.pdBTN_Clear));
         }
 
@@ -232,6 +234,8 @@ namespace EasyDocuments
             InkPage page = CurInkPage;
             if (page == null)
                 return;
+            if (_flagSelectedAdorner && _SelectedAdorner != null)
+                remove_SelectedAnnotation();
             StrokeCollection strokes = page.GetSelectedStrokes();
             List<UIElement> elements = page.GetSelectedElements().Where(page.Children.Contains).ToList();
             if (strokes.Count + elements.Count > 0)

@@ -227,14 +227,19 @@ namespace EasyDocuments
             set { _history.Disabled = value; }
         }
 
+        // Steps on pages taken out of the document are passed over.
         public void Undo()
         {
-            apply_Step(_history.Undo(), true);
+            InkEdit edit;
+            do edit = _history.Undo(); while (edit != null && !_documents.Contains(edit.Page));
+            apply_Step(edit, true);
         }
 
         public void Redo()
         {
-            apply_Step(_history.Redo(), false);
+            InkEdit edit;
+            do edit = _history.Redo(); while (edit != null && !_documents.Contains(edit.Page));
+            apply_Step(edit, false);
         }
 
         public void Clear_UndoRedoStack()
@@ -333,7 +338,7 @@ namespace EasyDocuments
             if (page.EditingMode == InkCanvasEditingMode.Select)
                 page.Select(new StrokeCollection());
             change_Page(page, () => edit.Apply(undo));
-            if (page != CurInkPage && _documents.Contains(page))
+            if (page != CurInkPage)
                 GotoPage(page.PageNo, false);
         }
 
