@@ -12,6 +12,7 @@ using System.Windows.Shapes;
 using System.Xml;
 
 using EasyDocuments;
+using HiClass3DSDK;
 
 using MessageBox = System.Windows.MessageBox;
 

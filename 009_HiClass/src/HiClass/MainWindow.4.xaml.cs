@@ -38,6 +38,7 @@ using Color = System.Windows.Media.Color;
 
 using Path = System.IO.Path;
 using System.Net.Sockets;
+using enPathCommand = EasyUIControl.PathCollectorEventArgs.enPathCollectionMessage;
 
 namespace HiClass
 {

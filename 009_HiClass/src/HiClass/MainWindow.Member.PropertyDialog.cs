@@ -12,6 +12,7 @@ using System.Drawing.Imaging;
 
 using EasyDocuments;
 using EasyUIControl;
+using HiClass3DSDK;
 using Microsoft.Win32;
 
 namespace HiClass

@@ -84,6 +84,25 @@ namespace HiClass
 
         #region Menus and tele-pad
         /// <summary>
+        /// After the menus changed: notes on which half of the window the menu column stands (the
+        /// thumbnails and dialogs open on the other), and puts the tool menu on the same side.
+        /// </summary>
+        private void adj_MenuPosition()
+        {
+            UpdateLayout();
+            Point menuAt = spEditMenu.TranslatePoint(new Point(0, 0), gdMasterGrid);
+            _menuHorizontal = (menuAt.X + spEditMenu.ActualWidth / 2 > gdMasterGrid.ActualWidth / 2)
+                ? HorizontalAlignment.Right : HorizontalAlignment.Left;
+
+            if (spToolMenu.HorizontalAlignment != _menuHorizontal)
+            {
+                Thickness margin = spToolMenu.Margin;
+                spToolMenu.Margin = new Thickness(margin.Right, margin.Top, margin.Left, margin.Bottom);
+                spToolMenu.HorizontalAlignment = _menuHorizontal;
+            }
+        }
+
+        /// <summary>
         /// Hides all toolbars, or shows them again as they were.
         /// </summary>
         private void toggle_AllToolbar()

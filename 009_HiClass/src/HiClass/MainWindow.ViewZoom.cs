@@ -66,6 +66,8 @@ namespace HiClass
         /// </summary>
         private void locateAndCorrectSize_noteViewbox(bool isCenterOfToolpad)
         {
+            // The window's new size shows in ActualWidth/ActualHeight after a layout pass.
+            UpdateLayout();
             change_SizeOfApplicationWindows();
             UpdateLayout();
 

@@ -12,6 +12,7 @@ using System.Diagnostics;
 using EasyUIControl;
 
 using EasyDocuments;
+using HiClass3DSDK;
 
 namespace HiClass
 {
