@@ -1,3 +1,5 @@
+extern alias U3D;
+
 using System.Runtime.InteropServices;
 
 /// <summary>
@@ -42,14 +44,6 @@ internal unsafe partial class Module1
     [DllImport("kernel32.dll")]
     internal static extern uint WaitForSingleObject(void* hHandle, uint dwMilliseconds);
     [DllImport("kernel32.dll")]
-    internal static extern int CloseHandle(void* hObject);
-    [DllImport("kernel32.dll")]
-    internal static extern int TerminateThread(void* hThread, uint dwExitCode);
-    [DllImport("kernel32.dll")]
-    internal static extern uint ResumeThread(void* hThread);
-    [DllImport("kernel32.dll")]
-    internal static extern int SwitchToThread();
-    [DllImport("kernel32.dll")]
     internal static extern uint GetLastError();
     [DllImport("kernel32.dll")]
     internal static extern void DeleteCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
@@ -76,216 +70,13 @@ internal unsafe partial class Module1
 
     internal static void bel(byte[] destination, int startIndex, byte* source, int length) => Marshal.Copy((System.IntPtr)source, destination, startIndex, length);
 
-    /// <summary>
-    /// Large blocks (4096 bytes or more, see dgn) are over-allocated by 35 bytes and aligned to 32;
-    /// the raw pointer sits in the 4 bytes just below the result, where DeallocateBytes finds it.
-    /// </summary>
-    internal unsafe static void* brf(uint _Bytes)
-    {
-        uint blockSize = _Bytes + 35u;
-        if (blockSize <= _Bytes)
-        {
-            blockSize = uint.MaxValue;
-        }
-        uint raw = (uint)Module1.@new(blockSize);
-        if (raw == 0u)
-        {
-            Module1._invalid_parameter_noinfo_noreturn();
-        }
-        void* aligned = (void*)((raw + 35u) & 4294967264u);
-        *(int*)((byte*)aligned - 4) = (int)raw;
-        return aligned;
-    }
+    // The aligned allocator and the CKJob reset, stop and terminate: the U3D viewer's module holds
+    // the same bodies under these names.
+    internal static void* brf(uint _Bytes) => U3D::Module1.AllocateManuallyAligned(_Bytes);
 
-    /// <summary>
-    /// Closes the three event handles at offsets 0, 4 and 8 and zeroes each one, so calling this
-    /// again is harmless. The thread handle at offset 32 is only zeroed, not closed.
-    /// </summary>
-    internal static unsafe void ecj(CKJob* self)
-    {
-        uint doneEvent = (uint)(*(int*)self);
-        if (doneEvent != 0u)
-        {
-            Module1.CloseHandle((void*)doneEvent);
-            *(int*)self = 0;
-        }
-        uint runEvent = (uint)(*(int*)((byte*)self + 4));
-        if (runEvent != 0u)
-        {
-            Module1.CloseHandle((void*)runEvent);
-            *(int*)((byte*)self + 4) = 0;
-        }
-        uint continueEvent = (uint)(*(int*)((byte*)self + 8));
-        if (continueEvent != 0u)
-        {
-            Module1.CloseHandle((void*)continueEvent);
-            *(int*)((byte*)self + 8) = 0;
-        }
-        *(int*)((byte*)self + 32) = 0;
-        *(int*)((byte*)self + 36) = 0;
-        *(int*)((byte*)self + 40) = 0;
-        *(int*)((byte*)self + 44) = 0;
-        *(int*)((byte*)self + 52) = 30;
-        *(int*)((byte*)self + 48) = 0;
-        *(int*)((byte*)self + 56) = 0;
-        *(int*)((byte*)self + 64) = 0;
-        *(int*)((byte*)self + 60) = 0;
-        *(int*)((byte*)self + 12) = 0;
-        *(int*)((byte*)self + 16) = 0;
-    }
+    internal static void ecj(CKJob* self) => U3D::Module1.JobReset((U3D::CKJob*)self);
 
-    internal static unsafe int JobResume(CKJob* self)
-    {
-        if (*(int*)((byte*)self + 32) == 0)
-        {
-            return 0;
-        }
-        // The started flag at offset 16 makes sure the resume loop runs only once for each thread.
-        if (*(int*)((byte*)self + 16) == 0)
-        {
-            // ResumeThread returns the suspend count from before the call, so the loop keeps
-            // resuming until the thread is actually running. A failure returns -1 and ends the
-            // loop.
-            while ((int)Module1.ResumeThread((void*)(*(int*)((byte*)self + 32))) > 0)
-            {
-            }
-            *(int*)((byte*)self + 16) = 1;
-        }
-        return 1;
-    }
+    internal static int ecs(CKJob* self) => U3D::Module1.JobStop((U3D::CKJob*)self);
 
-    internal static unsafe int JobPause(CKJob* self)
-    {
-        int result = 0;
-        // Pausing works only from state 1, running. The worker is signalled to go ahead, and the
-        // caller then waits with no time limit on the done event before setting the state to 0.
-        if (*(int*)((byte*)self + 20) == 1)
-        {
-            Module1.ResetEvent((void*)(*(int*)self));
-            Module1.ResetEvent((void*)(*(int*)((byte*)self + 8)));
-            Module1.SwitchToThread();
-            if (*(int*)((byte*)self + 32) != 0)
-            {
-                Module1.SetEvent((void*)(*(int*)((byte*)self + 4)));
-            }
-            result = Module1.WaitForSingleObject((void*)(*(int*)self), uint.MaxValue) == 0u ? 1 : 0;
-            *(int*)((byte*)self + 20) = 0;
-        }
-        return result;
-    }
-
-    internal static unsafe int ecs(CKJob* self)
-    {
-        if (*(int*)((byte*)self + 32) == 0)
-        {
-            return 0;
-        }
-        // When the value at offset 48 is 2, the worker is only waited for and the state is left
-        // unchanged.
-        if (*(int*)((byte*)self + 48) == 2)
-        {
-            Module1.WaitForSingleObject((void*)(*(int*)self), uint.MaxValue);
-            return 1;
-        }
-        int state = *(int*)((byte*)self + 20);
-        if (state == 0)
-        {
-            *(int*)((byte*)self + 20) = 2;
-        }
-        else if (state == 1)
-        {
-            Module1.ResetEvent((void*)(*(int*)self));
-            Module1.ResetEvent((void*)(*(int*)((byte*)self + 8)));
-            Module1.SwitchToThread();
-            if (*(int*)((byte*)self + 32) != 0)
-            {
-                Module1.SetEvent((void*)(*(int*)((byte*)self + 4)));
-            }
-            Module1.WaitForSingleObject((void*)(*(int*)self), uint.MaxValue);
-            *(int*)((byte*)self + 20) = 2;
-        }
-        return 1;
-    }
-
-    internal static unsafe int ecu(CKJob* self)
-    {
-        if (*(int*)((byte*)self + 32) == 0)
-        {
-            return 1;
-        }
-        Module1.ecs(self);
-        int state = *(int*)((byte*)self + 20);
-        // From paused or running, the worker is told to leave (state 3) and given 1000 ms to
-        // signal done. If it does not, the thread is terminated.
-        if (state == 0 || state == 1)
-        {
-            if (state == 0)
-            {
-                *(int*)((byte*)self + 20) = 3;
-                Module1.ResetEvent((void*)(*(int*)self));
-                Module1.SetEvent((void*)(*(int*)((byte*)self + 8)));
-                Module1.SwitchToThread();
-                if (2 == *(int*)((byte*)self + 48))
-                {
-                    Module1.Sleep(1u);
-                    *(int*)((byte*)self + 24) = 0;
-                    Module1.TerminateThread((void*)(*(int*)((byte*)self + 32)), 0u);
-                }
-                else if (Module1.WaitForSingleObject((void*)(*(int*)self), 1000u) != 0u)
-                {
-                    *(int*)((byte*)self + 24) = 0;
-                    Module1.TerminateThread((void*)(*(int*)((byte*)self + 32)), 0u);
-                }
-            }
-            *(int*)((byte*)self + 20) = 3;
-            Module1.JobPause(self);
-            Module1.ResetEvent((void*)(*(int*)self));
-            Module1.SetEvent((void*)(*(int*)((byte*)self + 8)));
-            Module1.SwitchToThread();
-            if (2 == *(int*)((byte*)self + 48))
-            {
-                Module1.Sleep(1u);
-                *(int*)((byte*)self + 24) = 0;
-                Module1.TerminateThread((void*)(*(int*)((byte*)self + 32)), 0u);
-            }
-            else if (Module1.WaitForSingleObject((void*)(*(int*)self), 1000u) != 0u)
-            {
-                *(int*)((byte*)self + 24) = 0;
-                Module1.TerminateThread((void*)(*(int*)((byte*)self + 32)), 0u);
-            }
-        }
-        else if (state == 2)
-        {
-            // A thread that has never started (flag at offset 12 clear) is terminated right away,
-            // without any signal handshake.
-            if (*(int*)((byte*)self + 12) == 0)
-            {
-                *(int*)((byte*)self + 20) = 3;
-                *(int*)((byte*)self + 24) = 0;
-                Module1.TerminateThread((void*)(*(int*)((byte*)self + 32)), 0u);
-            }
-            else
-            {
-                *(int*)((byte*)self + 20) = 3;
-                Module1.JobResume(self);
-                Module1.ResetEvent((void*)(*(int*)self));
-                Module1.SetEvent((void*)(*(int*)((byte*)self + 8)));
-                Module1.SwitchToThread();
-                if (2 == *(int*)((byte*)self + 48))
-                {
-                    Module1.Sleep(1u);
-                    *(int*)((byte*)self + 24) = 0;
-                    Module1.TerminateThread((void*)(*(int*)((byte*)self + 32)), 0u);
-                }
-                else if (Module1.WaitForSingleObject((void*)(*(int*)self), 1000u) != 0u)
-                {
-                    *(int*)((byte*)self + 24) = 0;
-                    Module1.TerminateThread((void*)(*(int*)((byte*)self + 32)), 0u);
-                }
-            }
-        }
-        // The handles are always released at the end, whichever way the worker stopped.
-        Module1.ecj(self);
-        return 1;
-    }
+    internal static int ecu(CKJob* self) => U3D::Module1.JobTerminate((U3D::CKJob*)self);
 }
