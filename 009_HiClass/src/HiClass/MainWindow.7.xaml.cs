@@ -27,6 +27,14 @@ namespace HiClass {
 
         #region Pen-Panel Event Handler
 
+#if EN_PLAYINGSTATE_DUPLICATE // hides HiClass.en_PlayingState (Class1.cs), the fuller copy that is built
+        private enum en_PlayingState {
+            none,
+            Play,
+            stop
+        };
+#endif
+
         #region FLOATING_CNTMENU_Events
         #region DocFloatingMenu_EventHandlers
 

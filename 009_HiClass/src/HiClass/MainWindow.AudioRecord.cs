@@ -489,6 +489,9 @@ namespace HiClass
         private Process mp3RecordingProcess { get; set; }
         private long mp3StartTime { get; set; }
         private long mp3EndTime { get; set; }
+#if MP3TIMER_DUPLICATE // declared in MainWindow.cs, the copy that is built
+        private DispatcherTimer mp3Timer;
+#endif
 
         #region "--> Recording Process"
         void Initialize_MP3AudioRecorder()

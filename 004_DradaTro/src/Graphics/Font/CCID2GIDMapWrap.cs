@@ -10,8 +10,7 @@ namespace DradaTro.Graphics.Font
         internal unsafe CCID2GIDMap* m_nativeObj;
 
         /// <summary>
-        /// An explicit Dispose runs the managed step; with disposing false only the native step
-        /// runs.
+        /// Both branches run the native step, whether disposing is true or false.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
