@@ -19,6 +19,7 @@ namespace EasyDocuments
     /// beside the annotations clears the selection; with an eraser it selects the annotation and
     /// reports _P_Erased. Without a tool (hand) a press runs the annotation: links open, memos
     /// and notes open, players start or stop; toolpad and page buttons act in every mode but Select.
+    /// A right click is reported as _P_ContextMenu.
     /// </summary>
     public partial class InkDocument
     {
@@ -176,6 +177,8 @@ namespace EasyDocuments
                 new MouseButtonEventHandler((s, e) => (s as InkPage)?.Owner?.page_Pressed((InkPage)s, e)));
             EventManager.RegisterClassHandler(typeof(InkPage), UIElement.MouseLeftButtonUpEvent,
                 new MouseButtonEventHandler((s, e) => (s as InkPage)?.Owner?.page_Released((InkPage)s, e)));
+            EventManager.RegisterClassHandler(typeof(InkPage), UIElement.MouseRightButtonUpEvent,
+                new MouseButtonEventHandler((s, e) => (s as InkPage)?.Owner?.page_ContextMenu((InkPage)s, e)), true);
             EventManager.RegisterClassHandler(typeof(InkPage), InkCanvas.StrokeCollectedEvent,
                 new InkCanvasStrokeCollectedEventHandler((s, e) => (s as InkPage)?.Owner?.page_Inked(e)));
             return true;
@@ -224,6 +227,16 @@ namespace EasyDocuments
                 return;
             activate_Annotation(button);
             e.Handled = true;
+        }
+
+        // A right click reports _P_ContextMenu: on the selected annotation (or its frame) with the
+        // annotation as sender (HiClass opens its property dialog), elsewhere with this document.
+        private void page_ContextMenu(InkPage page, MouseButtonEventArgs e)
+        {
+            DependencyObject source = e.OriginalSource as DependencyObject;
+            bool onSelected = _SelectedAdorner != null
+                && (is_Inside(source, CurrentSelectedAdorner) || annotation_At(page, source) == _SelectedAdorner);
+            send_AnnotationEvent(onSelected ? _SelectedAdorner : (object)this, enAttrCommand._P_ContextMenu);
         }
 
         private void page_Inked(InkCanvasStrokeCollectedEventArgs e)

@@ -66,6 +66,15 @@ namespace HiClass
                     PaperToolpad_Dispatcher((sender as EasyAnnoToolpad).ToolpadButton, e.PenID, sender);
                     break;
 
+                case enAttrCommand._P_ContextMenu:
+                    // A right click on the selected annotation opens its property dialog; any other
+                    // right click is what every layer does with it.
+                    if (sender is IEasyAnnotation && sender == PenDoc[curLayerNumber]._SelectedAdorner && (_annoDialog == null || !_annoDialog.IsVisible))
+                        show_AnnoPropertyDialog((FrameworkElement)sender);
+                    else
+                        pendoc_InkDocuEvent(sender, e);
+                    break;
+
                 default:
                     pendoc_InkDocuEvent(sender, e);
                     break;

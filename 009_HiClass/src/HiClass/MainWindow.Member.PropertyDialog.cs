@@ -163,6 +163,54 @@ namespace HiClass
         #endregion
 
         /// <summary>
+        /// Opens the property dialog of the selected annotation (a right click on it) beside the
+        /// board, with the rows its kind uses and its present values. A dialog left hidden behind a
+        /// shape dialog or the text toolbar is closed first; closing drops the selection, so the
+        /// annotation is selected again.
+        /// </summary>
+        private void show_AnnoPropertyDialog(FrameworkElement fe)
+        {
+            if (_annoDialog != null && _annoDialog.IsLoaded)
+            {
+                _annoDialog.Close();
+                PenDoc[curLayerNumber].Comback_To_SelectAdornerOfAnnotation(fe);
+            }
+            IEasyAnnotation anno = fe as IEasyAnnotation;
+            EasyAnnoScreenAniGIF gif = fe as EasyAnnoScreenAniGIF;
+            EasyAnnoScreenVideo video = fe as EasyAnnoScreenVideo;
+            EasyAnnoScreenFlash flash = fe as EasyAnnoScreenFlash;
+
+            _annoDialog = new AnnoPropertyDialog(fe, new EasyAnnoPropertyEventHandler(_annoDialog_AnnoPropertyEvent));
+            _annoDialog.IsEnabled_AniBySize = _annoDialog.IsEnabled_AniByFade = _annoDialog.IsEnabled_AniByShake = _annoDialog.IsEnabled_AddMP3 = (gif != null);
+            _annoDialog.IsEnabled_AniByCursor = (gif != null) || (fe is EasyAnnoStamp);
+            if (gif != null)
+            {
+                _annoDialog.GifAniBySize = gif.IsEnabledSizeAnimate;
+                _annoDialog.GifAniByFade = gif.IsEnabledFadeAnimate;
+                _annoDialog.GifAniByShake = gif.IsEnabledShakeAnimate;
+            }
+            _annoDialog.GifAniByCursor = (gif != null) ? gif.IsEnabledCursorAnimate : (fe is EasyAnnoStamp) && (fe as EasyAnnoStamp).IsEnabledCursorAnimate;
+            // Player mode needs the annotation's own action-link button (numbers from 1000).
+            int actionLink = (gif != null) ? gif.ActionLinkNumber : (video != null) ? video.ActionLinkNumber : (flash != null) ? flash.ActionLinkNumber : 0;
+            _annoDialog.IsEnabled_PlayerMode = (actionLink >= 1000);
+            _annoDialog.PlayerMode = (gif != null) ? gif.IsEnabledPlayerMode : (video != null) ? video.IsEnabledPlayerMode : (flash != null) && flash.IsEnabledPlayerMode;
+            _annoDialog.MagicEye = anno.IsMagicEye;
+            _annoDialog.AutoStart = anno.IsAutoStart;
+            _annoDialog.AutoRewind = anno.IsAutoRewind;
+            _annoDialog.StickerNumber = anno.StickerNumber;
+            _annoDialog.RotateAngleS = (fe.RenderTransform is RotateTransform) ? (fe.RenderTransform as RotateTransform).Angle.ToString("F0") : "0";
+            _annoDialog.ISEnabled_FreeText = (fe is EasyAnnoRichTextBox);
+            _annoDialog.IsEnabled_ShapePath = (fe is EasyAnnoShapePath);
+            _annoDialog.Visibility3DView = (fe is EasyAnnoU3D) ? Visibility.Visible : Visibility.Collapsed;
+
+            _annoDialog.Left = ezLeft(_annoDialog);
+            _annoDialog.Top = ezTop(_annoDialog);
+            _annoDialog.Topmost = true;
+            _annoPropertyDialogShowed = true;
+            _annoDialog.Show();
+        }
+
+        /// <summary>
         /// Applies one command from the annotation property dialog to the selected adorner on the
         /// current layer. Apart from the close command, nothing happens unless an adorner is
         /// selected.

@@ -67,6 +67,9 @@ namespace HiClass
             NotForSale.Visibility = Decode_OneSerialKey(_configDlg.CNF_LicenseKey) ? Visibility.Collapsed : Visibility.Visible;
 
             _windowsLoaded = true;
+            // Start-up menu 5 (conf_RestoreFromConfigurationFile) starts on the desktop, as the
+            // hot-key does.
+            if (_isHotkeyRequestedOnStartup) switching_Hotkey();
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)
