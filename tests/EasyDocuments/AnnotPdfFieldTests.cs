@@ -101,5 +101,22 @@ namespace HiClass.Tests.EasyDocuments
                 Assert.Equal("Bo", text.GetValue());
             }
         }
+
+        [Fact]
+        public void RemoveAnnot_TakesItOffThePage_AndTheSavedFileKeepsTheRest()
+        {
+            CPDFPageWrap page = Page(out CPDFDocWrap doc);
+            string saved = Path.GetTempFileName();
+            using (doc)
+            {
+                Assert.True(page.RemoveAnnot(page.GetAnnot(1)));
+                Assert.False(page.RemoveAnnot(null));
+                Assert.Equal(3, page.GetAnnotCount());
+                Assert.IsType<CListBoxFieldWrap>(page.GetAnnot(1));
+                Assert.True(doc.Save(saved));
+            }
+            using (CPDFDocWrap reopened = new CPDFDocWrap(saved))
+                Assert.Equal(3, reopened.GetPage(1).GetAnnotCount());
+        }
     }
 }
