@@ -332,12 +332,7 @@ namespace EasyDocuments
             InkPage page = Get_InkPage(pageNo);
             if (page == null)
                 return;
-            string folder = DocumentTemporaryFolder ?? Path.GetTempPath();
-            string file = Path.Combine(folder, "bg" + DateTime.Now.Ticks.ToString() + ".png");
-            PngBitmapEncoder encoder = new PngBitmapEncoder();
-            encoder.Frames.Add(BitmapFrame.Create(image));
-            using (FileStream fs = new FileStream(file, FileMode.Create))
-                encoder.Save(fs);
+            string file = save_Png(image, "bg" + DateTime.Now.Ticks.ToString());
             page.UriPageBackground = new Uri(file);
             page.RenderedQuality = 0;
             if (page == CurInkPage)
