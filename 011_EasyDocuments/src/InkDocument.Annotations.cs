@@ -27,7 +27,6 @@ namespace EasyDocuments
     public partial class InkDocument
     {
         private const int FirstActionLinkNumber = 1000;
-        private readonly bool _annotationHooks = hook_InkPages();
         private readonly HashSet<InkPage> _pagesWithPdfAnnotations = new HashSet<InkPage>();
         private int _objectSerialNumber;
         private int _actionLinkNumber = FirstActionLinkNumber - 1;
@@ -267,7 +266,7 @@ namespace EasyDocuments
                 return false;
             EasyAnnoU3D u3d = new EasyAnnoU3D { pdfAnnotation = annot, FileName = fileName, AsySource = asySource };
             add_Annotation(page, u3d, rect, 0, false);
-            send_AnnotationEvent(u3d, enAttrCommand._P_AnnotCreated);
+            send_InkDocuEvent(u3d, enAttrCommand._P_AnnotCreated);
             return true;
         }
 
@@ -344,12 +343,7 @@ namespace EasyDocuments
         {
             if (source is BitmapSource bitmap)
                 return bitmap;
-            DrawingVisual dv = new DrawingVisual();
-            using (DrawingContext dc = dv.RenderOpen())
-                dc.DrawImage(source, new Rect(0, 0, width, height));
-            RenderTargetBitmap rtb = new RenderTargetBitmap(Math.Max(1, (int)width), Math.Max(1, (int)height), 96, 96, PixelFormats.Pbgra32);
-            rtb.Render(dv);
-            return rtb;
+            return EasyAnno.Render(Math.Max(1, (int)width), Math.Max(1, (int)height), dc => dc.DrawImage(source, new Rect(0, 0, width, height)));
         }
 
         // Saves the picture as name.png in the temporary folder and returns the file.
@@ -546,8 +540,7 @@ namespace EasyDocuments
             if (page == null || (!isForced && page.GroupStudyBitmapsource != null))
                 return;
             render_Page(page);
-            DrawingVisual dv = new DrawingVisual();
-            using (DrawingContext dc = dv.RenderOpen())
+            page.GroupStudyBitmapsource = EasyAnno.Render((int)Math.Ceiling(page.Width), (int)Math.Ceiling(page.Height), dc =>
             {
                 dc.DrawRectangle(page.Background ?? Brushes.White, null, new Rect(0, 0, page.Width, page.Height));
                 foreach (FrameworkElement child in page.Children.OfType<FrameworkElement>().Where(c => c.Visibility == Visibility.Visible))
@@ -562,11 +555,7 @@ namespace EasyDocuments
                     dc.DrawRectangle(new VisualBrush(child) { Stretch = Stretch.Fill }, null, new Rect(0, 0, r.Width, r.Height));
                     dc.Pop();
                 }
-            }
-            RenderTargetBitmap rtb = new RenderTargetBitmap((int)Math.Ceiling(page.Width), (int)Math.Ceiling(page.Height), 96, 96, PixelFormats.Pbgra32);
-            rtb.Render(dv);
-            rtb.Freeze();
-            page.GroupStudyBitmapsource = rtb;
+            });
         }
 
         /// <summary>Makes the current page the page the PDF's scripts act on (this.pageNum, 0-based).</summary>
@@ -608,13 +597,16 @@ namespace EasyDocuments
         // annotations and form fields are then reported to HiClass.
         private void load_PdfAnnotations(InkPage page)
         {
-            CPDFPageWrap pdfPage = _currentPDF?.GetPage(page.PageNo + 1);
-            if (pdfPage == null || !_pagesWithPdfAnnotations.Add(page))
+            if (_pagesWithPdfAnnotations.Contains(page))
                 return;
+            CPDFPageWrap pdfPage = _currentPDF?.GetPage(page.PageNo + 1);
+            if (pdfPage == null)
+                return;
+            _pagesWithPdfAnnotations.Add(page);
             RectangleF crop = pdfPage.GetCropBox();
             double scale = page.Width / crop.Width;
             List<FrameworkElement> made = new List<FrameworkElement>();
-            for (int i = 0; i < pdfPage.GetAnnotCount(); i++)
+            for (int i = 0, count = pdfPage.GetAnnotCount(); i < count; i++)
             {
                 CAnnotationWrap annot = pdfPage.GetAnnot(i);
                 FrameworkElement element = annot == null ? null : new_PdfAnnotation(annot);
@@ -637,7 +629,7 @@ namespace EasyDocuments
             }
             foreach (FrameworkElement element in made)
                 if (element is EasyAnnoU3D || element is EasyAnnoWidget)
-                    send_AnnotationEvent(element, enAttrCommand._P_AnnotCreated);
+                    send_InkDocuEvent(element, enAttrCommand._P_AnnotCreated);
         }
 
         private FrameworkElement new_PdfAnnotation(CAnnotationWrap annot)
@@ -681,13 +673,6 @@ namespace EasyDocuments
             for (int i = 0; xy != null && i + 1 < xy.Length; i += 2)
                 points.Add(new Point((xy[i] - crop.X) * scale - rect.X, (crop.Y + crop.Height - xy[i + 1]) * scale - rect.Y));
             return points;
-        }
-
-        private void send_AnnotationEvent(object sender, enAttrCommand command)
-        {
-            InkDocumentEventArgs e = new InkDocumentEventArgs(command);
-            e.PenID = MyLayerNumber;
-            InkDocuEvent?.Invoke(sender, e);
         }
         #endregion
     }

@@ -334,9 +334,7 @@ namespace EasyDocuments
                 return;
             string file = save_Png(image, "bg" + DateTime.Now.Ticks.ToString());
             page.UriPageBackground = new Uri(file);
-            page.RenderedQuality = 0;
-            if (page == CurInkPage)
-                render_CurrentDocumentPage();
+            reRender_Page(page);
         }
 
         /// <summary>Drops the current page's image or colour background; the page shows its PDF page again.</summary>
@@ -365,17 +363,13 @@ namespace EasyDocuments
                 for (int i = 0; i < TotalPages; i++)
                 {
                     InkPage master = _documents[i];
-                    CPDFPageWrap page = _currentPDF != null
-                        ? pdf.ImportPage(_currentPDF, i + 1, i + 1)
-                        : pdf.InsertPage(i + 1, to_Points(PaperWidth), to_Points(PaperHeight));
                     StrokeCollection strokes = new StrokeCollection();
                     if (isWithMasterInk)
                         strokes.Add(master.Strokes);
                     InkPage layer = penGroup.Get_InkPage(i);
                     if (layer != null)
                         strokes.Add(layer.Strokes);
-                    pdf_AppendStrokesToPage(page, strokes, master.Width, master.Height);
-                    page.Unload();
+                    save_PageInto(pdf, i, i + 1, strokes, master);
                 }
                 pdf.Save(fileName);
             }

@@ -258,21 +258,10 @@ namespace EasyDocuments
             _history.Push(edit, false);
         }
 
-        // Pages are watched from the time they are first shown (Loaded): a class handler, set up
-        // once, before the first document is made.
-        private static readonly bool s_pageHandlers = register_PageHandlers();
-        private readonly bool _pageHandlers = s_pageHandlers;
-
-        private static bool register_PageHandlers()
-        {
-            EventManager.RegisterClassHandler(typeof(InkPage), FrameworkElement.LoadedEvent,
-                new RoutedEventHandler((sender, e) => ((InkPage)sender).Owner?.watch_InkPage((InkPage)sender)));
-            return true;
-        }
-
         /// <summary>
         /// Gives a page the document's pen, editing mode and cursor and hooks it (once) to the
-        /// history and to the shape and tag rules of collected strokes.
+        /// history and to the shape and tag rules of collected strokes; run each time the page is
+        /// shown (Loaded, a class handler).
         /// </summary>
         internal void watch_InkPage(InkPage page)
         {

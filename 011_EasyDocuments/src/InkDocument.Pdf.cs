@@ -209,9 +209,7 @@ namespace EasyDocuments
             CPDFPageWrap page = _currentPDF.GetPage(pageNo + 1);
             page.SetContent(PdfContent.RemoveFullSizePath(page.GetContent(), page.GetCropBox()));
             page.Unload();
-            inkPage.RenderedQuality = 0;
-            if (pageNo == CurPageNumber)
-                render_CurrentDocumentPage();
+            reRender_Page(inkPage);
         }
 
         /// <summary>
@@ -261,13 +259,20 @@ namespace EasyDocuments
                 return;
             using (CPDFDocWrap pdf = new CPDFDocWrap())
             {
-                CPDFPageWrap page = _currentPDF != null
-                    ? pdf.ImportPage(_currentPDF, CurPageNumber + 1, 1)
-                    : pdf.InsertPage(1, to_Points(PaperWidth), to_Points(PaperHeight));
-                pdf_AppendStrokesToPage(page, inkPage.Strokes, inkPage.Width, inkPage.Height);
-                page.Unload();
+                save_PageInto(pdf, CurPageNumber, 1, inkPage.Strokes, inkPage);
                 pdf.Save(fileName);
             }
+        }
+
+        // Puts page pageNo (0-based) into pdf as its page newPageNo, with strokes (page units on
+        // inkPage) written into it: the PDF page, or a blank page of the paper's size without a PDF.
+        private void save_PageInto(CPDFDocWrap pdf, int pageNo, int newPageNo, StrokeCollection strokes, InkPage inkPage)
+        {
+            CPDFPageWrap page = _currentPDF != null
+                ? pdf.ImportPage(_currentPDF, pageNo + 1, newPageNo)
+                : pdf.InsertPage(newPageNo, to_Points(PaperWidth), to_Points(PaperHeight));
+            pdf_AppendStrokesToPage(page, strokes, inkPage.Width, inkPage.Height);
+            page.Unload();
         }
 
         /// <summary>

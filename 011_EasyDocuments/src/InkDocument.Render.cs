@@ -31,10 +31,16 @@ namespace EasyDocuments
         /// <summary>Renders the current page again (after its content or background changed).</summary>
         public void reRender_CurrentPage()
         {
-            if (CurInkPage == null)
-                return;
-            CurInkPage.RenderedQuality = 0;
-            render_Page(CurInkPage);
+            if (CurInkPage != null)
+                reRender_Page(CurInkPage);
+        }
+
+        // The page is to be rendered again; the current page is at once, others when shown.
+        private void reRender_Page(InkPage page)
+        {
+            page.RenderedQuality = 0;
+            if (page == CurInkPage)
+                render_Page(page);
         }
 
         /// <summary>Page pageNo rendered and free to be shown (taken out of where it stood).</summary>
@@ -93,16 +99,7 @@ namespace EasyDocuments
         {
             InkPage inkPage = _documents[pageNo];
             if (inkPage.UriPageBackground != null)
-            {
-                BitmapImage image = new BitmapImage();
-                image.BeginInit();
-                image.UriSource = inkPage.UriPageBackground;
-                image.CacheOption = BitmapCacheOption.OnLoad;
-                image.DecodePixelWidth = (int)(inkPage.Width * quality);
-                image.EndInit();
-                image.Freeze();
-                return image;
-            }
+                return EasyAnno.LoadImage(inkPage.UriPageBackground, (int)(inkPage.Width * quality));
             if (_currentPDF == null)
                 return null;
 

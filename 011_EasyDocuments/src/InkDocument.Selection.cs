@@ -23,8 +23,6 @@ namespace EasyDocuments
     /// </summary>
     public partial class InkDocument
     {
-        private static bool s_pagesHooked;
-
         /// <summary>The selected annotation (the element itself); null when none is.</summary>
         public FrameworkElement _SelectedAdorner { get; private set; }
 
@@ -164,15 +162,17 @@ namespace EasyDocuments
         #endregion
 
         #region pressing annotations
-        // Every InkPage's presses, first showing and ink reach its document (class handlers, set
-        // up once for the program when the first document is made).
-        private static bool hook_InkPages()
+        // Every InkPage's showing (the page is watched, its PDF annotations loaded the first time),
+        // presses and ink reach its document (class handlers, set up once for the program before
+        // the first document is made).
+        static InkDocument()
         {
-            if (s_pagesHooked)
-                return true;
-            s_pagesHooked = true;
-            EventManager.RegisterClassHandler(typeof(InkPage), FrameworkElement.LoadedEvent,
-                new RoutedEventHandler((s, e) => (s as InkPage)?.Owner?.load_PdfAnnotations((InkPage)s)));
+            EventManager.RegisterClassHandler(typeof(InkPage), FrameworkElement.LoadedEvent, new RoutedEventHandler((s, e) =>
+            {
+                InkPage page = (InkPage)s;
+                page.Owner?.watch_InkPage(page);
+                page.Owner?.load_PdfAnnotations(page);
+            }));
             EventManager.RegisterClassHandler(typeof(InkPage), UIElement.PreviewMouseLeftButtonDownEvent,
                 new MouseButtonEventHandler((s, e) => (s as InkPage)?.Owner?.page_Pressed((InkPage)s, e)));
             EventManager.RegisterClassHandler(typeof(InkPage), UIElement.MouseLeftButtonUpEvent,
@@ -181,7 +181,6 @@ namespace EasyDocuments
                 new MouseButtonEventHandler((s, e) => (s as InkPage)?.Owner?.page_ContextMenu((InkPage)s, e)), true);
             EventManager.RegisterClassHandler(typeof(InkPage), InkCanvas.StrokeCollectedEvent,
                 new InkCanvasStrokeCollectedEventHandler((s, e) => (s as InkPage)?.Owner?.page_Inked(e)));
-            return true;
         }
 
         private void page_Pressed(InkPage page, MouseButtonEventArgs e)
@@ -207,7 +206,7 @@ namespace EasyDocuments
                         return;
                     _rrm_SelectAdornerOfAnnotation(annotation);
                     e.Handled = true;
-                    send_AnnotationEvent(this, enAttrCommand._P_Erased);
+                    send_InkDocuEvent(this, enAttrCommand._P_Erased);
                     break;
             }
         }
@@ -236,17 +235,14 @@ namespace EasyDocuments
             DependencyObject source = e.OriginalSource as DependencyObject;
             bool onSelected = _SelectedAdorner != null
                 && (is_Inside(source, CurrentSelectedAdorner) || annotation_At(page, source) == _SelectedAdorner);
-            send_AnnotationEvent(onSelected ? _SelectedAdorner : (object)this, enAttrCommand._P_ContextMenu);
+            send_InkDocuEvent(onSelected ? _SelectedAdorner : (object)this, enAttrCommand._P_ContextMenu);
         }
 
         private void page_Inked(InkCanvasStrokeCollectedEventArgs e)
         {
             if (!IsEnabledHardSticker || e.Stroke.StylusPoints.Count == 0)
                 return;
-            InkDocumentEventArgs args = new InkDocumentEventArgs(enAttrCommand._P_Hardkey);
-            args.MPT = (Point)e.Stroke.StylusPoints[0];
-            args.PenID = MyLayerNumber;
-            InkDocuEvent?.Invoke(this, args);
+            send_InkDocuEvent(this, enAttrCommand._P_Hardkey, (Point)e.Stroke.StylusPoints[0]);
         }
 
         /// <summary>
@@ -263,16 +259,16 @@ namespace EasyDocuments
                     if (pad.ToolpadButton >= FirstActionLinkNumber)
                         run_ActionLink(pad.ToolpadButton);
                     else
-                        send_AnnotationEvent(pad, enAttrCommand._P_Toolpad);
+                        send_InkDocuEvent(pad, enAttrCommand._P_Toolpad);
                     break;
                 case EasyAnnoPagepad link:
                     if (link.pdfAnnotation != null)
-                        send_AnnotationEvent(link, enAttrCommand._P_LinkGoto);
+                        send_InkDocuEvent(link, enAttrCommand._P_LinkGoto);
                     else
                         GotoPage(link_Page(link), false);
                     break;
                 case EasyAnnoLinkGoto3D link3D:
-                    send_AnnotationEvent(link3D, enAttrCommand._P_LinkGoto);
+                    send_InkDocuEvent(link3D, enAttrCommand._P_LinkGoto);
                     break;
                 case IEasyPlayable played:
                     if (played.IsPlaying)

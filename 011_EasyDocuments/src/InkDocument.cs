@@ -278,9 +278,7 @@ namespace EasyDocuments
                 }
             }
             render_CurrentDocumentPage();
-            InkDocumentEventArgs e = new InkDocumentEventArgs(enAttrCommand._P_ChangeDoc);
-            e.PenID = MyLayerNumber;
-            InkDocuEvent?.Invoke(this, e);
+            send_InkDocuEvent(this, enAttrCommand._P_ChangeDoc);
         }
 
         /// <summary>Takes an element off the panel or border it stands in, so it can be shown elsewhere.</summary>
@@ -296,6 +294,15 @@ namespace EasyDocuments
         #endregion
 
         #region events
+        // Raises InkDocuEvent for command (mpt: where on the page, for _P_Hardkey), stamped with the layer.
+        private void send_InkDocuEvent(object sender, enAttrCommand command, Point mpt = default)
+        {
+            InkDocumentEventArgs e = new InkDocumentEventArgs(command);
+            e.MPT = mpt;
+            e.PenID = MyLayerNumber;
+            InkDocuEvent?.Invoke(sender, e);
+        }
+
         /// <summary>Raises InkRecEvent for ink on this document's pages, stamped with the layer and the recording time.</summary>
         internal void send_InkRecEvent(InkPageEventArgs e)
         {

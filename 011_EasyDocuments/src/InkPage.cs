@@ -75,17 +75,8 @@ namespace EasyDocuments
         /// <summary>The page as it is seen (background, ink and annotations) at 96 dpi.</summary>
         public BitmapSource JPEG_CaptureInkPageAsImage()
         {
-            int w = (int)Math.Ceiling(Width);
-            int h = (int)Math.Ceiling(Height);
-            DrawingVisual dv = new DrawingVisual();
-            using (DrawingContext dc = dv.RenderOpen())
-            {
-                dc.DrawRectangle(new VisualBrush(this), null, new Rect(0, 0, Width, Height));
-            }
-            RenderTargetBitmap rtb = new RenderTargetBitmap(w, h, 96, 96, PixelFormats.Pbgra32);
-            rtb.Render(dv);
-            rtb.Freeze();
-            return rtb;
+            return EasyAnno.Render((int)Math.Ceiling(Width), (int)Math.Ceiling(Height),
+                dc => dc.DrawRectangle(new VisualBrush(this), null, new Rect(0, 0, Width, Height)));
         }
 
         #region pen and eraser input -> InkRecEvent

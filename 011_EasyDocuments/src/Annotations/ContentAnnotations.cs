@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using EasyUIControl;
 using Path = System.IO.Path;
@@ -28,13 +27,7 @@ namespace EasyDocuments
         internal void Load(string fileName)
         {
             FileName = fileName;
-            BitmapImage image = new BitmapImage();
-            image.BeginInit();
-            image.UriSource = new Uri(Path.GetFullPath(fileName));
-            image.CacheOption = BitmapCacheOption.OnLoad;
-            image.EndInit();
-            image.Freeze();
-            Child = new Image { Source = image, Stretch = Stretch.Fill };
+            Child = new Image { Source = EasyAnno.LoadImage(new Uri(Path.GetFullPath(fileName)), 0), Stretch = Stretch.Fill };
         }
 
         protected override void OnMouseEnter(MouseEventArgs e)
@@ -68,7 +61,7 @@ namespace EasyDocuments
         {
             int w = Math.Max(1, (int)(Width * 2)), h = Math.Max(1, (int)(Height * 2));
             using (System.Drawing.Bitmap bitmap = draw(FileName, w, h))
-                Child = new Image { Source = to_BitmapSource(bitmap), Stretch = Stretch.Fill };
+                Child = new Image { Source = WPFBitmap.CreateBitmapSourceFromBitmap(bitmap), Stretch = Stretch.Fill };
         }
 
         public void Dispose()
@@ -90,24 +83,6 @@ namespace EasyDocuments
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
                 g.DrawImage(meta, 0, 0, w, h);
             return bitmap;
-        }
-
-        private static BitmapSource to_BitmapSource(System.Drawing.Bitmap bitmap)
-        {
-            System.Drawing.Rectangle all = new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height);
-            System.Drawing.Imaging.BitmapData data = bitmap.LockBits(all, System.Drawing.Imaging.ImageLockMode.ReadOnly,
-                System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            try
-            {
-                BitmapSource source = BitmapSource.Create(bitmap.Width, bitmap.Height, 96, 96, PixelFormats.Bgra32, null,
-                    data.Scan0, data.Stride * bitmap.Height, data.Stride);
-                source.Freeze();
-                return source;
-            }
-            finally
-            {
-                bitmap.UnlockBits(data);
-            }
         }
     }
 

@@ -141,13 +141,40 @@ namespace EasyDocuments
             Rect r = Bounds(fe);
             if (r.Width < 1 || r.Height < 1)
                 return null;
+            return Render((int)Math.Ceiling(r.Width), (int)Math.Ceiling(r.Height),
+                dc => dc.DrawRectangle(new VisualBrush(fe) { Stretch = Stretch.Fill }, null, new Rect(0, 0, r.Width, r.Height)));
+        }
+
+        /// <summary>What draw draws, as a frozen bitmap of width x height pixels at 96 dpi.</summary>
+        internal static BitmapSource Render(int width, int height, Action<DrawingContext> draw)
+        {
             DrawingVisual dv = new DrawingVisual();
             using (DrawingContext dc = dv.RenderOpen())
-                dc.DrawRectangle(new VisualBrush(fe) { Stretch = Stretch.Fill }, null, new Rect(0, 0, r.Width, r.Height));
-            RenderTargetBitmap rtb = new RenderTargetBitmap((int)Math.Ceiling(r.Width), (int)Math.Ceiling(r.Height), 96, 96, PixelFormats.Pbgra32);
+                draw(dc);
+            RenderTargetBitmap rtb = new RenderTargetBitmap(width, height, 96, 96, PixelFormats.Pbgra32);
             rtb.Render(dv);
             rtb.Freeze();
             return rtb;
+        }
+
+        /// <summary>The image file, read whole (the file stays free), decodePixelWidth pixels wide (0: its own size).</summary>
+        internal static BitmapImage LoadImage(Uri file, int decodePixelWidth)
+        {
+            BitmapImage image = new BitmapImage();
+            image.BeginInit();
+            image.UriSource = file;
+            image.CacheOption = BitmapCacheOption.OnLoad;
+            image.DecodePixelWidth = decodePixelWidth;
+            image.EndInit();
+            image.Freeze();
+            return image;
+        }
+
+        internal static Brush Frozen(Color color)
+        {
+            Brush b = new SolidColorBrush(color);
+            b.Freeze();
+            return b;
         }
 
         /// <summary>An icon: glyph drawn in fore over a rounded back.</summary>

@@ -281,7 +281,7 @@ namespace EasyDocuments
     /// </summary>
     public class EasyAnnoInkMedia : EasyAnnoShape
     {
-        private static readonly Brush s_frame = frame();
+        private static readonly Brush s_frame = EasyAnno.Frozen(Color.FromArgb(0x30, 0x46, 0x82, 0xB4));
         private static readonly Brush s_button = EasyAnno.GlyphBrush("\u25B6", Colors.White, Colors.SteelBlue);
         private static readonly DoubleCollection s_dashes = new DoubleCollection(new double[] { 4, 2 });
         private enInkMediaBackground _background;
@@ -306,13 +306,6 @@ namespace EasyDocuments
                 Fill = value == enInkMediaBackground.Button ? s_button : s_frame;
                 StrokeDashArray = value == enInkMediaBackground.Button ? null : s_dashes;
             }
-        }
-
-        private static Brush frame()
-        {
-            Brush b = new SolidColorBrush(Color.FromArgb(0x30, 0x46, 0x82, 0xB4));
-            b.Freeze();
-            return b;
         }
     }
 

@@ -124,8 +124,8 @@ namespace EasyDocuments
     /// </summary>
     public abstract class EasyAnnoWidget : EasyAnnoElement, IEasyPdfAnnotation
     {
-        private static readonly Brush s_normal = frozen(Color.FromArgb(0x30, 0xC8, 0xDC, 0xFF));
-        private static readonly Brush s_rollover = frozen(Color.FromArgb(0x70, 0x96, 0xB4, 0xFF));
+        private static readonly Brush s_normal = EasyAnno.Frozen(Color.FromArgb(0x30, 0xC8, 0xDC, 0xFF));
+        private static readonly Brush s_rollover = EasyAnno.Frozen(Color.FromArgb(0x70, 0x96, 0xB4, 0xFF));
 
         protected EasyAnnoWidget()
         {
@@ -188,13 +188,6 @@ namespace EasyDocuments
                 VerticalAlignment = VerticalAlignment.Center,
                 TextTrimming = TextTrimming.CharacterEllipsis
             };
-        }
-
-        private static Brush frozen(Color color)
-        {
-            Brush b = new SolidColorBrush(color);
-            b.Freeze();
-            return b;
         }
     }
 
