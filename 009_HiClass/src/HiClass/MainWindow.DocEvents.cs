@@ -31,19 +31,18 @@ namespace HiClass
                     if (sender != NoteDoc) break;
                     // In group study the teacher's page sits in the group panel unless it is the
                     // one shown full-screen, as pendoc_InkDocuEvent does for the other layers.
+                    // Either way the page labels and the pens follow.
                     if (TeachingMode == enTeachingMode.Studying && curLayerNumber != 0)
                     {
                         _groupStudyPanel.Attach_InkPage(0, NoteDoc.CurInkPage, _configDlg.CNF_PenColor(0));
-                        _groupStudyPanel.PageTextBlock = (NoteDoc.CurPageNumber + 1).ToString() + "/" + NoteDoc.TotalPages.ToString();
+                        update_PageToolbarAndSmartPenInfo();
                     }
                     else
                         Refresh_InkPageOfNoteCanvas();
-                    if (dPen != null) adjust_PenToWhichInkPage();
 
                     if (_u3dActivePage != null && _u3dActivePage != NoteDoc.CurInkPage) deactive_U3DsInPage(_u3dActivePage);
                     _u3dActivePage = NoteDoc.CurInkPage;
                     tryActivate_U3DsInPage(_u3dActivePage);
-                    update_PageToolbarAndSmartPenInfo();
                     break;
 
                 case enAttrCommand._P_AnnotCreated:
@@ -177,8 +176,7 @@ namespace HiClass
             {
                 foreach (UIElement child in PenDoc[curLayerNumber].CurInkPage.Children)
                 {
-                    Handi3DAnnotCtrl ctrl = (child as EasyAnnoU3D)?.Child as Handi3DAnnotCtrl;
-                    if (ctrl != null && !ctrl.IsActivated()) ctrl.Activate();
+                    ((child as EasyAnnoU3D)?.Child as Handi3DAnnotCtrl)?.TryActivate();
                 }
             }
         }

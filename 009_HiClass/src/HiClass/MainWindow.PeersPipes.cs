@@ -43,12 +43,7 @@ namespace HiClass
             pipe = new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous);
             Process process = Process.Start(new ProcessStartInfo(program, pipeName) { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
             if (pipe.WaitForConnectionAsync().Wait(PIPE_CONNECT_MSEC))
-            {
-                // Closing HiClass closes the programs it started.
-                Closed -= pipePeers_WindowClosed;
-                Closed += pipePeers_WindowClosed;
                 return process;
-            }
             Debug.WriteLine("start_PipePeerProgram() -> " + programName + " did not connect");
             pipe.Dispose();
             pipe = null;
@@ -56,13 +51,22 @@ namespace HiClass
             return null;
         }
 
-        private static void stop_PipePeerProgram(Process process)
+        /// <summary>
+        /// Closes the pipe and its writer, then waits a second for the program to exit before
+        /// ending it.
+        /// </summary>
+        private static void stop_PipePeerProgram(StreamWriter writer, NamedPipeServerStream pipe, Process process)
         {
+            try { writer?.Dispose(); } catch (IOException) { }
+            pipe?.Dispose();
             if (process != null && !process.HasExited && !process.WaitForExit(1000))
                 process.Kill();
         }
 
-        private void pipePeers_WindowClosed(object sender, EventArgs e)
+        /// <summary>
+        /// Closing HiClass (Window_Closing) closes the programs it started.
+        /// </summary>
+        private void close_PipePeers()
         {
             if (_IsPenCamLoaded) StartOrStop_PencamPipeServer();
             if (_IsP2PMonitorLoaded)
@@ -129,11 +133,9 @@ namespace HiClass
             _isRecordingOnAir = enPencamOnAir.Stop;
             mn_camRecTime.Header = menuitem_Header(Localization.LocalStrs.Str("strmnCamLoad"));
 
-            try { _pencamPipeWriter?.Dispose(); } catch (IOException) { }
+            stop_PipePeerProgram(_pencamPipeWriter, _pencamPipe, _pencamProcess);
             _pencamPipeWriter = null;
-            _pencamPipe?.Dispose();
             _pencamPipe = null;
-            stop_PipePeerProgram(_pencamProcess);
             _pencamProcess = null;
         }
 
@@ -291,11 +293,9 @@ namespace HiClass
         {
             if (!_IsP2PMonitorLoaded) return;
             _IsP2PMonitorLoaded = false;
-            try { P2PMonPipeWriter?.Dispose(); } catch (IOException) { }
+            stop_PipePeerProgram(P2PMonPipeWriter, _p2pMonPipe, P2PMonPipeServerProcess);
             P2PMonPipeWriter = null;
-            _p2pMonPipe?.Dispose();
             _p2pMonPipe = null;
-            stop_PipePeerProgram(P2PMonPipeServerProcess);
             P2PMonPipeServerProcess = null;
         }
         #endregion

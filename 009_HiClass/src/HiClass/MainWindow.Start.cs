@@ -86,6 +86,7 @@ namespace HiClass
             disposeAll_U3DViewer();
             if (dPen != null) dPen.Close();
             NoteDoc.Clear_HandiPDFTemporaryFiles(NoteDoc.DocumentTemporaryFolder);
+            close_PipePeers();
         }
 
         /// <summary>

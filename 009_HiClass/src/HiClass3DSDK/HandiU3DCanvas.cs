@@ -44,8 +44,7 @@ namespace HiClass3DSDK
         /// </summary>
         public void Render()
         {
-            Render(true);
-            m_image.Source = GetSnapshot();
+            m_image.Source = GetThumbnailImage();
         }
 
         /// <summary>
