@@ -39,6 +39,17 @@ namespace TellevikPDFCore
                 Doc.Save(stream, false);
                 Saved = stream.ToArray();
                 Doc = PdfReader.Open(new MemoryStream(Saved), PdfDocumentOpenMode.Modify);
+                // The reopened document has new objects: the kept dictionaries follow by object number.
+                for (int i = 0; i < Actions.Count; i++)
+                {
+                    PdfDictionary old = Actions[i];
+                    if (old.Reference != null && Doc.Internals.GetObject(old.Reference.ObjectID) is PdfDictionary now)
+                    {
+                        Actions[i] = now;
+                        if (m_actions.Remove(old, out IntPtr action))
+                            m_actions[now] = action;
+                    }
+                }
             }
             return Saved;
         }

@@ -109,7 +109,11 @@ namespace HiClass.Tests.EasyDocuments
             string saved = Path.GetTempFileName();
             using (doc)
             {
-                Assert.True(page.RemoveAnnot(page.GetAnnot(1)));
+                // A render saves the document and opens it again; annotations taken before it must follow.
+                CAnnotationWrap text = page.GetAnnot(1);
+                ((CFieldWrap)text).SetValue("Bo");
+                page.GetThumbnailImage(0.1f).Dispose();
+                Assert.True(page.RemoveAnnot(text));
                 Assert.False(page.RemoveAnnot(null));
                 Assert.Equal(3, page.GetAnnotCount());
                 Assert.IsType<CListBoxFieldWrap>(page.GetAnnot(1));
