@@ -502,9 +502,11 @@ namespace HiClass
                 // All 10 slots are written back, including null ones, so the stored list always
                 // mirrors the in-memory order.
                 _configDlg.PushRecentFiles(i, recentFiles[i]);
+                _bookLibraryManager.PushRecentFiles(i, recentFiles[i]);
                 Debug.WriteLine("RecentFiles[" + i + "] -> " + recentFiles[i]);
             }
 
+            _bookLibraryManager.MenuRecentFiles();
             _configDlg._save_configurationfile();
         }
 

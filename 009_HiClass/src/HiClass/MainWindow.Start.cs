@@ -30,7 +30,7 @@ namespace HiClass
             _configDlg.Visibility = Visibility.Collapsed;
             cvMasterControl.Children.Add(_configDlg);
             MaxStudentNumber = _configDlg.CNF_MaxPenNumber;
-            for (int i = 0; i < 10; i++) recentFiles[i] = _configDlg.PopRecentFiles(i);
+            for (int i = 0; i < 10; i++) _bookLibraryManager.PushRecentFiles(i, recentFiles[i] = _configDlg.PopRecentFiles(i));
             _language = (enLanguage)_configDlg.CNF_Language;
             LocalStrs.SetCurrentCulture(_language.ToString().Replace('_', '-'));
 
@@ -240,7 +240,37 @@ namespace HiClass
                 case "5":
                     NScreen_Loader();
                     break;
+                case "6":
+                    import_OfficeDocument();
+                    break;
+                case "7":
+                    Print_Page(PenDoc[curLayerNumber].CurPageNumber);
+                    break;
+                case "8":
+                    page_SaveAs();
+                    break;
             }
+        }
+
+        /// <summary>
+        /// Picks an Office or Hangul file and converts it to PDF with the application that
+        /// initializeMSOFFICEInstalled or isInstalledHanguelOffice found.
+        /// </summary>
+        private void import_OfficeDocument()
+        {
+            Microsoft.Win32.OpenFileDialog openOffice = new Microsoft.Win32.OpenFileDialog();
+            openOffice.Filter = "Office/Hangul Files (*.ppt, *.pptx, *.doc, *.docx, *.xls, *.xlsx, *.hwp)|*.ppt;*.pptx;*.doc;*.docx;*.xls;*.xlsx;*.hwp";
+            if (openOffice.ShowDialog() != true) return;
+
+            string exten = System.IO.Path.GetExtension(openOffice.FileName);
+            if (exten == ".hwp")
+            {
+                if (isInstalledHanguelOffice()) convertHangulToPdf(openOffice.FileName, openOffice.SafeFileName);
+                else MessageBox.Show("아래아한글이 설치되어 있지 않습니다.");
+            }
+            else if (exten.StartsWith(".ppt") ? isInstalledPowerPoint : exten.StartsWith(".doc") ? isInstalledWord : isInstalledExcel)
+                convertOfficeToPDF(openOffice.FileName, openOffice.SafeFileName);
+            else MessageBox.Show("MS Office가 설치되어 있지 않습니다.");
         }
         #endregion
 
