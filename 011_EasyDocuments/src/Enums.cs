@@ -81,8 +81,9 @@ namespace EasyDocuments
 
     /// <summary>
     /// Command of an InkDocumentEventArgs raised through InkDocument.InkDocuEvent: _P_ChangeDoc
-    /// when the document's current page changed; the annotation commands (_P_AnnotCreated,
-    /// _P_LinkGoto, _P_Toolpad) carry the annotation element as sender.
+    /// when the document's current page changed, _P_HistoryChanged when its undo steps changed;
+    /// the annotation commands (_P_AnnotCreated, _P_LinkGoto, _P_Toolpad) carry the annotation
+    /// element as sender.
     /// </summary>
     public enum enAttrCommand
     {
@@ -94,7 +95,8 @@ namespace EasyDocuments
         _P_LayerChanged,
         _P_AnnotCreated,
         _P_LinkGoto,
-        _P_Toolpad
+        _P_Toolpad,
+        _P_HistoryChanged
     }
 
     /// <summary>

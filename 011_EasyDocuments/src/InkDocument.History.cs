@@ -13,6 +13,7 @@ namespace EasyDocuments
     /// Undo and redo steps of a document. A new step drops the steps that were undone; while
     /// Disabled nothing is kept and nothing can be undone. The last step stays open (Open) while
     /// the gesture that made it goes on, so what one drag of the eraser does is one step.
+    /// Changed runs after every push, undo, redo and clear.
     /// </summary>
     internal class InkHistory<T> where T : class
     {
@@ -21,6 +22,8 @@ namespace EasyDocuments
         private T _open;
 
         public bool Disabled { get; set; }
+
+        public Action Changed;
 
         public bool CanUndo { get { return !Disabled && _undo.Count > 0; } }
 
@@ -41,6 +44,7 @@ namespace EasyDocuments
             _redo.Clear();
             if (keepOpen)
                 _open = step;
+            Changed?.Invoke();
         }
 
         public void Close()
@@ -65,6 +69,7 @@ namespace EasyDocuments
             _undo.Clear();
             _redo.Clear();
             _open = null;
+            Changed?.Invoke();
         }
 
         private T move_Last(List<T> from, List<T> to)
@@ -75,6 +80,7 @@ namespace EasyDocuments
             T step = from[from.Count - 1];
             from.RemoveAt(from.Count - 1);
             to.Add(step);
+            Changed?.Invoke();
             return step;
         }
     }

@@ -93,8 +93,8 @@ namespace EasyDocuments
             DocumentType = enDocumentType.enImageDocument;
         }
 
-        // Makes pdf the document's PDF with one fresh InkPage per page; the page shown is set by
-        // the caller (Init_FirstPage).
+        // Makes pdf the document's PDF with one fresh InkPage per page and no undo steps; the page
+        // shown is set by the caller (Init_FirstPage).
         private void open_PDF(CPDFDocWrap pdf, double paperWidth, double paperHeight)
         {
             foreach (InkPage page in _book.Resize(0, new_InkPage))
@@ -104,6 +104,7 @@ namespace EasyDocuments
             _currentPDF = pdf;
             set_PaperSize(paperWidth, paperHeight);
             _book.Resize(pdf.GetPageCount(), new_InkPage);
+            Clear_UndoRedoStack();
         }
         #endregion
 
@@ -221,7 +222,6 @@ namespace EasyDocuments
             InkPage inkPage = CurInkPage;
             if (inkPage == null)
                 return;
-            _currentPageColor = color;
             inkPage.UriPageBackground = null;
             CPDFPageWrap page = pdf_GetPage();
             if (page == null)

@@ -23,7 +23,6 @@ namespace EasyDocuments
         private readonly List<InkPage> _documents = new List<InkPage>();
         private readonly InkPageBook<InkPage> _book;
         private CPDFDocWrap _currentPDF;
-        private Color _currentPageColor = Colors.White;
         private bool _isInkRecord;
         private bool _isReversedRenderingPageColor;
         // Start of the ink recording, in ms (DateTime ticks / 10000); InkRecEvent's TimeTick counts from here.
@@ -40,6 +39,7 @@ namespace EasyDocuments
             _book = new InkPageBook<InkPage>(_documents, (page, pageNo) => page.PageNo = pageNo);
             set_PaperSize(paperWidth, paperHeight);
             _inkRecStartTime = DateTime.Now.Ticks / 10000;
+            _history.Changed = () => send_InkDocuEvent(this, enAttrCommand._P_HistoryChanged);
         }
 
         /// <summary>A layer document: totalPages blank ink pages and no PDF.</summary>
@@ -95,8 +95,8 @@ namespace EasyDocuments
 
         public bool IsSaveIncrementalOnly { get; set; }
 
-        /// <summary>Colour the current page was last filled with (Board_LoadAndFillTemplate).</summary>
-        public Color CurrentPageColor { get { return _currentPageColor; } }
+        /// <summary>The document's current ink colour (that of CurDrawingAttr; Set_InkTipColor sets it).</summary>
+        public Color CurrentPageColor { get { return CurDrawingAttr.Color; } }
 
         /// <summary>
         /// Ink is being recorded: setting it starts the clock that InkRecEvent's TimeTick counts from.

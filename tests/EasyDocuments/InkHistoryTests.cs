@@ -50,6 +50,16 @@ namespace HiClass.Tests.EasyDocuments
         }
 
         [Fact]
+        public void Push_TellsTheDocumentOfTheChange()
+        {
+            var history = new InkHistory<string>();
+            int changed = 0;
+            history.Changed = () => changed++;
+            history.Push("a", false);
+            Assert.Equal(1, changed);
+        }
+
+        [Fact]
         public void OpenStep_StaysOpenUntilClosedOrAnotherStep()
         {
             var history = new InkHistory<string>();

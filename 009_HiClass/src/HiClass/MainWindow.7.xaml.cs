@@ -210,7 +210,7 @@ namespace HiClass {
                 _groupStudyPanel.Attach_InkPage(0, PenDoc[0].CurInkPage, _configDlg.CNF_PenColor(0));
                 
                 System.Diagnostics.Debug.WriteLine(" <2 Current InkPage Strokes - " + PenDoc[curLayerNumber].CurInkPage.Strokes.Count.ToString() + ">");
-                // Runs while curLayerNumber still names the student layer, so the page colour is
+                // Runs while curLayerNumber still names the student layer, so the ink colour is
                 // taken from that layer before the reset.
                 Set_PenDOCsColor(PenDoc[curLayerNumber].CurrentPageColor);
 

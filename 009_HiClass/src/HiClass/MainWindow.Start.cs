@@ -58,6 +58,7 @@ namespace HiClass
 
             conf_RestoreFromConfigurationFile();
             dPen.Setup_DigitalBoard(noteMasterCanvas.Width, noteMasterCanvas.Height);
+            adjust_PenToWhichInkPage();
             NScreen_MenuSetter();
 
             // A key registered earlier is read back from the registry; without a key that decodes,

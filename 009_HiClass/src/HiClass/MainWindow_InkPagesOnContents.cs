@@ -439,7 +439,7 @@ namespace HiClass
                 PenDoc.Add(PenDocument);
                 Debug.WriteLine("TotalMemory[" + (System.GC.GetTotalMemory(false) - memory_before_created).ToString() + " bytes] [" + i.ToString() + "]->PenLayer[" + PenDocument.MyLayerNumber.ToString() + "]..." + PenDocument.Documents.Count.ToString() + " pages[" + NoteDoc.TotalPages.ToString() + "] created...");
             }
-            // Sets all layers, including layer 0, to the current page color.
+            // Sets all layers, including layer 0, to NoteDoc's current ink colour.
             Set_PenDOCsColor(NoteDoc.CurrentPageColor);
         }
 
@@ -742,6 +742,11 @@ namespace HiClass
                     {
                         Debug.Write("...PenLayer[" + e.PenID.ToString() +"] Changed...");
                             break;
+                    }
+                case enAttrCommand._P_HistoryChanged:
+                    {
+                        change_UndoRedo_ButtonStatus();
+                        break;
                     }
             }
         }    
