@@ -339,17 +339,17 @@ namespace TeldaDor
         }
 
 
-        public void Save(string strFilePath)
+        public bool Save(string strFilePath)
         {
             if(IsEmety())
             {
-                return;
+                return false;
             }
 
             // Lock
             lock(m_objSync)
             {
-                m_csPrintAgent.Save(strFilePath);
+                return m_csPrintAgent.Save(strFilePath);
             }
         }
 
@@ -381,18 +381,19 @@ namespace TeldaDor
                     }
                 }
 
-        public void Print([global::System.Runtime.InteropServices.In] IntPtr hwndParentPtr, [global::System.Runtime.InteropServices.In] IntPtr hInstancePtr)
+        public bool Print([global::System.Runtime.InteropServices.In] IntPtr hwndParentPtr, [global::System.Runtime.InteropServices.In] IntPtr hInstancePtr)
         {
             if(IsEmety())
             {
-                return;
+                return false;
             }
 
             // Check
             lock(m_objSync)
             {
-                m_csPrintAgent.Print(hwndParentPtr, hInstancePtr);
+                bool bPrinted = m_csPrintAgent.Print(hwndParentPtr, hInstancePtr);
                 InvalidateVisual();
+                return bPrinted;
             }
         }
 
