@@ -29,15 +29,15 @@ namespace HiClass
                 case enAttrCommand._P_ChangeDoc:
                     // Only the document on show follows its page.
                     if (sender != NoteDoc) break;
-                    // In group study the teacher's page sits in the group panel unless it is the
-                    // one shown full-screen, as pendoc_InkDocuEvent does for the other layers.
-                    // Either way the page labels and the pens follow.
-                    if (TeachingMode == enTeachingMode.Studying && curLayerNumber != 0)
+                    // The teacher's page goes to the group panel's first slot while the panel is
+                    // shown, as pendoc_InkDocuEvent does for the other layers, and to the board
+                    // when layer 0 is the one on it. The page labels and the pens follow.
+                    if (TPenPanel.Visibility == Visibility.Visible)
                     {
                         _groupStudyPanel.Attach_InkPage(0, NoteDoc.CurInkPage, _configDlg.CNF_PenColor(0));
                         update_PageToolbarAndSmartPenInfo();
                     }
-                    else
+                    else if (curLayerNumber == 0)
                         Refresh_InkPageOfNoteCanvas();
 
                     if (_u3dActivePage != null && _u3dActivePage != NoteDoc.CurInkPage) deactive_U3DsInPage(_u3dActivePage);

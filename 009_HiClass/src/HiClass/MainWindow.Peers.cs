@@ -198,14 +198,12 @@ namespace HiClass
         #region << Group study (modum) pages >>
         /// <summary>
         /// Moves one pen group's layer to a page. The layer's InkDocuEvent (_P_ChangeDoc) puts the
-        /// new page in the group panel (NoteDoc_InkDocuEvent for layer 0, pendoc_InkDocuEvent for
-        /// the others); the layer shown full-screen is refilled here, and the pens follow their
-        /// pages.
+        /// new page in the group panel or on the board (NoteDoc_InkDocuEvent for layer 0,
+        /// pendoc_InkDocuEvent for the others), and the pens follow their pages.
         /// </summary>
         private void modum_MoveLayerToPage(int layer, int pageIndex)
         {
             PenDoc[layer].GotoPage(pageIndex, false);
-            if (layer != 0 && layer == curLayerNumber) Refresh_InkPageOfNoteCanvas();
             if (dPen != null) adjust_PenToWhichInkPage();
             modum_xmitPage(layer);
         }

@@ -135,8 +135,7 @@ namespace HiClass
                     break;
                 case enConfig.ScrollStyle:
                     _scrollStyle = (enScrollStyle)_configDlg.CNF_ScrollStyle;
-                    adj_ScrollStyleButton();
-                    set_IsDisplayPenCursorforSmartPen();
+                    change_ScrollStyle();
                     break;
                 case enConfig.ScrollDirection:
                     _scrollDirection = (enScrollDirection)_configDlg.CNF_ScrollDirection;

@@ -115,20 +115,20 @@ namespace HiClass
         }
 
         /// <summary>
-        /// Puts the tele-pad in the middle of the tool pad, at its top, middle or bottom.
+        /// Puts the tele-pad in the middle of the window, at its top, middle or bottom.
         /// </summary>
         private void Set_ToolpadPosition(VerticalAlignment position)
         {
-            ToolPad.UpdateLayout();
+            gdMasterGrid.UpdateLayout();
             double top;
             if (position == VerticalAlignment.Top)
                 top = 0;
             else if (position == VerticalAlignment.Bottom)
-                top = ToolPad.ActualHeight - TeraserPad.Height;
+                top = gdMasterGrid.ActualHeight - TeraserPad.Height;
             else
-                top = (ToolPad.ActualHeight - TeraserPad.Height) / 2;
+                top = (gdMasterGrid.ActualHeight - TeraserPad.Height) / 2;
 
-            Canvas.SetLeft(TeraserPad, (ToolPad.ActualWidth - TeraserPad.Width) / 2);
+            Canvas.SetLeft(TeraserPad, (gdMasterGrid.ActualWidth - TeraserPad.Width) / 2);
             Canvas.SetTop(TeraserPad, top);
         }
 

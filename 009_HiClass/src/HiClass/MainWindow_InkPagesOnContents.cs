@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
@@ -19,6 +20,48 @@ namespace HiClass
     // Pen Input From PenMouse
     public partial class MainWindow : Window
     {
+        /// <summary>
+        /// Starts a touch gesture: its start time for the flick test of ManipulationCompleted, and
+        /// the page as its touch object unless a gesture still holds one. The fingers are measured
+        /// on noteMasterCanvas, which does not move with the page.
+        /// </summary>
+        private void noteMasterCanvas_ManipulationStarting(object sender, ManipulationStartingEventArgs e)
+        {
+            e.ManipulationContainer = noteMasterCanvas;
+            _pageMoveTime = DateTime.Now.Ticks;
+            if (!_lockTouchObject)
+            {
+                _touchObjectIs = enTouchObject.Page;
+                _lockTouchObject = true;
+            }
+        }
+
+        /// <summary>
+        /// One finger drags the page as the mouse does (cvMasterNote_MouseMove); two fingers pinch
+        /// the zoom about their centre, and the gesture stays a pinch until it ends.
+        /// </summary>
+        private void noteMasterCanvas_ManipulationDelta(object sender, ManipulationDeltaEventArgs e)
+        {
+            if (PenDoc[curLayerNumber].InkPageEditingMode != EasyDocuments.enInkPageEditingMode.None) return;
+            if (_GoingOnTwotouch || e.DeltaManipulation.Scale.X != 1)
+            {
+                _GoingOnTwotouch = true;
+                notePage_Magnifier(e.ManipulationOrigin, e.DeltaManipulation.Scale.X);
+                locate_NoteViewboxIsInsideOfNoteMaster(0, 0);
+            }
+            else if (_touchObjectIs == enTouchObject.Page)
+            {
+                double xDistance = -e.DeltaManipulation.Translation.X;
+                double yDistance = -e.DeltaManipulation.Translation.Y;
+                double distance = (_scrollDirection == enScrollDirection.Horizontal) ? xDistance : yDistance;
+                if (distance != 0)
+                    TouchScreen_Scroll(distance < 0 ? ScrollEventType.SmallDecrement : ScrollEventType.SmallIncrement, distance * _zoomValue);
+                locate_NoteViewboxIsInsideOfNoteMaster(xDistance, yDistance);
+            }
+            SetTopOfCurrentInkPage_ToEngine();
+            e.Handled = true;
+        }
+
         /// <summary>
         /// Runs when a touch gesture ends: it either parks the page, turns the page, or syncs the
         /// zoom after a pinch. Every path that leaves this method clears _lockTouchObject so the
@@ -644,11 +687,12 @@ namespace HiClass
                     {
                         InkDocument pendoc = (InkDocument)sender;
                         int layernumber = pendoc.MyLayerNumber;
-                        // Only student layers that are not currently shown are reattached to the
-                        // panel when their document changes.
+                        // A student layer's new page goes to its panel slot, or to the board when
+                        // the layer is the one shown there.
                         if (layernumber != 0)
                             if (curLayerNumber != layernumber)
                                 _groupStudyPanel.Attach_InkPage(layernumber, PenDoc[layernumber].CurInkPage as InkCanvas, _configDlg.CNF_PenColor(layernumber));
+                            else Refresh_InkPageOfNoteCanvas();
                         break;
                     }
                 case enAttrCommand._P_Hardkey:
