@@ -35,6 +35,25 @@ namespace DradaTro
         }
 
         /// <summary>
+        /// Draws the image file over the crop box, above the page's content.
+        /// </summary>
+        public unsafe void DrawImage(string p_strPath)
+        {
+            m_nativeObj->DrawImage(p_strPath);
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Adds a graphics state stroking at p_dAlpha (0 to 1) to the page's resources; its name, for the content's gs operator.
+        /// </summary>
+        public unsafe string AddStrokeAlpha(double p_dAlpha)
+        {
+            string name = m_nativeObj->AddStrokeAlpha(p_dAlpha);
+            GC.KeepAlive(this);
+            return name;
+        }
+
+        /// <summary>
         /// The crop box in points: X and Y are its lower left corner.
         /// </summary>
         public unsafe RectangleF GetCropBox()

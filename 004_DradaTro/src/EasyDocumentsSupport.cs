@@ -80,7 +80,7 @@ namespace DradaTro.Interactive.Annotation
             return rect;
         }
 
-        /// <summary>The action run when the annotation is pressed (/A), as the wrapper of its kind; null for none.</summary>
+        /// <summary>The action run when the annotation is pressed (/A, or a go-to for a link's /Dest), as the wrapper of its kind; null for none.</summary>
         public unsafe CActionWrap GetAction()
         {
             CActionWrap action = CActionWrap.CreateWrap(m_nativeObj->GetAction());
@@ -289,9 +289,17 @@ namespace TellevikPDFCore.Interactive.Annotation
             return RectangleF.FromLTRB(Math.Min(x1, x2), Math.Min(y1, y2), Math.Max(x1, x2), Math.Max(y1, y2));
         }
 
+        // A link's /Dest (with no /A) is read as a go-to action whose /D it is.
         internal TellevikPDFCore.Interactive.Action.CAction* GetAction()
         {
-            return Data.GetAction(m_hData, Dict.Elements.GetDictionary("/A"));
+            PdfDictionary action = Dict.Elements.GetDictionary("/A");
+            if (action == null && Dict.Elements.ContainsKey("/Dest"))
+            {
+                action = new PdfDictionary(Dict.Owner);
+                action.Elements.SetName("/S", "/GoTo");
+                action.Elements["/D"] = Dict.Elements["/Dest"];
+            }
+            return Data.GetAction(m_hData, action);
         }
 
         // The trigger is looked for in the widget's /AA, then in its fields' up the /Parent chain.

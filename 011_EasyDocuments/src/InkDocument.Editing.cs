@@ -364,7 +364,7 @@ namespace EasyDocuments
                 {
                     InkPage master = _documents[i];
                     StrokeCollection strokes = new StrokeCollection();
-                    if (isWithMasterInk)
+                    if (isWithMasterInk && penGroup != this)
                         strokes.Add(master.Strokes);
                     InkPage layer = penGroup.Get_InkPage(i);
                     if (layer != null)

@@ -265,19 +265,23 @@ namespace EasyDocuments
         }
 
         // Puts page pageNo (0-based) into pdf as its page newPageNo, with strokes (page units on
-        // inkPage) written into it: the PDF page, or a blank page of the paper's size without a PDF.
+        // inkPage) written into it: the PDF page, or a blank page of the paper's size without a PDF,
+        // with the page's picture (UriPageBackground) drawn over it under the strokes.
         private void save_PageInto(CPDFDocWrap pdf, int pageNo, int newPageNo, StrokeCollection strokes, InkPage inkPage)
         {
             CPDFPageWrap page = _currentPDF != null
                 ? pdf.ImportPage(_currentPDF, pageNo + 1, newPageNo)
                 : pdf.InsertPage(newPageNo, to_Points(PaperWidth), to_Points(PaperHeight));
+            if (inkPage.UriPageBackground != null)
+                page.DrawImage(inkPage.UriPageBackground.LocalPath);
             pdf_AppendStrokesToPage(page, strokes, inkPage.Width, inkPage.Height);
             page.Unload();
         }
 
         /// <summary>
         /// Writes strokes (page units on a page of pageWidth x pageHeight) into the PDF page's
-        /// content as stroked paths above what is there.
+        /// content as stroked paths above what is there; a highlighter at half alpha as WPF shows
+        /// it, other strokes at their colour's alpha.
         /// </summary>
         internal static void pdf_AppendStrokesToPage(CPDFPageWrap page, StrokeCollection strokes, double pageWidth, double pageHeight)
         {
@@ -291,7 +295,9 @@ namespace EasyDocuments
                 double[] xs = points.Select(p => p.X).ToArray();
                 double[] ys = points.Select(p => p.Y).ToArray();
                 Color c = stroke.DrawingAttributes.Color;
-                sb.Append(PdfContent.StrokePath(xs, ys, stroke.DrawingAttributes.Width, c.R, c.G, c.B, pageWidth, pageHeight, crop));
+                byte a = stroke.DrawingAttributes.IsHighlighter ? (byte)128 : c.A;
+                string alphaState = a < 255 ? page.AddStrokeAlpha(a / 255.0) : null;
+                sb.Append(PdfContent.StrokePath(xs, ys, stroke.DrawingAttributes.Width, c.R, c.G, c.B, alphaState, pageWidth, pageHeight, crop));
             }
             page.SetContent(Encoding.Latin1.GetBytes(sb.ToString()));
         }

@@ -52,14 +52,16 @@ namespace EasyDocuments
         /// <summary>
         /// One stroke as a stroked path. xs/ys are page units (y down) on a page of pageWidth x
         /// pageHeight; they are scaled onto the crop box with y turned upward, as PDF wants.
+        /// alphaState names the page's ExtGState (/CA) a see-through stroke is drawn in; null for none.
         /// </summary>
-        public static string StrokePath(double[] xs, double[] ys, double width, byte r, byte g, byte b,
+        public static string StrokePath(double[] xs, double[] ys, double width, byte r, byte g, byte b, string alphaState,
             double pageWidth, double pageHeight, RectangleF crop)
         {
             double sx = crop.Width / pageWidth;
             double sy = crop.Height / pageHeight;
             StringBuilder sb = new StringBuilder();
-            sb.Append("q ").Append(Num(r / 255.0)).Append(' ').Append(Num(g / 255.0)).Append(' ').Append(Num(b / 255.0))
+            sb.Append("q ").Append(alphaState == null ? "" : alphaState + " gs ")
+              .Append(Num(r / 255.0)).Append(' ').Append(Num(g / 255.0)).Append(' ').Append(Num(b / 255.0))
               .Append(" RG ").Append(Num(width * sx)).Append(" w 1 J 1 j\n");
             for (int i = 0; i < xs.Length; i++)
             {

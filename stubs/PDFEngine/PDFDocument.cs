@@ -265,6 +265,26 @@ namespace TellevikPDFCore
             Data.Saved = null;
         }
 
+        // The image file over the crop box, above the content; XGraphics measures from the page's top left, y down.
+        // PDFsharp takes JPEG files as they are; other kinds (GIF, which it cannot read) go in as PNG.
+        internal void DrawImage(string p_strPath)
+        {
+            RectangleF box = GetCropBox();
+            using SKCodec codec = SKCodec.Create(p_strPath);
+            using XImage image = codec.EncodedFormat == SKEncodedImageFormat.Jpeg ? XImage.FromFile(p_strPath)
+                : XImage.FromStream(SKBitmap.Decode(codec).Encode(SKEncodedImageFormat.Png, 100).AsStream());
+            using (XGraphics gfx = XGraphics.FromPdfPage(Page))
+                gfx.DrawImage(image, box.X, gfx.PageSize.Height - box.Bottom, box.Width, box.Height);
+            Data.Saved = null;
+        }
+
+        // A new ExtGState of the page's resources stroking at p_dAlpha (/CA); its resource name.
+        internal string AddStrokeAlpha(double p_dAlpha)
+        {
+            Data.Saved = null;
+            return Page.Resources.AddExtGState(new PdfExtGState(Data.Doc) { StrokeAlpha = p_dAlpha });
+        }
+
         // The crop box defaults to the media box. PdfPage.CropBox would add an empty one, so it is read only when present.
         internal RectangleF GetCropBox()
         {

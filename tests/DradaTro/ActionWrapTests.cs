@@ -50,5 +50,24 @@ namespace HiClass.Tests.DradaTro
             Assert.IsType<CSoundActionWrap>(action.GetNextAction(4));
             Assert.Null(action.GetNextAction(5));
         }
+
+        // A link with a /Dest and no /A goes to its page as a go-to action would.
+        [Fact]
+        public void LinkWithDest_GivesAGoToItsPage()
+        {
+            PdfDocument pdf = new PdfDocument();
+            PdfPage page1 = pdf.AddPage();
+            PdfPage page2 = pdf.AddPage();
+            PdfDictionary link = new PdfDictionary(pdf);
+            link.Elements.SetName("/Subtype", "/Link");
+            link.Elements["/Dest"] = new PdfArray(pdf, page2.Reference, new PdfName("/Fit"));
+            page1.Elements["/Annots"] = new PdfArray(pdf, link);
+            string file = Path.GetTempFileName();
+            pdf.Save(file);
+
+            using CPDFDocWrap doc = new CPDFDocWrap(file);
+            using CActionWrap action = doc.GetPage(1).GetAnnot(0).GetAction();
+            Assert.Equal(1, Assert.IsType<CGotoActionWrap>(action).GetDestPageIndex());
+        }
     }
 }

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using DradaTro;
 using DradaTro.Error;
+using SkiaSharp;
 using Xunit;
 
 namespace HiClass.Tests.DradaTro
@@ -83,6 +84,24 @@ namespace HiClass.Tests.DradaTro
             }
             page1.Unload();
             page2.Unload();
+        }
+
+        // A page's picture saved with it (InkDocument.save_PageInto) covers the crop box, over the page's content.
+        [Fact]
+        public void DrawImage_CoversTheCropBox_OverTheContent()
+        {
+            string png = Path.Combine(_dir, "green.png");
+            using (SKBitmap green = new SKBitmap(2, 2))
+            {
+                green.Erase(SKColors.Lime);
+                File.WriteAllBytes(png, green.Encode(SKEncodedImageFormat.Png, 100).ToArray());
+            }
+            using CPDFDocWrap doc = new CPDFDocWrap(WriteTwoPagePdf());
+            CPDFPageWrap page2 = doc.GetPage(2);
+            page2.DrawImage(png);
+            using CPDFBitmapWrap thumb = page2.GetThumbnailImage(0.25f);
+            Assert.Equal(new byte[] { 0, 255, 0, 255 }, Pixel(thumb, 1, 1));
+            Assert.Equal(new byte[] { 0, 255, 0, 255 }, Pixel(thumb, 98, 23));
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System.Drawing;
+using System.Runtime.InteropServices;
 using System.Text;
+using DradaTro;
 using EasyDocuments;
 using Xunit;
 
@@ -29,10 +31,23 @@ namespace HiClass.Tests.EasyDocuments
         [Fact]
         public void StrokePath_ScalesOntoCropBox_WithYUpward()
         {
-            string path = PdfContent.StrokePath(new[] { 0.0, 1123.0 }, new[] { 0.0, 794.0 }, 4, 0, 0, 0,
+            string path = PdfContent.StrokePath(new[] { 0.0, 1123.0 }, new[] { 0.0, 794.0 }, 4, 0, 0, 0, null,
                 1123, 794, new RectangleF(10, 20, 842.25f, 595.5f));
             Assert.Contains("10 615.5 m\n852.25 20 l\nS Q", path);
             Assert.Contains(" 3 w ", path);
+        }
+
+        // A highlighter stroke as pdf_AppendStrokesToPage writes it: red at half alpha over white.
+        [Fact]
+        public void StrokePath_WithAStrokeAlphaState_IsSeeThrough()
+        {
+            using CPDFDocWrap doc = new CPDFDocWrap();
+            CPDFPageWrap page = doc.InsertPage(1, 100, 100);
+            string path = PdfContent.StrokePath(new[] { 0.0, 100.0 }, new[] { 50.0, 50.0 }, 20, 255, 0, 0, page.AddStrokeAlpha(0.5),
+                100, 100, page.GetCropBox());
+            page.SetContent(Encoding.Latin1.GetBytes(path));
+            using CPDFBitmapWrap thumb = page.GetThumbnailImage(1);
+            Assert.InRange(Marshal.ReadByte(thumb.GetBuffer(), (50 * thumb.GetWidth() + 50) * 4), 120, 135);
         }
     }
 }
