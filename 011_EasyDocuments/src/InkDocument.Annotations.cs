@@ -20,9 +20,9 @@ namespace EasyDocuments
     /// The annotation layer: annotations made on a page (Annot_*), the PDF's own annotations
     /// (forms, links, 3D, markup) built into elements the first time their page is shown, layer
     /// order, copy and paste, action links and what reaches HiClass through InkDocuEvent
-    /// (_P_AnnotCreated for 3D and form fields, _P_LinkGoto for PDF links, _P_Toolpad for toolpad
-    /// buttons, _P_Erased for an annotation pressed with the eraser, _P_Hardkey for ink on a page
-    /// while hard stickers are on).
+    /// (_P_AnnotCreated for 3D, form fields and ink media, _P_LinkGoto for PDF links, _P_Toolpad
+    /// for toolpad buttons, _P_Erased for an annotation pressed with the eraser, _P_Hardkey for ink
+    /// on a page while hard stickers are on).
     /// </summary>
     public partial class InkDocument
     {
@@ -105,6 +105,7 @@ namespace EasyDocuments
         {
             EasyAnnoInkMedia media = new EasyAnnoInkMedia { InkSerialNumber = ObjectSerialNumber };
             add_Annotation(page, media, new Rect(x, y, 64, 64), 0, true);
+            send_InkDocuEvent(media, enAttrCommand._P_AnnotCreated);
         }
 
         public void Annot_CreateObject_Pagepad(int buttonNumber, int pageSelected, ImageSource icon, InkPage page)

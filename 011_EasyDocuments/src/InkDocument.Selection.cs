@@ -248,8 +248,9 @@ namespace EasyDocuments
         /// <summary>
         /// Runs an annotation as a press (or its printed sticker) does: a toolpad tool goes to
         /// HiClass (_P_Toolpad) and an action link plays its annotations; a page link turns the
-        /// page (a PDF link goes to HiClass, _P_LinkGoto); players start or stop; web links and
-        /// files open; memos and notes open.
+        /// page (a PDF link goes to HiClass, _P_LinkGoto); ink media goes to HiClass as when it is
+        /// made (_P_AnnotCreated); players start or stop; web links and files open; memos and
+        /// notes open.
         /// </summary>
         private void activate_Annotation(FrameworkElement annotation)
         {
@@ -269,6 +270,9 @@ namespace EasyDocuments
                     break;
                 case EasyAnnoLinkGoto3D link3D:
                     send_InkDocuEvent(link3D, enAttrCommand._P_LinkGoto);
+                    break;
+                case EasyAnnoInkMedia media:
+                    send_InkDocuEvent(media, enAttrCommand._P_AnnotCreated);
                     break;
                 case IEasyPlayable played:
                     if (played.IsPlaying)

@@ -15,21 +15,21 @@ namespace EasyUIControl.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
         public string Volume {
             get { return ((string)(this["Volume"])); }
             set { this["Volume"] = value; }
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("128")]
         public string BitRate {
             get { return ((string)(this["BitRate"])); }
             set { this["BitRate"] = value; }
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("100")]
         public string spkVolume {
             get { return ((string)(this["spkVolume"])); }
             set { this["spkVolume"] = value; }

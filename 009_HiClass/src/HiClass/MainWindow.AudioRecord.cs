@@ -508,10 +508,10 @@ namespace HiClass
                 mp3Timer.Tick += Mp3Timer_Tick;
                 mp3confControl = new MP3ConfigControl();
                 mp3confControl.MP3RecordEvent += Mp3confdialog_MP3RecordEvent;
-                mp3confControl.restorePrevious_mp3conf();
                 // Runs the helper once per device, so initialisation blocks until every call
                 // returns.
                 mp3PopulateDevices();
+                mp3confControl.restorePrevious_mp3conf();
                 // With no capture device, recording is locked. AudioRecording_Start then returns
                 // at once because _isMP3AudiodeviceEnabled is false.
                 if (mp3confControl.MP3DevicesCount > 0)
@@ -810,7 +810,7 @@ namespace HiClass
             // Only one playback at a time. Any current one is stopped first.
             if (_isPlayingAudio) _audio_Stop();
             _playAudio = new MediaElement();
-            _playAudio.Source = new System.Uri(filename, UriKind.Relative);
+            _playAudio.Source = new System.Uri(filename, UriKind.Absolute);
             // Manual behaviour means play and stop come only from code, not from loading or
             // unloading.
             _playAudio.LoadedBehavior = MediaState.Manual;

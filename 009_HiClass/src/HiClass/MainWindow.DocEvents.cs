@@ -54,6 +54,8 @@ namespace HiClass
                     else if (sender is EasyAnnoWidgetCombobox combo) create_WidgetComboboxActionViewer(combo, e);
                     else if (sender is EasyAnnoWidgetTextbox text) create_WidgetTextboxActionViewer(text, e);
                     else if (sender is EasyAnnoWidgetSignature sign) create_WidgetSignatureViewer(sign, e);
+                    // Ink media, made or pressed by hand, opens its toolbar.
+                    else if (sender is EasyAnnoInkMedia media) { inkMedia = media; inkToolbar_On(); }
                     break;
 
                 case enAttrCommand._P_LinkGoto:

@@ -760,6 +760,7 @@ namespace HiClass
 
 		private void inkToolbar_Off()
 		{
+			spPageView.Visibility = Visibility.Visible;
 			spPageMenu.Visibility = Visibility.Visible;
 			spZoomMenu.Visibility = Visibility.Visible;
 			spToolMenu.Visibility = Visibility.Visible;
