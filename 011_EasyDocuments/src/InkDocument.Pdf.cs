@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -289,6 +290,8 @@ namespace EasyDocuments
             StringBuilder sb = new StringBuilder("q\n");
             sb.Append(Encoding.Latin1.GetString(page.GetContent() ?? new byte[0]));
             sb.Append("\nQ\n");
+            // One graphics state for each alpha, whatever number of strokes use it.
+            Dictionary<byte, string> alphaStates = new Dictionary<byte, string>();
             foreach (Stroke stroke in strokes)
             {
                 StylusPointCollection points = stroke.DrawingAttributes.FitToCurve ? stroke.GetBezierStylusPoints() : stroke.StylusPoints;
@@ -296,7 +299,9 @@ namespace EasyDocuments
                 double[] ys = points.Select(p => p.Y).ToArray();
                 Color c = stroke.DrawingAttributes.Color;
                 byte a = stroke.DrawingAttributes.IsHighlighter ? (byte)128 : c.A;
-                string alphaState = a < 255 ? page.AddStrokeAlpha(a / 255.0) : null;
+                string alphaState = null;
+                if (a < 255 && !alphaStates.TryGetValue(a, out alphaState))
+                    alphaStates[a] = alphaState = page.AddStrokeAlpha(a / 255.0);
                 sb.Append(PdfContent.StrokePath(xs, ys, stroke.DrawingAttributes.Width, c.R, c.G, c.B, alphaState, pageWidth, pageHeight, crop));
             }
             page.SetContent(Encoding.Latin1.GetBytes(sb.ToString()));
