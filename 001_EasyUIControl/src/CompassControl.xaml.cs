@@ -499,6 +499,7 @@ namespace EasyUIControl
                 rt.Angle = 0;
 
             angleLine.Width = 151.18;
+            this.cm = 4;
 
             angleBar.Width = 106.18;
             angleLine.InvalidateMeasure();
