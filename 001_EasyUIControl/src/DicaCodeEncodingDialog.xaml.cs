@@ -245,6 +245,7 @@ namespace EasyUIControl
             // Save stays disabled until the next successful encode.
             txtBarcodeContentEncode.Text = "";
             imageBarcodeEncoder.Source = null;
+            IsDicaCodeEncoded = false;
             btnSave.IsEnabled = false;
         }
 
