@@ -32,7 +32,7 @@ namespace EasyUIControl
             // Seeks only when the target is strictly before the end. For example, Value 50 of
             // Maximum 100 on a 120000 ms clip seeks to 60000 ms, while Value equal to Maximum does
             // not seek.
-            if (media.NaturalDuration.TimeSpan.TotalMilliseconds > ((trackBarSeek.Value / trackBarSeek.Maximum) * media.NaturalDuration.TimeSpan.TotalMilliseconds))
+            if (media.NaturalDuration.HasTimeSpan && media.NaturalDuration.TimeSpan.TotalMilliseconds > ((trackBarSeek.Value / trackBarSeek.Maximum) * media.NaturalDuration.TimeSpan.TotalMilliseconds))
                 media.Position = new TimeSpan(0, 0, 0, 0, (int)((trackBarSeek.Value / trackBarSeek.Maximum) * media.NaturalDuration.TimeSpan.TotalMilliseconds));
         }
 
