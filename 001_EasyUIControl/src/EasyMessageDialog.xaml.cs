@@ -77,7 +77,10 @@ namespace EasyUIControl
                 this.Opacity = opacity;
                 this.UpdateLayout();
                 if (opacity <= 0.03)
+                {
+                    _disappearTimer.Stop();
                     Close();
+                }
             }
 
         }
