@@ -46,10 +46,13 @@ namespace EasyUIControl
             {
                 StylusPoint pt = e.GetStylusPoints(this)[0];
                 // WPF pressure runs from 0 to 1, so a release at pressure 0.5 leaves a dot 0.5
-                // units wide.
+                // units wide. A release at pressure 0 keeps the dot, as a width of 0 is refused.
                 double scale = pt.PressureFactor;
-                _stroke.DrawingAttributes.Width = scale;
-                _stroke.DrawingAttributes.Height = scale;
+                if (scale > 0)
+                {
+                    _stroke.DrawingAttributes.Width = scale;
+                    _stroke.DrawingAttributes.Height = scale;
+                }
             }
 
         }
