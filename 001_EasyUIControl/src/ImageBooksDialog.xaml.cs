@@ -159,6 +159,12 @@ namespace EasyUIControl
             // Relies on the item layout from load_ImageBooks: a StackPanel with the image at index
             // 0 and the name TextBlock at index 1.
             ListBoxItem lbi = (ListBoxItem)ImageBookList.SelectedItem;
+            if (lbi == null)
+            {
+                _selectedPath = null;
+                _imagebookname = null;
+                return;
+            }
             StackPanel sp = (StackPanel)lbi.Content;
             TextBlock tb = (TextBlock)sp.Children[1];
             // The path always ends in a backslash; folder "Books" and item "Tale" give
