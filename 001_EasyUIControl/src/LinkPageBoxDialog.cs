@@ -182,8 +182,8 @@ namespace EasyUIControl
                 }
                 else
                 {
-                    int no = Convert.ToInt32(GotoPageNo.Text);
-                    if (no < 1 || no > _maxPages)
+                    int no;
+                    if (!int.TryParse(s, out no) || no < 1 || no > _maxPages)
                     {
                         MessageBox.Show("Can go to a page from 1 to " + _maxPages.ToString() + " max...");
                         GotoPageNo.Text = null;
