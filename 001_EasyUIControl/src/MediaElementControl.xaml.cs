@@ -494,6 +494,7 @@ namespace EasyUIControl
             // While dragging the slider to a new position set the IsSeekingPosition
             // bool variable to true.
             sf_IsSeekingPosition = true;
+            seekPos = (double)m_trackProgress.Value;
 
             // Muted while dragging; mouse up restores the volume from the slider.
             if (m_Loaded)
