@@ -118,7 +118,7 @@ namespace EasyUIControl
             // after the handlers return.
             WillSendMemo = true;
             PostMemoEventArgs eve = new PostMemoEventArgs(1);
-            PostMemoEvent(this, eve);
+            if (PostMemoEvent != null) PostMemoEvent(this, eve);
             Close();
         }
 
