@@ -123,6 +123,8 @@ namespace EasyUIControl
             {
                 AVBox.Play();
                 _avstate = MediaState.Play;
+                _timer.Interval = new TimeSpan(0, 0, 1);
+                _timer.Start();
             }
             else if (_avstate == MediaState.Pause)
             {
