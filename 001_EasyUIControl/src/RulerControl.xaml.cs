@@ -207,7 +207,7 @@ namespace EasyUIControl
 
         private void roThumb_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            initialAngle = 0;
+            _angle = initialAngle = 0;
             rotateTransform.Angle = initialAngle;
             this.InvalidateMeasure();
         }
