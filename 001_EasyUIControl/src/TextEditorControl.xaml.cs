@@ -214,7 +214,7 @@ namespace EasyUIControl
             if (tb.FontStyle == FontStyles.Italic)
                 fs |= System.Drawing.FontStyle.Italic;
 
-            System.Drawing.Font font = new System.Drawing.Font(tb.FontFamily.Source, (float)tb.FontSize, fs);
+            System.Drawing.Font font = new System.Drawing.Font(tb.FontFamily.Source, (float)(tb.FontSize * 72.0 / 96.0), fs);
             fd.Font = font;
 
             if (fd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -226,7 +226,7 @@ namespace EasyUIControl
                 // Effects are hidden, so underline and strikeout are never carried over.
                 if (fd.Font.Bold) newweight = FontWeights.Bold;
                 if (fd.Font.Italic) newstyle = FontStyles.Italic;
-                double newsize = fd.Font.Size;
+                double newsize = fd.Font.SizeInPoints * 96.0 / 72.0;
 
                 FontFamily fmly = new FontFamily(newfamily);
                 tb.FontFamily = fmly;
