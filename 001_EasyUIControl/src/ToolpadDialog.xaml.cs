@@ -242,8 +242,8 @@ namespace EasyUIControl
 
         private void OKBtn_Click(object sender, RoutedEventArgs e)
         {
-            // The prompt's answer only decides whether the box is emptied; the dialog closes
-            // either way, and Result reflects only whether a pad was picked.
+            // On OK the box is emptied and the dialog stays open for another try; on Cancel it
+            // closes, and Result reflects only whether a pad was picked.
             if(ConvertStickerNumber()==false)
             {
                 MessageBoxResult result = MessageBox.Show("Can input A01~A100 ... E01~E100 only.\n\r Try Again ?", "Confirm", MessageBoxButton.OKCancel, MessageBoxImage.Question);
@@ -251,6 +251,7 @@ namespace EasyUIControl
                 if (result == MessageBoxResult.OK)
                 {
                     stickerText.Text = null;
+                    return;
                 }
 
             }
