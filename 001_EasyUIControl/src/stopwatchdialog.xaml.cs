@@ -170,6 +170,8 @@ namespace EasyUIControl
 
         private void PausePtn_Click(object sender, RoutedEventArgs e)
         {
+            if (state != MediaState.Play)
+                return;
             stopWatchTimer.Stop();
             state = MediaState.Pause;
             // Saves the remainder computed at the last tick, which can be up to 100 ms old, so a
