@@ -31,6 +31,7 @@ namespace ZalroviaConvertCoreNet
             if (m_objNativeCore != null)
             {
                 pObject = m_objNativeCore;
+                NativeMethods.CoreDataMngDestroy(pObject);
                 NativeMethods.CoreDataMngDestruct(pObject);
                 NativeMethods.Delete((void*)pObject, 0x1cu);
                 // Reset so that repeated Dispose or Destroy calls do nothing.
