@@ -21,10 +21,14 @@ namespace HiClass.Tests.DradaTro
         public void TextDefaultAttrib_ReadsBackFontAndSize()
         {
             TextDefaultAttribWrap attrib = new TextDefaultAttribWrap();
-            attrib.m_pNativeObj = (TellevikPDFCore.Interactive.AcroForm._stTextDefaultAttrib*)NativeMemory.AllocZeroed(152);
+            attrib.m_pNativeObj = (TellevikPDFCore.Interactive.AcroForm._stTextDefaultAttrib*)NativeMemory.AllocZeroed(256);
             attrib.SetFont("Helvetica-Bold ä");
             attrib.SetSize(12.5f);
             Assert.Equal("Helvetica-Bold ä", attrib.GetFont());
+            Assert.Equal(12.5f, attrib.GetSize());
+            // A name too long for its 128 bytes is cut and leaves the size behind it alone.
+            attrib.SetFont(new string('A', 200));
+            Assert.Equal(new string('A', 127), attrib.GetFont());
             Assert.Equal(12.5f, attrib.GetSize());
             attrib.Dispose();
         }

@@ -77,14 +77,16 @@ namespace DradaTro.Interactive.AcroForm
           sbyte* ptr2 = ptr1;
           sbyte* ptr3 = (sbyte*) this.m_pNativeObj;
           sbyte num;
+          int count = 0;
           // Copies bytes up to and including the terminating zero into the start of the struct.
-          // The encoded name and its zero must fit in the 128 bytes before the color.
+          // Names longer than 127 bytes are cut so the name and its zero fit in the 128 bytes before the color.
           do
           {
-            num = *ptr2;
+            num = count < 127 ? *ptr2 : (sbyte) 0;
             ptr3[0] = num;
             ptr2 = (sbyte*) ((byte*) ptr2 + 1);
             ptr3 = (sbyte*) ((byte*) ptr3 + 1);
+            ++count;
           }
           while (num != 0);
           // The temporary UTF-8 copy made by strTo8Str is freed once it has been copied.
