@@ -19,8 +19,7 @@ namespace DradaTro.PDFJS
             if (m_arrTimerInfo != null)
             {
                 int i;
-                // Walks backwards because DestroyTimer removes by index. Going forward would shift
-                // the remaining timers down and skip every other one.
+                // Walks backwards over every index; DestroyTimer clears each slot by index.
                 for (i = m_arrTimerInfo.Count - 1; i >= 0; i--)
                 {
                     DestroyTimer(i);
@@ -28,10 +27,12 @@ namespace DradaTro.PDFJS
                 if (m_arrTimerInfo is IDisposable)
                     (m_arrTimerInfo as IDisposable).Dispose();
             }
-            // The 3D timer is stopped too, so it no longer ticks On3DTimer for a released document.
+            // The 3D timer is stopped and unhooked too, so it no longer ticks On3DTimer for a
+            // released document.
             if (m_3dTimer != null)
             {
-                Enable3DTimer(false);
+                m_3dTimer.Stop();
+                m_3dTimer.Tick -= new EventHandler(On3DTimer);
                 m_3dTimer = null;
             }
         }
@@ -66,14 +67,14 @@ namespace DradaTro.PDFJS
             if (m_arrTimerInfo == null)
                 m_arrTimerInfo = new System.Collections.ArrayList();
 
-            // The returned id is the list index. It stays valid only until an earlier timer is
-            // destroyed, since RemoveAt shifts later entries down.
+            // The returned id is the list index. Destroyed timers leave an empty slot, so
+            // later ids keep pointing at their own timer.
             return m_arrTimerInfo.Add(timer);
         }
 		
 		/// <summary>
 		/// Returns false before any timer exists and for out-of-range indices. A valid index
-		/// removes the entry first, then disposes the timer.
+		/// clears the entry first, then disposes the timer.
 		/// </summary>
 		public Boolean DestroyTimer(int p_nIdx)
         {
@@ -85,7 +86,7 @@ namespace DradaTro.PDFJS
             if (p_nIdx >= 0 && p_nIdx < m_arrTimerInfo.Count)
             {
                 timer = (CJSTimer)m_arrTimerInfo[p_nIdx];
-                m_arrTimerInfo.RemoveAt(p_nIdx);
+                m_arrTimerInfo[p_nIdx] = null;
                 if (timer != null)
                     timer.Dispose();
                 return true;
