@@ -407,16 +407,15 @@ namespace HiClass
                         TextRange OBJ = new TextRange(xRTB.Document.ContentStart, xRTB.Document.ContentEnd);
 
                         OBJ.ApplyPropertyValue(TextElement.FontFamilyProperty, fd.Font.FontFamily.Name);
-                        // The size comes from Font.Height, the line height in pixels, rather than
-                        // from the point size.
-                        OBJ.ApplyPropertyValue(TextElement.FontSizeProperty, (double)fd.Font.Height);
+                        // The dialog works in points; WPF sizes are in 1/96 inch.
+                        OBJ.ApplyPropertyValue(TextElement.FontSizeProperty, fd.Font.SizeInPoints * 96.0 / 72.0);
                         OBJ.ApplyPropertyValue(TextElement.FontStyleProperty, fd.Font.Italic ? FontStyles.Italic : FontStyles.Normal);
                         OBJ.ApplyPropertyValue(TextElement.FontWeightProperty, fd.Font.Bold ? FontWeights.Bold : FontWeights.Normal);
                     }
                     else
                     {
                         xRTB.Selection.ApplyPropertyValue(TextElement.FontFamilyProperty, fd.Font.FontFamily.Name);
-                        xRTB.Selection.ApplyPropertyValue(TextElement.FontSizeProperty, (double)fd.Font.Height);
+                        xRTB.Selection.ApplyPropertyValue(TextElement.FontSizeProperty, fd.Font.SizeInPoints * 96.0 / 72.0);
                         xRTB.Selection.ApplyPropertyValue(TextElement.FontStyleProperty, fd.Font.Italic ? FontStyles.Italic : FontStyles.Normal);
                         xRTB.Selection.ApplyPropertyValue(TextElement.FontWeightProperty, fd.Font.Bold ? FontWeights.Bold : FontWeights.Normal);
                     }
