@@ -339,6 +339,8 @@ namespace HiClass
             // The out value is passed back unchanged as the result. Per the header comment, 500 or
             // above means success.
             _PenLab.SetMode(WindowsInteropHandle, penno, (int)mode, out _penno);
+            if (penno >= 0 && penno < MaxPenNumber)
+                _dPenMode[penno] = mode;
             Debug.WriteLine("SmartPen Blue " + 0.ToString() + " Connected as Mode[" + mode.ToString() + "], result as [" + _penno.ToString() + "]");
             return _penno;
         }
