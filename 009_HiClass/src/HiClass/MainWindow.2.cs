@@ -325,8 +325,8 @@ namespace HiClass
 		        graphics.Dispose();
 
 		        
-		        // The stream position is left at the end after Save, so a reader must rewind it
-		        // first.
+		        // Rewinds the stream so a reader starts at the saved image content.
+		        ms.Position = 0;
 		        return ms;
 	        }
 	        catch (Exception exp)
