@@ -40,7 +40,7 @@ namespace HiClass
 
         /// <summary>
         /// Modifier state is tracked by hand: OnKeyDown sets these flags and this handler clears
-        /// them, and every shortcut reads the flags rather than Keyboard.Modifiers. If a key-up is
+        /// them, and every shortcut reads the flags; Ctrl+E also checks Keyboard.Modifiers. If a key-up is
         /// never seen, for example because focus left the window, a flag stays set until that key
         /// is pressed again.
         /// </summary>
@@ -412,7 +412,7 @@ namespace HiClass
                     break;
                 case Key.E:
                     // clear screen
-                    if (TPenPanel.Visibility != Visibility.Visible && ControlKeyPressed)
+                    if (TPenPanel.Visibility != Visibility.Visible && ControlKeyPressed && (Keyboard.Modifiers & ModifierKeys.Control) != 0)
                     {
                         Debug.Write("[ClearScreen]");
                         PenDoc[curLayerNumber].Clear_Screen();
