@@ -480,6 +480,8 @@ namespace HiClass
                 // Minimise first so the capture shows the desktop beneath rather than this window.
                 WindowState = WindowState.Minimized;
             }));
+            // Let the dispatcher finish the minimise and render work before capturing.
+            System.Windows.Application.Current.Dispatcher.Invoke(DispatcherPriority.ApplicationIdle, new Action(() => { }));
             BitmapSource screenImage = ScreenCapture(curScreen.Bounds.X, curScreen.Bounds.Y, screenWidth, screenHeight);
             Debug.WriteLine("Screen Ink Saved..." + screenWidth.ToString() + ", " + screenHeight.ToString());
             PenDoc[curLayerNumber].Set_PageBackgroundImage(screenImage, PenDoc[curLayerNumber].Documents.Count - 1);
