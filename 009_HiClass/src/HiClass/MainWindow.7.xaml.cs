@@ -628,7 +628,7 @@ namespace HiClass {
                     if (printdlg.ShowDialog() == false)
                         return;
                     pq = printdlg.PrintQueue;
-                    pt = pq.UserPrintTicket;
+                    pt = printdlg.PrintTicket;
                 }
                 catch (Exception ec) {
                     System.Diagnostics.Debug.WriteLine("Printing Exception -> " + ec.Message);
