@@ -24,7 +24,7 @@ namespace HiClass
             var screens = System.Windows.Forms.Screen.AllScreens;
             for (int i = 0; i < screens.Length; ++i)
             {
-                for (int j = i; j < screens.Length; ++j)
+                for (int j = 0; j < screens.Length; ++j)
                 {
                     if (j + 1 < screens.Length)
                     {
@@ -595,8 +595,9 @@ namespace HiClass
         /// </summary>
         public async void AudioRecording_Start(bool _isFromInkMedia = true)
         {
-            // Ignores a second start while recording, and any start when no device was found.
-            if (_audioRecordingStarted || !_isMP3AudiodeviceEnabled) return;
+            // Ignores a second start while recording or while the previous helper is still
+            // finishing, and any start when no device was found.
+            if (_audioRecordingStarted || !_isMP3AudiodeviceEnabled || mp3RecordingProcess != null) return;
             // File.Move fails if the target exists, so any old file at audiopath is removed first.
             // File.Delete does not throw when the file is absent.
             File.Delete(audiopath);
@@ -610,8 +611,15 @@ namespace HiClass
             await RecordingCompletedSignal.WaitAsync();
             // From ink media, the result is moved to audiopath. Otherwise it gets an auto name in
             // the MP3 folder.
-            if (_isFromInkMedia) mp3StopRecording(audiopath);
-            else mp3StopRecording();
+            try
+            {
+                if (_isFromInkMedia) mp3StopRecording(audiopath);
+                else mp3StopRecording();
+            }
+            finally
+            {
+                mp3RecordingProcess = null;
+            }
             Debug.WriteLine("inkmedia.FileName[" + inkMedia.FileName + "]  AudioPath[" + audiopath + "]");
         }
         public void AudioRecording_Stop()
