@@ -111,12 +111,12 @@ namespace HiClass
         private void create_WidgetRadioActionViewer( EasyAnnoWidgetRadioButton w_button, InkDocumentEventArgs iea ) {
             CAnnotationWrap w_annot = w_button.pdfAnnotation;
             w_button.MouseUp += (sender, e) => {
-                // The value is toggled before the action runs. Note the fallback here is E then X,
-                // not D then U as for the other buttons.
+                // The value is toggled before the action runs. The fallback here is D then U, as
+                // for the other buttons.
                 w_button.ToggleValue();
                 CActionWrap action = w_button.GetAction();
-                if ( action == null ) action = w_button.GetAdditionalAction( ETADDActionTypeWrap.eADDActionE );
-                if ( action == null ) action = w_button.GetAdditionalAction( ETADDActionTypeWrap.eADDActionX );
+                if ( action == null ) action = w_button.GetAdditionalAction( ETADDActionTypeWrap.eADDActionD );
+                if ( action == null ) action = w_button.GetAdditionalAction( ETADDActionTypeWrap.eADDActionU );
                 if ( action != null ) {
                     string FieldName = escapeJSString( w_button.GetFieldName() );
                     if ( FieldName != null ) NoteDoc.CurrentPDF.ExecuteJS( "event.targetName = \"" + FieldName + "\";" );
