@@ -634,8 +634,9 @@ namespace HiClass
             }
             else if (e.Data.GetDataPresent(DataFormats.UnicodeText) || e.Data.GetDataPresent(DataFormats.Text))
             {
-                // Only the UnicodeText form is read; a drop that offers only Text gives null here.
+                // The UnicodeText form is read first; a drop that offers only Text falls back to it.
                 msg = e.Data.GetData(DataFormats.UnicodeText) as string;
+                if (msg == null) msg = e.Data.GetData(DataFormats.Text) as string;
                 double w1 = 240;
                 // The text box is 240 wide with 17 per line at 15 characters per line. If that
                 // makes it taller than wide, it switches to 480 wide with 30 per line. For
