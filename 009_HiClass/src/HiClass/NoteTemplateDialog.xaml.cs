@@ -188,6 +188,7 @@ namespace HiClass
             // Frees the previous document before a new one is opened. This field is also the one
             // GetPage reads later.
             if (_CurPDF != null) _CurPDF.Dispose();
+            _CurPDF = null;
 
             try
             {
