@@ -38,7 +38,7 @@ namespace EasyDocuments
             DocumentName = documentName;
             _book = new InkPageBook<InkPage>(_documents, (page, pageNo) => page.PageNo = pageNo);
             set_PaperSize(paperWidth, paperHeight);
-            _inkRecStartTime = DateTime.Now.Ticks / 10000;
+            _inkRecStartTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
             _history.Changed = () => send_InkDocuEvent(this, enAttrCommand._P_HistoryChanged);
         }
 
@@ -107,7 +107,7 @@ namespace EasyDocuments
             set
             {
                 if (value && !_isInkRecord)
-                    _inkRecStartTime = DateTime.Now.Ticks / 10000;
+                    _inkRecStartTime = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
                 _isInkRecord = value;
             }
         }
@@ -307,7 +307,7 @@ namespace EasyDocuments
         internal void send_InkRecEvent(InkPageEventArgs e)
         {
             e.PenID = MyLayerNumber;
-            e.TimeTick = DateTime.Now.Ticks / 10000 - _inkRecStartTime;
+            e.TimeTick = DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond - _inkRecStartTime;
             InkRecEvent?.Invoke(this, e);
         }
         #endregion
