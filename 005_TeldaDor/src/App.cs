@@ -16,20 +16,20 @@ namespace TeldaDor
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
-            MainWindow i;
-            i = new MainWindow();
+            MainWindow window;
+            window = new MainWindow();
 
             // Only the first argument is used, as a file path handed to the window before it is
             // shown. Any further arguments are ignored.
             if(e.Args.Length == 0)
             {
-                i.Show();
+                window.Show();
             }
             else
             {
                 string strFilePath = e.Args[0].ToString();
-                i.SetCmdFilePath(strFilePath);
-                i.Show();
+                window.SetCmdFilePath(strFilePath);
+                window.Show();
             }
         }
     }
