@@ -27,7 +27,7 @@ namespace TeldaDor
             }
             else
             {
-                string strFilePath = e.Args[0].ToString();
+                string strFilePath = e.Args[0];
                 window.SetCmdFilePath(strFilePath);
                 window.Show();
             }
