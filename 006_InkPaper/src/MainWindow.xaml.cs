@@ -465,9 +465,9 @@ namespace InkPaper
                     int cPos = y * 877;
                     for (int x = 0; x < 7016; x++)
                     {
-                        int pPattern = x * 4;            // B
-                        int cPatternEx = x * 4 + 1;      // G
-                        int cPatternRed = x * 4 + 2;     // R
+                        int blueOffset = x * 4;          // B
+                        int greenOffset = x * 4 + 1;     // G
+                        int redOffset = x * 4 + 2;       // R
 
                         int byteOffset;
 
@@ -504,17 +504,17 @@ namespace InkPaper
                         if ((bits & bitmask[byteOffset]) > 0)
                         {
                             // draw black pattern.
-                            pixels[pPos + pPattern] = 0x00;
-                            pixels[pPos + cPatternEx] = 0x00;
-                            pixels[pPos + cPatternRed] = 0x00;
+                            pixels[pPos + blueOffset] = 0x00;
+                            pixels[pPos + greenOffset] = 0x00;
+                            pixels[pPos + redOffset] = 0x00;
 
                         }
                         else  // convert a color value
                         {
                             // 1. RGB Color Value Conversion, remove back-ground color
-                            byte byteBlue = (pixels[pPos + pPattern]);
-                            byte byteGreen = (pixels[pPos + cPatternEx]);
-                            byte byteRed = (pixels[pPos + cPatternRed]);
+                            byte byteBlue = (pixels[pPos + blueOffset]);
+                            byte byteGreen = (pixels[pPos + greenOffset]);
+                            byte byteRed = (pixels[pPos + redOffset]);
 
                             // Channels are summed as int before the division, so the sum of up to
                             // 765 does not wrap in byte.
@@ -526,15 +526,15 @@ namespace InkPaper
                             // 2. 흰색은 완전 흰색으로 바꾸기
                             if (byteBlue > 224 && byteGreen > 224 && byteRed > 224)
                             {
-                                pixels[pPos + pPattern] = 0xff;
-                                pixels[pPos + cPatternEx] = 0xff;
-                                pixels[pPos + cPatternRed] = 0xff;
+                                pixels[pPos + blueOffset] = 0xff;
+                                pixels[pPos + greenOffset] = 0xff;
+                                pixels[pPos + redOffset] = 0xff;
                             }
                             else
                             {
-                                pixels[pPos + pPattern] = 0xff;
-                                pixels[pPos + cPatternEx] = byteMaxColor;
-                                pixels[pPos + cPatternRed] = byteGrayScale;
+                                pixels[pPos + blueOffset] = 0xff;
+                                pixels[pPos + greenOffset] = byteMaxColor;
+                                pixels[pPos + redOffset] = byteGrayScale;
                             }
                         }
                         // alpha channel
