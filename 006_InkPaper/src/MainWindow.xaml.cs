@@ -573,16 +573,13 @@ namespace InkPaper
 
                             if ((cbSticker.IsChecked == true))
                             {
-                                int x1 = x;
-                                int y1 = y;
-
                                 // The sticker test uses the unmirrored x, so in this branch the
                                 // sticker mask lands at the mirrored position on the page.
-                                if ((y1 >= 4492 && y1 < 4832) && (x1 >= 6547 && x1 < 6887))
+                                if ((y >= 4492 && y < 4832) && (x >= 6547 && x < 6887))
                                 {
-                                    byteOffset = (x1 - 6547) % 8;
+                                    byteOffset = (x - 6547) % 8;
                                     bits = bitmask[byteOffset];
-                                    bits = stickerData[(y1 - 4492) * 43 + (x1 - 6547) / 8];
+                                    bits = stickerData[(y - 4492) * 43 + (x - 6547) / 8];
                                 }
                                 else
                                 {
