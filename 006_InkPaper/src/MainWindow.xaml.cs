@@ -851,13 +851,12 @@ namespace InkPaper
                     }
                 }
 
-                UIElement repeataleElement = repeatedCanvas;
-                FixedPage.SetLeft(repeataleElement, 0);
-                FixedPage.SetTop(repeataleElement, 0);
-                fixedPage.Children.Add(repeataleElement);
+                FixedPage.SetLeft(repeatedCanvas, 0);
+                FixedPage.SetTop(repeatedCanvas, 0);
+                fixedPage.Children.Add(repeatedCanvas);
 
                 // Layout is forced before the page is added so the copied images are measured.
-                repeataleElement.UpdateLayout();
+                repeatedCanvas.UpdateLayout();
 
                 ((System.Windows.Markup.IAddChild)pageContent).AddChild(fixedPage);
                 outputDocument.Pages.Add(pageContent);
