@@ -226,13 +226,13 @@ namespace TeldaDor
                     {
                         // Key Event
                         uint nKeyCode = ConvertKeyCode(e.Key);
-                        // Despite the name, this is the WPF KeyStates flag set (Down = 1, Toggled
-                        // = 2), so a key pressed while toggled sends 3.
-                        uint nRepCount = (uint)e.KeyStates;
+                        // The WPF KeyStates flag set (Down = 1, Toggled = 2), so a key pressed
+                        // while toggled sends 3.
+                        uint nKeyStates = (uint)e.KeyStates;
 
                         // The canvas redraws only when the agent reports that it handled the key.
                         if(true == m_csPrintAgent.MessageKeyEvent(EHandi3DKeyEvent.KEYDOWN, nKeyCode,
-                                                                  nRepCount))
+                                                                  nKeyStates))
                         {
                             // Refresh
                             InvalidateVisual();
@@ -252,10 +252,10 @@ namespace TeldaDor
                     {
                         // Key Event
                         uint nKeyCode = ConvertKeyCode(e.Key);
-                        uint nRepCount = (uint)e.KeyStates;
+                        uint nKeyStates = (uint)e.KeyStates;
 
                         if(true == m_csPrintAgent.MessageKeyEvent(EHandi3DKeyEvent.KEYUP, nKeyCode,
-                                                                  nRepCount))
+                                                                  nKeyStates))
                         {
                             // Refresh
                             InvalidateVisual();
