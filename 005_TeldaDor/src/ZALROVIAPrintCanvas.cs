@@ -318,7 +318,7 @@ namespace TeldaDor
             return true;
         }
 
-        public void Open(Window hwndParent, string strFilePath)
+        public void Open(Window wndParent, string strFilePath)
         {
             if(IsEmety())
             {
@@ -334,7 +334,7 @@ namespace TeldaDor
                 // held for the whole load. The nested message loop runs on this same thread, and
                 // lock is re-entrant for it, so canvas handlers raised meanwhile still get
                 // through.
-                csWorkState.OpenWork(strFilePath, m_csPrintAgent, hwndParent);
+                csWorkState.OpenWork(strFilePath, m_csPrintAgent, wndParent);
             }
         }
 
