@@ -33,7 +33,7 @@ namespace InkPaper
 
         // A4 Pattern PaperPrt Lang
         // Korea = 0, English = 1, Japan = 2, China = 3, Israel = 4 
-        private int[] _language = new int[128];
+        private int[] _languageIndex = new int[128];
 
         Boolean _printColor = true; // 기본값은 컬러 프린트
         Boolean _ispatternDrawed = false;
@@ -52,16 +52,16 @@ namespace InkPaper
 
             // Every slot defaults to 1, so an unmapped language code from the command line falls
             // back to index 1 of the message table.
-            for (int i = 0; i < _language.Length; ++i)
-                _language[i] = 1;
+            for (int i = 0; i < _languageIndex.Length; ++i)
+                _languageIndex[i] = 1;
 
             // Maps the language code passed on the command line to an index into strA4PatternPrt;
             // e.g. code 4 selects index 0.
-            _language[0] = 1;
-            _language[1] = 3;
-            _language[2] = 4;
-            _language[3] = 2;
-            _language[4] = 0;
+            _languageIndex[0] = 1;
+            _languageIndex[1] = 3;
+            _languageIndex[2] = 4;
+            _languageIndex[3] = 2;
+            _languageIndex[4] = 0;
         }
 
 
@@ -94,7 +94,7 @@ namespace InkPaper
                 language = Convert.ToInt32(args[5]);
 
                 // A code outside 0..127 throws here, before the try below, and Loaded stops.
-                language = _language[language];
+                language = _languageIndex[language];
 
                 btnOpen.IsEnabled = false; // 새로 열기 버튼은 비 활성화
             }
