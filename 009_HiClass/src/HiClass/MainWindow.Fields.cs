@@ -218,7 +218,7 @@ namespace HiClass
         private en_AutoPlayType _autoplaytype;
         private en_AutoPlayRewind _autoplayrewind = en_AutoPlayRewind.None;
         private int _autoplay_Interval;
-        private int _autoplay_seconds;
+        private int _autoplay_ticks;
         #endregion
 
         #region << Smart pen, paper and printing >>

@@ -554,7 +554,7 @@ namespace HiClass
 					_isautoplay = true;
 					_autoPlayPageNo = 0;
 					_autoPlay_Index = 0;
-					_autoplay_seconds = 0;
+					_autoplay_ticks = 0;
 					_autoplayingstate = en_PlayingState.Play;
 					_asec = _amin = _ahour = 0;
 
@@ -641,7 +641,7 @@ namespace HiClass
 		private void _autoPlayTimer_Tick(object sender, EventArgs e)
 		{
 			if (_autoplayingstate == en_PlayingState.pause) return;
-			_autoplay_seconds++;
+			_autoplay_ticks++;
 
 			// The tick counter keeps running while ink media, narration audio or video plays, so
 			// the page turn can follow right after the media ends if the interval has already
@@ -715,10 +715,10 @@ namespace HiClass
 			// The tick is 25 ms, so 40 ticks make one second; an interval of 3 waits 120 ticks
 			// before turning the page. With PageScroll the interval is 0, so the page turns on the
 			// next idle tick.
-			if (_autoplay_seconds < (_autoplay_Interval * 40))
+			if (_autoplay_ticks < (_autoplay_Interval * 40))
 				return;
 
-			_autoplay_seconds = 0;
+			_autoplay_ticks = 0;
 			_autoPlayPageNo++;
 			// Past the last page, One Time mode stops and goes back to the first page, and Loop
 			// Back mode wraps to page 0.
@@ -739,7 +739,7 @@ namespace HiClass
 			}
 
 			// The flag keeps a page change from starting while another is still rendering; when it
-			// is set, this tick is skipped, and because _autoplay_seconds was already reset, the
+			// is set, this tick is skipped, and because _autoplay_ticks was already reset, the
 			// next attempt waits a full interval.
 			if (_renderSema == false)
 			{
