@@ -939,8 +939,8 @@ namespace HiClass
                 return;
 
             _touchDown = true;
-            // _touchFirst keeps the drag start. _touchLeft is updated on every move.
-            _touchLeft = _touchFirst = e.GetPosition(noteMasterCanvas);
+            // _touchFirst keeps the drag start. _touchLast is updated on every move.
+            _touchLast = _touchFirst = e.GetPosition(noteMasterCanvas);
             _touchTicks = System.DateTime.Now.Ticks;
 
         }
@@ -956,8 +956,8 @@ namespace HiClass
 
                 // Each step is measured from the previous move point, not from the drag start. The
                 // distance is scaled by _zoomValue before scrolling.
-                double xDistance = _touchLeft.X - ptCurrent.X;
-                double yDistance= _touchLeft.Y - ptCurrent.Y;
+                double xDistance = _touchLast.X - ptCurrent.X;
+                double yDistance= _touchLast.Y - ptCurrent.Y;
 
                 
                 if (_scrollDirection == enScrollDirection.Horizontal)
@@ -981,7 +981,7 @@ namespace HiClass
                     locate_NoteViewboxIsInsideOfNoteMaster(xDistance, yDistance);
                    
                 }
-                _touchLeft = ptCurrent;
+                _touchLast = ptCurrent;
 
 
             }

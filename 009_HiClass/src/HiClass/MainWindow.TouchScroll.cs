@@ -98,7 +98,7 @@ namespace HiClass
                         // The sign carries the drag direction along the scroll axis. A positive
                         // value means the finger moved right (or down), which pulls toward earlier
                         // pages.
-                        double _valuefinal = _touchLeft.X - _touchFirst.X;
+                        double _valuefinal = _touchLast.X - _touchFirst.X;
                         double _msX = Canvas.GetLeft(noteViewbox);
                         // Gap between the right (or bottom) edge of the viewbox and the master
                         // canvas. A value of zero or more means the end of the content is already
@@ -110,7 +110,7 @@ namespace HiClass
                         double _left = Canvas.GetLeft(noteCanvas.Children[1]);
                         if (_scrollDirection == enScrollDirection.Vertical)
                         {
-                            _valuefinal = _touchLeft.Y - _touchFirst.Y;
+                            _valuefinal = _touchLast.Y - _touchFirst.Y;
                             _msX = Canvas.GetTop(noteViewbox);
                             _meX = noteMasterCanvas.Height - (noteViewbox.Height + _msX);
                             _left = Canvas.GetTop(noteCanvas.Children[1]);
@@ -180,8 +180,8 @@ namespace HiClass
                     else
                     {
                         long _tick = (DateTime.Now.Ticks - _touchTicks) / TimeSpan.TicksPerMillisecond;
-                        double _valuefinal = _touchLeft.X - _touchFirst.X;
-                        double _valuefinalV = _touchLeft.Y - _touchFirst.Y;
+                        double _valuefinal = _touchLast.X - _touchFirst.X;
+                        double _valuefinalV = _touchLast.Y - _touchFirst.Y;
                         double _msX = Canvas.GetLeft(noteViewbox);
                         double _meX = noteMasterCanvas.Width - (_msX + noteViewbox.Width);
                         double _left = Canvas.GetLeft(noteCanvas.Children[1]);
@@ -191,10 +191,10 @@ namespace HiClass
                         double _m3 = noteMasterCanvas.Width / 5;
                         if (_scrollDirection == enScrollDirection.Vertical)
                         {
-                            _valuefinal = _touchLeft.Y - _touchFirst.Y;
+                            _valuefinal = _touchLast.Y - _touchFirst.Y;
                             // In vertical scrolling the main and cross axes swap, so the rest of
                             // the logic reads as if scrolling were horizontal.
-                            _valuefinalV = _touchLeft.X - _touchFirst.X;
+                            _valuefinalV = _touchLast.X - _touchFirst.X;
                             _msX = Canvas.GetTop(noteViewbox);
                             _meX = noteMasterCanvas.Height - (noteViewbox.Height + _msX);
                             _left = Canvas.GetTop(noteCanvas.Children[1]);

@@ -224,7 +224,7 @@ namespace HiClass
         private string t_pdfFile;
         private ProgressDialog w2pdialog;
         private System.Windows.Point _touchFirst;
-        private System.Windows.Point _touchLeft;
+        private System.Windows.Point _touchLast;
         private long _touchTicks;
         private long _doubleTicks;
         /// <summary>
