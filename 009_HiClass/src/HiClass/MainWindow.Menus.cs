@@ -414,9 +414,9 @@ namespace HiClass
 
         private void mnScreenCam_Click(object sender, RoutedEventArgs e)
         {
-            MenuItem ToolPadMenus = (MenuItem)sender;
+            MenuItem screenCamItem = (MenuItem)sender;
             // Tag selects the action; a MenuItem without a Tag throws NullReferenceException here.
-            string CallBtn = ToolPadMenus.Tag.ToString();
+            string CallBtn = screenCamItem.Tag.ToString();
 
             switch (CallBtn)
             {
