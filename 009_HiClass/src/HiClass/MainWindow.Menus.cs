@@ -572,11 +572,11 @@ namespace HiClass
         private void btnUtilityApp_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             Point  posClick = e.GetPosition(sender as Button);
-            Button button1 = sender as Button;
+            Button srcBtn = sender as Button;
 
             // Opens the context menu only when the release point lies left of or right of the
             // button's width; releases inside the width do nothing here.
-            if (posClick.X < 0 || posClick.X > button1.ActualWidth)
+            if (posClick.X < 0 || posClick.X > srcBtn.ActualWidth)
             {
                 this.btnUtilityApp.ContextMenu.IsOpen = true;
             }
