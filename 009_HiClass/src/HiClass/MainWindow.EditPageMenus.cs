@@ -168,16 +168,16 @@ namespace HiClass
                 UIElement ele = ip.Children[cnt];
                 if (ele is IEasyAnnotation)
                 {
-                    Rect maper = (ele as IEasyAnnotation).AnnoRect;
+                    Rect annoRect = (ele as IEasyAnnotation).AnnoRect;
 
-                    Debug.WriteLine("[" + cnt + "]     + Element[" + maper.ToString() + "]");
+                    Debug.WriteLine("[" + cnt + "]     + Element[" + annoRect.ToString() + "]");
                     Debug.WriteLine("[ ]     + Org    [" + rect.ToString() + "]");
 
 
-                    if (((int)(maper.X) == (int)(rect.X)) &&
-                        ((int)(maper.Y) == (int)(rect.Y)) &&
-                        ((int)(maper.Width) == (int)(rect.Width)) &&
-                        ((int)(maper.Height) == (int)(rect.Height)))
+                    if (((int)(annoRect.X) == (int)(rect.X)) &&
+                        ((int)(annoRect.Y) == (int)(rect.Y)) &&
+                        ((int)(annoRect.Width) == (int)(rect.Width)) &&
+                        ((int)(annoRect.Height) == (int)(rect.Height)))
                         return true;
                 }
             }
