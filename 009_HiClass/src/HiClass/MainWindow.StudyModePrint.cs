@@ -52,26 +52,26 @@ namespace HiClass {
                 string[] spstr = NoteFileName.Split(new char[] { '\\' });
                 namestr = Get_DefaultPDFFileName(spstr[(spstr.Length - 1)], layerNumber);
             }
-            var sd3 = new WpfCustomFileDialog.SaveFileDialog<EasyUIControl.SaveTypeChecker>();
+            var saveDlg = new WpfCustomFileDialog.SaveFileDialog<EasyUIControl.SaveTypeChecker>();
 
-            sd3.Filter = "PDF files (*.pdf)|*.pdf";
-            sd3.FileName = namestr;
-            sd3.FileDlgStartLocation = WpfCustomFileDialog.AddonWindowLocation.Right;
+            saveDlg.Filter = "PDF files (*.pdf)|*.pdf";
+            saveDlg.FileName = namestr;
+            saveDlg.FileDlgStartLocation = WpfCustomFileDialog.AddonWindowLocation.Right;
 
-            sd3.OverwritePrompt = true;
+            saveDlg.OverwritePrompt = true;
 
-            sd3.DefaultExt = "pdf";
-            sd3.RestoreDirectory = true;
-            sd3.FixedSize = false;
+            saveDlg.DefaultExt = "pdf";
+            saveDlg.RestoreDirectory = true;
+            saveDlg.FixedSize = false;
 
-            if (sd3.ShowDialog() == true) {
+            if (saveDlg.ShowDialog() == true) {
                 try {
                     // The incremental choice comes from the checkbox in the dialog's add-on panel,
                     // read after the dialog closes.
                     NoteDoc.IsSaveIncrementalOnly = SaveTypeChecker._isIncrementalSaveChecked;
-                    NoteDoc.LayerSaveAs_of_PenGroup(PenDoc[layerNumber], sd3.FileName, true, (int)this.Width, (int)this.Height);
+                    NoteDoc.LayerSaveAs_of_PenGroup(PenDoc[layerNumber], saveDlg.FileName, true, (int)this.Width, (int)this.Height);
                     System.Diagnostics.Debug.WriteLine("학생 Panel[" + layerNumber.ToString() + "] SaveAs....>"
-                        + sd3.FileName + " ...Saved...");
+                        + saveDlg.FileName + " ...Saved...");
                 }
                 catch (Exception fe) {
                     MessageBox.Show(Localization.LocalStrs.Str("strException") + "cmSaveAsPDF_Click() -> " + fe.Message);
