@@ -527,8 +527,8 @@ namespace HiClass
 
                 // This centres the ruler on the visible page, e.g. a page drawn from x 100 to 900
                 // and a ruler 400 wide gives Left 100 + (800 - 400) / 2 = 300.
-                double originLeft = (double)(PT_tl.X + (visualSizeWidth - _rulerControl.Width) / (double)2);
-                double originTop = (double)(PT_tl.Y + (visualSizeHeight - _rulerControl.Height) / (double)2);
+                double originLeft = PT_tl.X + (visualSizeWidth - _rulerControl.Width) / 2;
+                double originTop = PT_tl.Y + (visualSizeHeight - _rulerControl.Height) / 2;
 
 
                 Canvas.SetLeft(_rulerControl, originLeft);
@@ -627,8 +627,8 @@ namespace HiClass
                 double visualSizeWidth = PT_br.X - PT_tl.X;
                 double visualSizeHeight = PT_br.Y - PT_tl.Y;
 
-                double originLeft = (double)(PT_tl.X + (visualSizeWidth - _protractorControl.Width) / (double)2);
-                double originTop = (double)(PT_tl.Y + (visualSizeHeight - _protractorControl.Height) / (double)2);
+                double originLeft = PT_tl.X + (visualSizeWidth - _protractorControl.Width) / 2;
+                double originTop = PT_tl.Y + (visualSizeHeight - _protractorControl.Height) / 2;
 
                 Canvas.SetLeft(_protractorControl, originLeft);
                 Canvas.SetTop(_protractorControl, originTop);
@@ -721,8 +721,8 @@ namespace HiClass
                 double visualSizeHeight = PT_br.Y - PT_tl.Y;
 
                 // The compass is centred on the visible page the same way as the ruler.
-                double originLeft = (double)(PT_tl.X + (visualSizeWidth - _compasControl.Width) / (double)2);
-                double originTop = (double)(PT_tl.Y + (visualSizeHeight - _compasControl.Height) / (double)2);
+                double originLeft = PT_tl.X + (visualSizeWidth - _compasControl.Width) / 2;
+                double originTop = PT_tl.Y + (visualSizeHeight - _compasControl.Height) / 2;
 
                 Canvas.SetLeft(_compasControl, originLeft);
                 Canvas.SetTop(_compasControl, originTop);
