@@ -166,9 +166,8 @@ namespace HiClass
 					// Maps the capture width from screen pixels to paper units: with a 1200-wide
 					// window, 800-wide paper and a 600-pixel capture, the ratio is 1.5 and the
 					// width is 400. The height keeps the aspect ratio.
-					double scaleRatio = bs.Width / (actualWidth / PenDoc[curLayerNumber].PaperWidth);
+					double scaleWidth = bs.Width / (actualWidth / PenDoc[curLayerNumber].PaperWidth);
 
-					double scaleWidth = scaleRatio;
 					double scaleHeight = bs.Height * (scaleWidth / bs.Width);
 
 					// A capture that would not fit on the paper is placed at a fixed 480 by 320
@@ -214,8 +213,7 @@ namespace HiClass
 
 					if (bs != null)
 					{
-						double scaleRatio = bs.Width / (this.Width / PenDoc[curLayerNumber].PaperWidth);
-						double scaleWidth = scaleRatio;
+						double scaleWidth = bs.Width / (this.Width / PenDoc[curLayerNumber].PaperWidth);
 						double scaleHeight = bs.Height * (scaleWidth / bs.Width);
 
 						if (scaleWidth > PenDoc[curLayerNumber].PaperWidth ||
