@@ -664,8 +664,8 @@ namespace HiClass
             grab = new EasyUIControl.Grabber();
             grab.Width = _fs_Width;
             grab.Height = _fs_Height;
-            grab.SetValue(Window.LeftProperty, (double)0);
-            grab.SetValue(Window.TopProperty, (double)0);
+            grab.SetValue(Window.LeftProperty, 0.0);
+            grab.SetValue(Window.TopProperty, 0.0);
             grab.ShowDialog();
             //
             if (grab.Result )

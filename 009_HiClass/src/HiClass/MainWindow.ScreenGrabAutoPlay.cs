@@ -387,7 +387,7 @@ namespace HiClass
 			{
 				if (screen.Primary)
 				{
-					return new Size(screen.Bounds.Width, (double) screen.Bounds.Height);
+					return new Size(screen.Bounds.Width, screen.Bounds.Height);
 				}
 			}
 
