@@ -352,8 +352,8 @@ namespace HiClass
         {
             // The driver packs its values into the 32-bit halves of wParam and lParam. They are
             // cast to unsigned so that shifts and masks split them into high and low 16-bit words.
-            UInt32 LParam = (UInt32)((IntPtr)msg.lParam);
-            UInt32 WParam = (UInt32)((IntPtr)msg.wParam);
+            UInt32 LParam = (UInt32)msg.lParam;
+            UInt32 WParam = (UInt32)msg.wParam;
             short[] pNo;
             byte[] b_pNo;
             short batt;
@@ -763,8 +763,8 @@ namespace HiClass
                         // Connection layout: wParam's low word is the state and its high word is
                         // the pen number. The X field of the event tags the source: 0 is
                         // disconnected, 1 is connected, 2 or 3 is gateway-reported.
-                        penConnected = (int)((IntPtr)msg.wParam) & 0xffff;
-                        _dpenNo = ((int)((IntPtr)msg.wParam) >> 16) & 0xffff;
+                        penConnected = (int)msg.wParam & 0xffff;
+                        _dpenNo = ((int)msg.wParam >> 16) & 0xffff;
                         if (_dpenNo >= MaxPenNumber)
                             break;
 
@@ -795,7 +795,7 @@ namespace HiClass
                         else if (penConnected == 10) // penGateway information
                         {
                             int penInfo;
-                            penInfo = ((int)((IntPtr)msg.wParam) >> 16) & 0xffff;
+                            penInfo = ((int)msg.wParam >> 16) & 0xffff;
                             if (penInfo == 0)
                             {
                                 _dpenX = 2;
@@ -826,10 +826,10 @@ namespace HiClass
                                 // from high to low, and nibble i is the state of pen i.
                                 byte[] b8 = new byte[8];
                                 byte[] b4 = new byte[4];
-                                b4[0] = (byte)((((int)((IntPtr)msg.lParam) >> 16) & 0xff00) >> 8);
-                                b4[1] = (byte)(((int)((IntPtr)msg.lParam) >> 16) & 0xff);
-                                b4[2] = (byte)((((int)((IntPtr)msg.lParam) & 0xff00) >> 8));
-                                b4[3] = (byte)(((int)((IntPtr)msg.lParam) & 0xff));
+                                b4[0] = (byte)((((int)msg.lParam >> 16) & 0xff00) >> 8);
+                                b4[1] = (byte)(((int)msg.lParam >> 16) & 0xff);
+                                b4[2] = (byte)((((int)msg.lParam & 0xff00) >> 8));
+                                b4[3] = (byte)(((int)msg.lParam & 0xff));
 
                                 for (int i = 0; i < 4; i++)
                                 {
@@ -874,10 +874,10 @@ namespace HiClass
                         //*******  SMARTPEN BATTERY LEVEL  *****************************
                         //**************************************************************
                         pNo = new short[4];
-                        pNo[0] = (short)(((int)((IntPtr)msg.wParam) >> 16) & 0xffff);
-                        pNo[1] = (short)(((int)((IntPtr)msg.wParam) & 0xffff));
-                        pNo[2] = (short)(((int)((IntPtr)msg.lParam) >> 16) & 0xffff);
-                        pNo[3] = (short)(((int)((IntPtr)msg.lParam) & 0xffff));
+                        pNo[0] = (short)(((int)msg.wParam >> 16) & 0xffff);
+                        pNo[1] = (short)(((int)msg.wParam & 0xffff));
+                        pNo[2] = (short)(((int)msg.lParam >> 16) & 0xffff);
+                        pNo[3] = (short)(((int)msg.lParam & 0xffff));
 
                         b_pNo = new byte[8];
                         for (int i = 0; i < 4; i++)
@@ -905,15 +905,15 @@ namespace HiClass
                         //**************************************************************
                         //*******  SMARTPEN ADDRESS  ***********************************
                         //**************************************************************
-                        _dpenNo = ((int)((IntPtr)msg.wParam) >> 16) & 0xffff;
+                        _dpenNo = ((int)msg.wParam >> 16) & 0xffff;
                         if (_dpenNo >= MaxPenNumber)
                             break;
                         // batt and sysbatt are decoded but not put into the event.
-                        batt = (short)(((int)((IntPtr)msg.wParam) & 0xffff));
-                        sysbatt = (byte)((((int)((IntPtr)msg.lParam) >> 16) & 0xffff) >> 8);
+                        batt = (short)(((int)msg.wParam & 0xffff));
+                        sysbatt = (byte)((((int)msg.lParam >> 16) & 0xffff) >> 8);
                         // The address is the low 24 bits of lParam, carried in PageNo. An X of 5.0
                         // marks the event as an address.
-                        addr = (((int)((IntPtr)msg.lParam) & 0x00ffffff));
+                        addr = (((int)msg.lParam & 0x00ffffff));
 
                         PenEventArgs dpenEventArgs = new PenEventArgs(
                             _dpenNo,
@@ -931,17 +931,17 @@ namespace HiClass
                         //**************************************************************
                         //*******  SMART Gateway Connection State  *********************
                         //**************************************************************
-                        _dpenNo = ((int)((IntPtr)msg.wParam) >> 16) & 0xffff;
+                        _dpenNo = ((int)msg.wParam >> 16) & 0xffff;
                         if (_dpenNo >= MaxPenNumber)
                             break;
 
                         // The low word selects what lParam holds: 0 is connection state (1 means
                         // connected) and 1 is battery level. Other values raise nothing.
-                        temp = ((int)((IntPtr)msg.wParam) & 0xffff);
+                        temp = ((int)msg.wParam & 0xffff);
                         switch (temp)
                         {
                             case 0:
-                                int penConnected = (int)((IntPtr)msg.lParam) & 0xffff;
+                                int penConnected = (int)msg.lParam & 0xffff;
                                 PenEventArgs dpenEventArgs = new PenEventArgs(
                                     _dpenNo,
                                     (double)penConnected,
@@ -956,7 +956,7 @@ namespace HiClass
 
                                 break;
                             case 1:
-                                int penBatt = (int)((IntPtr)msg.lParam) & 0xffff;
+                                int penBatt = (int)msg.lParam & 0xffff;
                                 // The battery level is carried both in the Y argument and in
                                 // PageNo.
                                 PenEventArgs dpenEventArg = new PenEventArgs(
@@ -977,13 +977,13 @@ namespace HiClass
                         //**************************************************************
                         //*******  SMART Pen Mode Change State  ************************
                         //**************************************************************
-                        _dpenNo = ((int)((IntPtr)msg.wParam) >> 16) & 0xffff;
+                        _dpenNo = ((int)msg.wParam >> 16) & 0xffff;
                         if (_dpenNo >= MaxPenNumber)
                             break;
 
                         // The low word is the mode: 0 is sheet and 1 is film. PageNo carries the
                         // same number, and other values raise nothing.
-                        modeSet = ((int)((IntPtr)msg.wParam) & 0xffff);
+                        modeSet = ((int)msg.wParam & 0xffff);
                         switch (modeSet)
                         {
                             case 0: // SmartSheet Mode
