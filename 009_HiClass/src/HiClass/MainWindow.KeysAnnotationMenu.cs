@@ -281,7 +281,7 @@ namespace HiClass
                     for (int q = 0; q < NoteDoc.CurInkPage.Strokes.Count; q++)
                     {
                         System.Windows.Ink.Stroke stk = NoteDoc.CurInkPage.Strokes[q];
-                        StylusPointCollection scol = stk.StylusPoints as StylusPointCollection;
+                        StylusPointCollection scol = stk.StylusPoints;
                         Debug.WriteLine("stroke[" + q + "][" + scol.Count + "]->[" + scol[0].X + "," + scol[0].Y + "][" + scol[scol.Count - 1].X + "," + scol[scol.Count - 1].Y + "]");
                     }
                     Debug.WriteLine("\n\n");
