@@ -489,7 +489,7 @@ namespace HiClass
                                 // The recycled front view may still hold an old page, so it is
                                 // filled with the page before the current one when that page
                                 // exists.
-                                if (!(((PageView)noteCanvas.Children[0]).Child as InkPage is InkPage))
+                                if (!(((PageView)noteCanvas.Children[0]).Child is InkPage))
                                 {
 
                                     if (!(PenDoc[curLayerNumber].CurPageNumber - 1 < 0))
@@ -549,7 +549,7 @@ namespace HiClass
                                     }
                                 }
 
-                                if (!(((PageView)noteCanvas.Children[0]).Child as InkPage is InkPage))
+                                if (!(((PageView)noteCanvas.Children[0]).Child is InkPage))
                                 {
 
                                     if (!(PenDoc[0].CurPageNumber - 1 < 0))
