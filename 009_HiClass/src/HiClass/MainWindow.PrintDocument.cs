@@ -61,18 +61,17 @@ namespace HiClass
             PageContent pageContent = new PageContent();
             FixedPage fixedPage = new FixedPage();
             fixedPage.Background = System.Windows.Media.Brushes.White;
-            double dbl;
             // In this branch the landscape setting gets the wider 1122.5 width and the portrait
             // setting gets the narrower 793.7 width. Both pairs are A4 in WPF units of 1/96 inch
             // (210 mm x 297 mm). The ink canvas itself keeps the source page size whichever pair
             // is chosen.
             if (inkDocument.PaperDirection == EasyDocuments.enPaperDirection.PaperDirectionLandScape)
             {
-              fixedPage.Width = pageContent.Width = dbl = 1122.5; fixedPage.Height = pageContent.Height = dbl = 793.7;
+              fixedPage.Width = pageContent.Width = 1122.5; fixedPage.Height = pageContent.Height = 793.7;
             }
             else
             {
-              fixedPage.Width = pageContent.Width = dbl=793.7; fixedPage.Height = pageContent.Height = dbl=1122.5;
+              fixedPage.Width = pageContent.Width = 793.7; fixedPage.Height = pageContent.Height = 1122.5;
             }
             Debug.WriteLine("[PRINT<" + currentPageNo.ToString() + "> ] -> fixedPage[" + fixedPage.Width.ToString() + "," + fixedPage.Height.ToString() + "] pageContent[" + pageContent.Width.ToString() + "," + pageContent.Height.ToString() + "] ");
 
