@@ -248,7 +248,7 @@ namespace HiClass
                 _R.Opacity = _printingOpacity;
                 // Assumes the stamp's Child is an Image. Any other child makes this line throw,
                 // and the outer catch then aborts the whole document.
-                _R.Fill = new ImageBrush(((Image)_ES.Child as Image).Source.Clone());
+                _R.Fill = new ImageBrush(((Image)_ES.Child).Source.Clone());
                 _R.RenderTransformOrigin = new Point(0.5, 0.5);
                 _R.RenderTransform = _ES.RenderTransform.Clone();
                 inkCanvas.Children.Add(_R);
@@ -395,7 +395,7 @@ namespace HiClass
                 _R.StrokeThickness = 1;
                 _R.Stroke = Brushes.Green;
                 _R.Opacity = 0.6;
-                _R.Fill = ((ImageBrush)_Temp.Fill as ImageBrush).Clone();
+                _R.Fill = ((ImageBrush)_Temp.Fill).Clone();
                 // Orientation is read from PenDoc[curLayerNumber], not from the inkDocument passed
                 // in, so the two can disagree. In landscape, each sticker's Top becomes its Left,
                 // and all stickers share one row at Top 19.488.
