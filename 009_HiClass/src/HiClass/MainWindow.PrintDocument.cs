@@ -302,20 +302,20 @@ namespace HiClass
               }
               else if (eaOrgChild is EasyAnnoU3D)
               {
-                EasyAnnoU3D _EASF = (EasyAnnoU3D)eaOrgChild;
+                EasyAnnoU3D _EAU3D = (EasyAnnoU3D)eaOrgChild;
                 // Assumes the U3D child is a Handi3DAnnotCtrl. Only the null HC case is guarded.
-                Handi3DAnnotCtrl HA = _EASF.Child as Handi3DAnnotCtrl;
+                Handi3DAnnotCtrl HA = _EAU3D.Child as Handi3DAnnotCtrl;
                 HandiU3DCanvas HC = HA.Handi3DCanvas as HandiU3DCanvas;
                 if (HC != null)
                 {
                   BitmapSource b = HC.GetPrintBitmapSource();
                   if (b != null)
                   {
-                    double x = (double)_EASF.GetValue(InkCanvas.LeftProperty);
-                    double y = (double)_EASF.GetValue(InkCanvas.TopProperty);
+                    double x = (double)_EAU3D.GetValue(InkCanvas.LeftProperty);
+                    double y = (double)_EAU3D.GetValue(InkCanvas.TopProperty);
                     Rectangle _R = new Rectangle();
-                    _R.Width = _EASF.Width;
-                    _R.Height = _EASF.Height;
+                    _R.Width = _EAU3D.Width;
+                    _R.Height = _EAU3D.Height;
                     _R.SetValue(InkCanvas.LeftProperty, x);
                     _R.SetValue(InkCanvas.TopProperty, y);
                     _R.Fill = new ImageBrush(b);
