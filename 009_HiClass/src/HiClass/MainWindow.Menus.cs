@@ -228,72 +228,72 @@ namespace HiClass
 
         private void inktool_InkPaletteDialog()
         {
-            EasyUIControl.InkColorDialog pt = new EasyUIControl.InkColorDialog();
+            EasyUIControl.InkColorDialog dlg = new EasyUIControl.InkColorDialog();
 
             // Every pen mode other than PenBrush opens the dialog in marker mode.
             if (this.PenDoc[this.curLayerNumber].CurPenMode == EasyDocuments.enCurrentPenType.PenBrush)
-                 pt.StylusMode = EasyUIControl.StylusTipMode.PenToolMode;
-            else pt.StylusMode = EasyUIControl.StylusTipMode.MarkerToolMode;
+                 dlg.StylusMode = EasyUIControl.StylusTipMode.PenToolMode;
+            else dlg.StylusMode = EasyUIControl.StylusTipMode.MarkerToolMode;
 
             Color[] customColor = this.PenDoc[this.curLayerNumber].CustomColor;
             // The dialog gets the layer's own CustomColor array, and Get_CustomColor writes edits
             // back into that same array only on OK.
-            pt.Set_CustomColor(customColor);
+            dlg.Set_CustomColor(customColor);
 
-            pt.StylusTipSize  = this.PenDoc[this.curLayerNumber].CurDrawingAttr.Width;
-            pt.StylusTipColor = this.PenDoc[this.curLayerNumber].CurDrawingAttr.Color;
+            dlg.StylusTipSize  = this.PenDoc[this.curLayerNumber].CurDrawingAttr.Width;
+            dlg.StylusTipColor = this.PenDoc[this.curLayerNumber].CurDrawingAttr.Color;
 
             // Left and Top are set explicitly just below.
-            pt.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            dlg.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             // Right-aligns the dialog inside gdMasterGrid and centres it vertically; the point is
             // in grid coordinates until PointToScreen turns it into screen pixels for Left and
             // Top.
-            double dleft = gdMasterGrid.Width  - pt.Width;
-            double dtop  = (gdMasterGrid.Height - pt.Height) / 2.0;
+            double dleft = gdMasterGrid.Width  - dlg.Width;
+            double dtop  = (gdMasterGrid.Height - dlg.Height) / 2.0;
 
             Point point = gdMasterGrid.PointToScreen(new Point(dleft, dtop));
 
             // Shifts the dialog 78 units further left of the right-aligned spot, so a grid 1920
             // wide with a dialog 400 wide puts the left edge at screen X of grid point 1520, minus
             // 78.
-            pt.Left = point.X - 78;
-            pt.Top  = point.Y;
+            dlg.Left = point.X - 78;
+            dlg.Top  = point.Y;
 
-            pt.ShowDialog();
+            dlg.ShowDialog();
 
-            if (pt.Result == EasyUIControl.DialogResult.OK) 
+            if (dlg.Result == EasyUIControl.DialogResult.OK) 
             {
                 // Width and height of the tip are both set to the one StylusTipSize, so the tip
                 // stays round.
-                this.PenDoc[this.curLayerNumber].Set_InkTipSizes(pt.StylusTipSize, pt.StylusTipSize);
-                this.PenDoc[this.curLayerNumber].Set_InkTipColor(pt.StylusTipColor);
-                pt.Get_CustomColor(customColor);
+                this.PenDoc[this.curLayerNumber].Set_InkTipSizes(dlg.StylusTipSize, dlg.StylusTipSize);
+                this.PenDoc[this.curLayerNumber].Set_InkTipColor(dlg.StylusTipColor);
+                dlg.Get_CustomColor(customColor);
             }
 
-            System.Diagnostics.Debug.WriteLine("CurrentPenIs[" + this.PenDoc[this.curLayerNumber].CurPenMode.ToString() + "] DialogResult[" + pt.Result.ToString() + "]");
+            System.Diagnostics.Debug.WriteLine("CurrentPenIs[" + this.PenDoc[this.curLayerNumber].CurPenMode.ToString() + "] DialogResult[" + dlg.Result.ToString() + "]");
         }
 
         private void inktool_shColorDialog()
         {
-            EasyUIControl.shColorDialog pt = new EasyUIControl.shColorDialog();
+            EasyUIControl.shColorDialog dlg = new EasyUIControl.shColorDialog();
 
             Color[] customColor = this.PenDoc[this.curLayerNumber].CustomColor;
-            pt.Set_CustomColor(customColor);
-            pt.Left = ezLeft(pt);
-            pt.Top  = ezTop(pt);
+            dlg.Set_CustomColor(customColor);
+            dlg.Left = ezLeft(dlg);
+            dlg.Top  = ezTop(dlg);
 
-            pt.CurrentColor = this.PenDoc[this.curLayerNumber].CurDrawingAttr.Color;
+            dlg.CurrentColor = this.PenDoc[this.curLayerNumber].CurDrawingAttr.Color;
 
-            pt.ShowDialog();
+            dlg.ShowDialog();
 
-            if (pt.Result == EasyUIControl.DialogResult.OK)
+            if (dlg.Result == EasyUIControl.DialogResult.OK)
             {
-                this.PenDoc[this.curLayerNumber].Set_InkTipColor(pt.CurrentColor);
-                pt.Get_CustomColor(customColor);
+                this.PenDoc[this.curLayerNumber].Set_InkTipColor(dlg.CurrentColor);
+                dlg.Get_CustomColor(customColor);
 
                 // Only the local reference is cleared; customColor still holds the colors used
                 // below.
-                pt = null;
+                dlg = null;
 
                 // On OK the colors go to the configuration and are saved to file, unlike the ink
                 // palette dialog, which keeps them only in memory.
@@ -304,23 +304,23 @@ namespace HiClass
 
         private void inktool_ThicknessDialog()
         {
-            EasyUIControl.ThicknessDialog pt = new EasyUIControl.ThicknessDialog();
+            EasyUIControl.ThicknessDialog dlg = new EasyUIControl.ThicknessDialog();
 
-            pt.StrokeColor = this.PenDoc[this.curLayerNumber].CurDrawingAttr.Color;
-            pt.StrokeSize  = this.PenDoc[this.curLayerNumber].CurDrawingAttr.Width;
+            dlg.StrokeColor = this.PenDoc[this.curLayerNumber].CurDrawingAttr.Color;
+            dlg.StrokeSize  = this.PenDoc[this.curLayerNumber].CurDrawingAttr.Width;
 
-            pt.Left = ezLeft(pt);
-            pt.Top  = ezTop(pt);
+            dlg.Left = ezLeft(dlg);
+            dlg.Top  = ezTop(dlg);
 
-            pt.ShowDialog();
+            dlg.ShowDialog();
 
-            if (pt.StrokeResult)
+            if (dlg.StrokeResult)
             {
                 // Same size for both tip dimensions; nothing changes when StrokeResult is false.
-                this.PenDoc[this.curLayerNumber].Set_InkTipSizes(pt.StrokeSize, pt.StrokeSize);
+                this.PenDoc[this.curLayerNumber].Set_InkTipSizes(dlg.StrokeSize, dlg.StrokeSize);
             }
 
-            System.Diagnostics.Debug.WriteLine("CurrentPenIs[" + this.PenDoc[this.curLayerNumber].CurPenMode.ToString() + "] DialogResult[" + pt.StrokeResult.ToString() + "]");
+            System.Diagnostics.Debug.WriteLine("CurrentPenIs[" + this.PenDoc[this.curLayerNumber].CurPenMode.ToString() + "] DialogResult[" + dlg.StrokeResult.ToString() + "]");
         }
         #endregion End
 
