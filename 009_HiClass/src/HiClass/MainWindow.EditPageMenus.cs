@@ -61,7 +61,7 @@ namespace HiClass
                         StringReader stringReader = new StringReader(value);
                         XmlReader xmlReader = XmlReader.Create(stringReader);
                         fe = (FrameworkElement)System.Windows.Markup.XamlReader.Load(xmlReader);
-                        Debug.WriteLine("Pasted Children is a [" + fe.GetType()?.ToString() + "] as IEasAnnotation[" + ((fe is IEasyAnnotation) ? true : false) + "] Tag[" + fe.Tag?.ToString() + "]");
+                        Debug.WriteLine("Pasted Children is a [" + fe.GetType()?.ToString() + "] as IEasAnnotation[" + (fe is IEasyAnnotation) + "] Tag[" + fe.Tag?.ToString() + "]");
                     }
                     catch 
                     {
