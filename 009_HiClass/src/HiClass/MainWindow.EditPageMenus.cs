@@ -71,7 +71,7 @@ namespace HiClass
                     //일단 Xaml 형식(내부)이므로, 새로운 데이터로 만들어 주어야 한다.
                     if (fe is IEasyAnnotation)
                     {
-                        InkPage ip = (InkPage)PenDoc[curLayerNumber].CurInkPage;
+                        InkPage ip = PenDoc[curLayerNumber].CurInkPage;
                         Rect rect = (fe as IEasyAnnotation).AnnoRect;
                         Random rnd = new Random();
                     

@@ -151,7 +151,7 @@ namespace HiClass
             TextBlock TB = (TextBlock)sender;
             // The label position is first taken in window coordinates and pushed 5 pixels below
             // its bottom edge before converting to the screen.
-            Point P2 = TB.TranslatePoint(new Point(0, 0), (UIElement)this);
+            Point P2 = TB.TranslatePoint(new Point(0, 0), this);
             P2.Y += TB.ActualHeight + 5;
             P2 = this.PointToScreen(P2);
 

@@ -473,7 +473,7 @@ namespace HiClass
             _refresh_ThumbnailView();
             // Copy the current strokes onto the new page. Cloning keeps later edits on the live
             // page from changing the saved copy.
-            newPage.Strokes = ((InkCanvas)PenDoc[curLayerNumber].CurInkPage).Strokes.Clone();
+            newPage.Strokes = PenDoc[curLayerNumber].CurInkPage.Strokes.Clone();
 
             System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
             {
@@ -632,7 +632,7 @@ namespace HiClass
             {
                 // In HiPoll, while inking on the desktop, the previous-page button does nothing,
                 // so a stroke is not interrupted by a page-up key.
-                if (Configurations.ProductFunctionType == enProductFunctionType.HiPoll && ((InkCanvas)NoteDoc.CurInkPage).EditingMode == InkCanvasEditingMode.Ink) 
+                if (Configurations.ProductFunctionType == enProductFunctionType.HiPoll && NoteDoc.CurInkPage.EditingMode == InkCanvasEditingMode.Ink) 
                 {
                     return;                
                 }
@@ -654,7 +654,7 @@ namespace HiClass
             {
                 // In HiPoll ink mode, the next-page button pushes the page to be shared instead of
                 // paging.
-                if (Configurations.ProductFunctionType == enProductFunctionType.HiPoll && ((InkCanvas)NoteDoc.CurInkPage).EditingMode == InkCanvasEditingMode.Ink)
+                if (Configurations.ProductFunctionType == enProductFunctionType.HiPoll && NoteDoc.CurInkPage.EditingMode == InkCanvasEditingMode.Ink)
                 {
                     TEPAD_cmPushToShare_Click(TEPAD_cmPushToShare, null);
                     return;

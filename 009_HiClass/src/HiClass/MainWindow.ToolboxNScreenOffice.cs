@@ -918,7 +918,7 @@ namespace HiClass
         private void cvMasterNote_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             System.Windows.Point ptMaster = e.GetPosition(noteViewbox);
-            Point ptNoteView = noteViewbox.TranslatePoint(ptMaster, (UIElement)PenDoc[0].CurInkPage);
+            Point ptNoteView = noteViewbox.TranslatePoint(ptMaster, PenDoc[0].CurInkPage);
             // 해당 좌표에 Annotation 이 존재하는 것이다.
 
             Debug.Write("[NoteMasterCanvas MouseDown] -> IsHand[" + PenDoc[curLayerNumber].IsHand + "] isHittingAnnotation[" + PenDoc[0].IsExistHittingAnnotation(ptNoteView) + "]");
