@@ -60,16 +60,16 @@ namespace HiClass
         private static byte[] encode_1Byte(enTokenCMD cmd, int groupid, int penid, byte byte1)
         {
             byte[] buffer = encode_Header(cmd, groupid, penid, 1);
-            buffer[3] = byte1;
+            buffer[TOKEN_HEADER] = byte1;
             return buffer;
         }
 
         private static byte[] encode_3Byte(enTokenCMD cmd, int groupid, int penid, byte byte1, byte byte2, byte byte3)
         {
             byte[] buffer = encode_Header(cmd, groupid, penid, 3);
-            buffer[3] = byte1;
-            buffer[4] = byte2;
-            buffer[5] = byte3;
+            buffer[TOKEN_HEADER] = byte1;
+            buffer[TOKEN_HEADER + 1] = byte2;
+            buffer[TOKEN_HEADER + 2] = byte3;
             return buffer;
         }
 
@@ -111,16 +111,16 @@ namespace HiClass
         private static HiClassToken decode_1Byte(byte[] rawdata)
         {
             HiClassToken token = decode_Header(rawdata);
-            token.BYTE1 = rawdata[3];
+            token.BYTE1 = rawdata[TOKEN_HEADER];
             return token;
         }
 
         private static HiClassToken decode_3Byte(byte[] rawdata)
         {
             HiClassToken token = decode_Header(rawdata);
-            token.BYTE1 = rawdata[3];
-            token.BYTE2 = rawdata[4];
-            token.BYTE3 = rawdata[5];
+            token.BYTE1 = rawdata[TOKEN_HEADER];
+            token.BYTE2 = rawdata[TOKEN_HEADER + 1];
+            token.BYTE3 = rawdata[TOKEN_HEADER + 2];
             return token;
         }
 
