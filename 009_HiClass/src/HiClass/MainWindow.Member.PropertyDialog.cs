@@ -653,7 +653,7 @@ namespace HiClass
                             if (NoteDoc._flagSelectedAdorner)
                             {
                                 var oA = NoteDoc._SelectedAdorner as EasyAnnoU3D;
-                                var oH = (oA as Decorator).Child as Handi3DAnnotCtrl;
+                                var oH = oA.Child as Handi3DAnnotCtrl;
                                 if (oH != null)
                                 {
                                     if (oH.SaveScene())
