@@ -652,11 +652,11 @@ namespace HiClass
                             // layer's. The confirmation shows only when SaveScene reports success.
                             if (NoteDoc._flagSelectedAdorner)
                             {
-                                var oA = NoteDoc._SelectedAdorner as EasyAnnoU3D;
-                                var oH = oA.Child as Handi3DAnnotCtrl;
-                                if (oH != null)
+                                var annoU3D = NoteDoc._SelectedAdorner as EasyAnnoU3D;
+                                var u3dCtrl = annoU3D.Child as Handi3DAnnotCtrl;
+                                if (u3dCtrl != null)
                                 {
-                                    if (oH.SaveScene())
+                                    if (u3dCtrl.SaveScene())
                                     {
                                         var edlg = new EasyMessageDialog(Localization.LocalStrs.Str("strEnd3DPropertyAttr"), Colors.DarkCyan, 1)
                                         {
