@@ -458,10 +458,10 @@ namespace HiClass
                     {
                         // Sticker 901 becomes index 0 and 1000 becomes 99, which the log shows as
                         // E1 to E100.
-                        int yn = StickerNo - 901;
-                        PenDoc[0].YellowSticker_Dispatcher(yn);
+                        int stickerIndex = StickerNo - 901;
+                        PenDoc[0].YellowSticker_Dispatcher(stickerIndex);
                         Debug.Write(" [YellowSticker[E001-E100] : E" 
-                            + (yn + 1).ToString() + "] ");
+                            + (stickerIndex + 1).ToString() + "] ");
                     }
                     /*ToolPad*/
                     else if (_toolPadDialog != null)
