@@ -166,9 +166,8 @@ namespace HiClass
 					// Maps the capture width from screen pixels to paper units: with a 1200-wide
 					// window, 800-wide paper and a 600-pixel capture, the ratio is 1.5 and the
 					// width is 400. The height keeps the aspect ratio.
-					double scaleRatio = bs.Width / (actualWidth / PenDoc[curLayerNumber].PaperWidth);
+					double scaleWidth = bs.Width / (actualWidth / PenDoc[curLayerNumber].PaperWidth);
 
-					double scaleWidth = scaleRatio;
 					double scaleHeight = bs.Height * (scaleWidth / bs.Width);
 
 					// A capture that would not fit on the paper is placed at a fixed 480 by 320
@@ -214,8 +213,7 @@ namespace HiClass
 
 					if (bs != null)
 					{
-						double scaleRatio = bs.Width / (this.Width / PenDoc[curLayerNumber].PaperWidth);
-						double scaleWidth = scaleRatio;
+						double scaleWidth = bs.Width / (this.Width / PenDoc[curLayerNumber].PaperWidth);
 						double scaleHeight = bs.Height * (scaleWidth / bs.Width);
 
 						if (scaleWidth > PenDoc[curLayerNumber].PaperWidth ||
@@ -389,7 +387,7 @@ namespace HiClass
 			{
 				if (screen.Primary)
 				{
-					return new Size(screen.Bounds.Width, (double) screen.Bounds.Height);
+					return new Size(screen.Bounds.Width, screen.Bounds.Height);
 				}
 			}
 
@@ -554,7 +552,7 @@ namespace HiClass
 					_isautoplay = true;
 					_autoPlayPageNo = 0;
 					_autoPlay_Index = 0;
-					_autoplay_seconds = 0;
+					_autoplay_ticks = 0;
 					_autoplayingstate = en_PlayingState.Play;
 					_asec = _amin = _ahour = 0;
 
@@ -641,7 +639,7 @@ namespace HiClass
 		private void _autoPlayTimer_Tick(object sender, EventArgs e)
 		{
 			if (_autoplayingstate == en_PlayingState.pause) return;
-			_autoplay_seconds++;
+			_autoplay_ticks++;
 
 			// The tick counter keeps running while ink media, narration audio or video plays, so
 			// the page turn can follow right after the media ends if the interval has already
@@ -715,10 +713,10 @@ namespace HiClass
 			// The tick is 25 ms, so 40 ticks make one second; an interval of 3 waits 120 ticks
 			// before turning the page. With PageScroll the interval is 0, so the page turns on the
 			// next idle tick.
-			if (_autoplay_seconds < (_autoplay_Interval * 40))
+			if (_autoplay_ticks < (_autoplay_Interval * 40))
 				return;
 
-			_autoplay_seconds = 0;
+			_autoplay_ticks = 0;
 			_autoPlayPageNo++;
 			// Past the last page, One Time mode stops and goes back to the first page, and Loop
 			// Back mode wraps to page 0.
@@ -739,7 +737,7 @@ namespace HiClass
 			}
 
 			// The flag keeps a page change from starting while another is still rendering; when it
-			// is set, this tick is skipped, and because _autoplay_seconds was already reset, the
+			// is set, this tick is skipped, and because _autoplay_ticks was already reset, the
 			// next attempt waits a full interval.
 			if (_renderSema == false)
 			{

@@ -61,18 +61,17 @@ namespace HiClass
             PageContent pageContent = new PageContent();
             FixedPage fixedPage = new FixedPage();
             fixedPage.Background = System.Windows.Media.Brushes.White;
-            double dbl;
             // In this branch the landscape setting gets the wider 1122.5 width and the portrait
             // setting gets the narrower 793.7 width. Both pairs are A4 in WPF units of 1/96 inch
             // (210 mm x 297 mm). The ink canvas itself keeps the source page size whichever pair
             // is chosen.
             if (inkDocument.PaperDirection == EasyDocuments.enPaperDirection.PaperDirectionLandScape)
             {
-              fixedPage.Width = pageContent.Width = dbl = 1122.5; fixedPage.Height = pageContent.Height = dbl = 793.7;
+              fixedPage.Width = pageContent.Width = 1122.5; fixedPage.Height = pageContent.Height = 793.7;
             }
             else
             {
-              fixedPage.Width = pageContent.Width = dbl=793.7; fixedPage.Height = pageContent.Height = dbl=1122.5;
+              fixedPage.Width = pageContent.Width = 793.7; fixedPage.Height = pageContent.Height = 1122.5;
             }
             Debug.WriteLine("[PRINT<" + currentPageNo.ToString() + "> ] -> fixedPage[" + fixedPage.Width.ToString() + "," + fixedPage.Height.ToString() + "] pageContent[" + pageContent.Width.ToString() + "," + pageContent.Height.ToString() + "] ");
 
@@ -249,7 +248,7 @@ namespace HiClass
                 _R.Opacity = _printingOpacity;
                 // Assumes the stamp's Child is an Image. Any other child makes this line throw,
                 // and the outer catch then aborts the whole document.
-                _R.Fill = new ImageBrush(((Image)_ES.Child as Image).Source.Clone());
+                _R.Fill = new ImageBrush(((Image)_ES.Child).Source.Clone());
                 _R.RenderTransformOrigin = new Point(0.5, 0.5);
                 _R.RenderTransform = _ES.RenderTransform.Clone();
                 inkCanvas.Children.Add(_R);
@@ -303,20 +302,20 @@ namespace HiClass
               }
               else if (eaOrgChild is EasyAnnoU3D)
               {
-                EasyAnnoU3D _EASF = (EasyAnnoU3D)eaOrgChild;
+                EasyAnnoU3D _EAU3D = (EasyAnnoU3D)eaOrgChild;
                 // Assumes the U3D child is a Handi3DAnnotCtrl. Only the null HC case is guarded.
-                Handi3DAnnotCtrl HA = _EASF.Child as Handi3DAnnotCtrl;
+                Handi3DAnnotCtrl HA = _EAU3D.Child as Handi3DAnnotCtrl;
                 HandiU3DCanvas HC = HA.Handi3DCanvas as HandiU3DCanvas;
                 if (HC != null)
                 {
                   BitmapSource b = HC.GetPrintBitmapSource();
                   if (b != null)
                   {
-                    double x = (double)_EASF.GetValue(InkCanvas.LeftProperty);
-                    double y = (double)_EASF.GetValue(InkCanvas.TopProperty);
+                    double x = (double)_EAU3D.GetValue(InkCanvas.LeftProperty);
+                    double y = (double)_EAU3D.GetValue(InkCanvas.TopProperty);
                     Rectangle _R = new Rectangle();
-                    _R.Width = _EASF.Width;
-                    _R.Height = _EASF.Height;
+                    _R.Width = _EAU3D.Width;
+                    _R.Height = _EAU3D.Height;
                     _R.SetValue(InkCanvas.LeftProperty, x);
                     _R.SetValue(InkCanvas.TopProperty, y);
                     _R.Fill = new ImageBrush(b);
@@ -396,7 +395,7 @@ namespace HiClass
                 _R.StrokeThickness = 1;
                 _R.Stroke = Brushes.Green;
                 _R.Opacity = 0.6;
-                _R.Fill = ((ImageBrush)_Temp.Fill as ImageBrush).Clone();
+                _R.Fill = ((ImageBrush)_Temp.Fill).Clone();
                 // Orientation is read from PenDoc[curLayerNumber], not from the inkDocument passed
                 // in, so the two can disagree. In landscape, each sticker's Top becomes its Left,
                 // and all stickers share one row at Top 19.488.

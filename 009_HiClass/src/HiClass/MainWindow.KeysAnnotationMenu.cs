@@ -281,7 +281,7 @@ namespace HiClass
                     for (int q = 0; q < NoteDoc.CurInkPage.Strokes.Count; q++)
                     {
                         System.Windows.Ink.Stroke stk = NoteDoc.CurInkPage.Strokes[q];
-                        StylusPointCollection scol = stk.StylusPoints as StylusPointCollection;
+                        StylusPointCollection scol = stk.StylusPoints;
                         Debug.WriteLine("stroke[" + q + "][" + scol.Count + "]->[" + scol[0].X + "," + scol[0].Y + "][" + scol[scol.Count - 1].X + "," + scol[scol.Count - 1].Y + "]");
                     }
                     Debug.WriteLine("\n\n");
@@ -664,8 +664,8 @@ namespace HiClass
             grab = new EasyUIControl.Grabber();
             grab.Width = _fs_Width;
             grab.Height = _fs_Height;
-            grab.SetValue(Window.LeftProperty, (double)0);
-            grab.SetValue(Window.TopProperty, (double)0);
+            grab.SetValue(Window.LeftProperty, 0.0);
+            grab.SetValue(Window.TopProperty, 0.0);
             grab.ShowDialog();
             //
             if (grab.Result )

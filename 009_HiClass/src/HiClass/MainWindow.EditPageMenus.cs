@@ -61,7 +61,7 @@ namespace HiClass
                         StringReader stringReader = new StringReader(value);
                         XmlReader xmlReader = XmlReader.Create(stringReader);
                         fe = (FrameworkElement)System.Windows.Markup.XamlReader.Load(xmlReader);
-                        Debug.WriteLine("Pasted Children is a [" + fe.GetType()?.ToString() + "] as IEasAnnotation[" + ((fe is IEasyAnnotation) ? true : false) + "] Tag[" + fe.Tag?.ToString() + "]");
+                        Debug.WriteLine("Pasted Children is a [" + fe.GetType()?.ToString() + "] as IEasAnnotation[" + (fe is IEasyAnnotation) + "] Tag[" + fe.Tag?.ToString() + "]");
                     }
                     catch 
                     {
@@ -71,7 +71,7 @@ namespace HiClass
                     //일단 Xaml 형식(내부)이므로, 새로운 데이터로 만들어 주어야 한다.
                     if (fe is IEasyAnnotation)
                     {
-                        InkPage ip = (InkPage)PenDoc[curLayerNumber].CurInkPage;
+                        InkPage ip = PenDoc[curLayerNumber].CurInkPage;
                         Rect rect = (fe as IEasyAnnotation).AnnoRect;
                         Random rnd = new Random();
                     
@@ -168,16 +168,16 @@ namespace HiClass
                 UIElement ele = ip.Children[cnt];
                 if (ele is IEasyAnnotation)
                 {
-                    Rect maper = (ele as IEasyAnnotation).AnnoRect;
+                    Rect annoRect = (ele as IEasyAnnotation).AnnoRect;
 
-                    Debug.WriteLine("[" + cnt + "]     + Element[" + maper.ToString() + "]");
+                    Debug.WriteLine("[" + cnt + "]     + Element[" + annoRect.ToString() + "]");
                     Debug.WriteLine("[ ]     + Org    [" + rect.ToString() + "]");
 
 
-                    if (((int)(maper.X) == (int)(rect.X)) &&
-                        ((int)(maper.Y) == (int)(rect.Y)) &&
-                        ((int)(maper.Width) == (int)(rect.Width)) &&
-                        ((int)(maper.Height) == (int)(rect.Height)))
+                    if (((int)(annoRect.X) == (int)(rect.X)) &&
+                        ((int)(annoRect.Y) == (int)(rect.Y)) &&
+                        ((int)(annoRect.Width) == (int)(rect.Width)) &&
+                        ((int)(annoRect.Height) == (int)(rect.Height)))
                         return true;
                 }
             }
