@@ -1,5 +1,5 @@
 // The tests compile 009's TabPacketToken.cs directly (HiClass is an x86 WPF exe). It needs this enum of
-// 009's Class1.cs, which cannot be compiled here (its delegates name WPF types): same name and values.
+// 009's Enums.cs, which cannot be compiled here (its delegates name WPF types): same name and values.
 namespace HiClass
 {
     public enum enTabPacketType : byte

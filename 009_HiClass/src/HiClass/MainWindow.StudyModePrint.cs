@@ -27,7 +27,7 @@ namespace HiClass {
 
         #region Pen-Panel Event Handler
 
-#if EN_PLAYINGSTATE_DUPLICATE // hides HiClass.en_PlayingState (Class1.cs), the fuller copy that is built
+#if EN_PLAYINGSTATE_DUPLICATE // hides HiClass.en_PlayingState (Enums.cs), the fuller copy that is built
         private enum en_PlayingState {
             none,
             Play,
