@@ -427,7 +427,7 @@ namespace EasyUIControl
             StandAloneService = enStandAloneType.EasyP2P;
         }
 
-        private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e)
+        private void UserControl_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
             Set_CurrentMonitorItems();
             // From here on every combo change raises ConfigurationEvent, including changes made by
@@ -828,7 +828,7 @@ namespace EasyUIControl
 
         private void cbPaperSize_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            // Ignores changes before Window_Loaded, so initialisation does not reach the host.
+            // Ignores changes before UserControl_Loaded, so initialisation does not reach the host.
             if (!_loaded) return;
 
             // The combo index is the stored value: 0 A4, 1 A3, as in the field comments.

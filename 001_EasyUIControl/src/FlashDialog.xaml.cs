@@ -38,7 +38,7 @@ namespace EasyUIControl
             this.Height = 340;
         }
 
-        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             flashPlayer.Width = (int)flashGrid.ActualWidth;
             flashPlayer.Height = (int)flashGrid.ActualHeight;

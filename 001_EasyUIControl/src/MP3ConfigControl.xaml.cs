@@ -131,7 +131,7 @@ namespace EasyUIControl
             if (_loaded) spkVolume.Text = ((int)e.NewValue).ToString();
         }
 
-        private void Window_Loaded(object sender, RoutedEventArgs e)
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             _loaded = true;
         }
