@@ -32,7 +32,7 @@ namespace EasyUIControl
             SetValue(TopProperty, yy);
         }
 
-        private void K0_Click(object sender, RoutedEventArgs e)
+        private void DigitKey_Click(object sender, RoutedEventArgs e)
         {
             // INIT 이후
             if (_initedFlag)
