@@ -44,7 +44,7 @@ namespace EasyUIControl
         private int c_hour;
         private int c_min;
         private int c_sec;
-        NumericPadDialog _number;
+        NumericPadDialog _numberPad;
         private static long _totalTimer;
         private static long _remainTimer;
         private static long _startTicks;
@@ -57,15 +57,15 @@ namespace EasyUIControl
         {
             System.Windows.Point p = e.GetPosition(this);
             p = this.PointToScreen(p);
-            _number = new NumericPadDialog(p.X, p.Y);
-            _number.Topmost = true;
-            _number.ShowDialog();
+            _numberPad = new NumericPadDialog(p.X, p.Y);
+            _numberPad.Topmost = true;
+            _numberPad.ShowDialog();
             // An out-of-range value leaves the hour as it was. Resetting state to Stop makes the
             // next Start recompute the total from the fields instead of resuming a paused
             // remainder.
-            if (_number.InputNumber >= 0 && _number.InputNumber <= 24)
+            if (_numberPad.InputNumber >= 0 && _numberPad.InputNumber <= 24)
             {
-                c_hour = _number.InputNumber;
+                c_hour = _numberPad.InputNumber;
                 HourBtn.Text = c_hour.ToString("D2");
                 state = MediaState.Stop;
             }
@@ -74,14 +74,14 @@ namespace EasyUIControl
         {
             System.Windows.Point p = e.GetPosition(this);
             p = this.PointToScreen(p);
-            _number = new NumericPadDialog(p.X, p.Y);
-            _number.Topmost = true;
-            _number.ShowDialog();
+            _numberPad = new NumericPadDialog(p.X, p.Y);
+            _numberPad.Topmost = true;
+            _numberPad.ShowDialog();
             // Minutes accept 0 to 60 and seconds (below) the same. An out-of-range value is
             // ignored.
-            if (_number.InputNumber >= 0 && _number.InputNumber <= 60)
+            if (_numberPad.InputNumber >= 0 && _numberPad.InputNumber <= 60)
             {
-                c_min = _number.InputNumber;
+                c_min = _numberPad.InputNumber;
                 MinBtn.Text = c_min.ToString("D2");
                 state = MediaState.Stop;
             }
@@ -90,12 +90,12 @@ namespace EasyUIControl
         {
             System.Windows.Point p = e.GetPosition(this);
             p = this.PointToScreen(p);
-            _number = new NumericPadDialog(p.X, p.Y);
-            _number.Topmost = true;
-            _number.ShowDialog();
-            if (_number.InputNumber >= 0 && _number.InputNumber <= 60)
+            _numberPad = new NumericPadDialog(p.X, p.Y);
+            _numberPad.Topmost = true;
+            _numberPad.ShowDialog();
+            if (_numberPad.InputNumber >= 0 && _numberPad.InputNumber <= 60)
             {
-                c_sec = _number.InputNumber;
+                c_sec = _numberPad.InputNumber;
                 SecBtn.Text = c_sec.ToString("D2");
                 state = MediaState.Stop;
             }
