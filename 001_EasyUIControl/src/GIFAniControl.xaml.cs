@@ -209,13 +209,13 @@ namespace EasyUIControl
                     img.SetValue(Canvas.LeftProperty, 0.0);
                     img.SetValue(Canvas.TopProperty, 0.0);
                     
-                    Canvas _curcanvas = new Canvas();                   
-                    _curcanvas.Background = Brushes.Transparent;
-                    _curcanvas.Width = 640;
-                    _curcanvas.Height = 480;
-                    _curcanvas.Children.Add(img);
-                    _curcanvas.UpdateLayout();
-                    LiveObject.Add(_curcanvas);                   
+                    Canvas frameCanvas = new Canvas();                   
+                    frameCanvas.Background = Brushes.Transparent;
+                    frameCanvas.Width = 640;
+                    frameCanvas.Height = 480;
+                    frameCanvas.Children.Add(img);
+                    frameCanvas.UpdateLayout();
+                    LiveObject.Add(frameCanvas);                   
                 }                         
                 _curCanvas = LiveObject[0];
                 LiveView.Child = _curCanvas;
