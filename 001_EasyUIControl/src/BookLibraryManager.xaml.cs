@@ -366,12 +366,12 @@ namespace EasyUIControl
 
             // Cover lookup order is thumb.jpg, then 1.jpg, then 001.jpg. If none exists, the Image
             // is returned with no Source and shows blank.
-            string _path_ = _path + "\\thumb.jpg";
-            if (!File.Exists(_path_)) _path_ = _path + "\\1.jpg";
-            if (!File.Exists(_path_)) _path_ = _path + "\\001.jpg";
-            if (File.Exists(_path_))
+            string thumbPath = _path + "\\thumb.jpg";
+            if (!File.Exists(thumbPath)) thumbPath = _path + "\\1.jpg";
+            if (!File.Exists(thumbPath)) thumbPath = _path + "\\001.jpg";
+            if (File.Exists(thumbPath))
             {
-                ShellFile shellFile = ShellFile.FromFilePath(_path_);
+                ShellFile shellFile = ShellFile.FromFilePath(thumbPath);
                 BitmapSource shellThumb = shellFile.Thumbnail.BitmapSource;
                 img.Source = shellThumb;
                 
