@@ -59,7 +59,7 @@ namespace EasyUIControl
         private readonly int IdFullScreen = 4;
         private readonly int IdBoxSelected = 5;
         private bool _allSelected = false;
-        private int devideButton = 32;
+        private int divideButton = 32;
 
         private bool _isDefaultPenWindowsFolded = false;
 
@@ -125,7 +125,7 @@ namespace EasyUIControl
                     wifiDicaboardBtn.Opacity = 0.01;
 
                     btnFold1to6.Visibility = Visibility.Visible;
-                    refresh_foldedPenIwndows();
+                    refresh_foldedPenWindows();
                     // 36 boards make 9 rows, and 9 - 4 visible rows = 5 scroll steps.
                     panelScroll.Maximum = 5;
 
@@ -152,7 +152,7 @@ namespace EasyUIControl
                     panelScroll.Visibility = Visibility.Visible;
 
                     btnFold1to6.Visibility = Visibility.Visible;
-                    refresh_foldedPenIwndows();
+                    refresh_foldedPenWindows();
                     // 40 boards make 10 rows, and 10 - 4 = 6 scroll steps.
                     panelScroll.Maximum = 6;
 
@@ -532,14 +532,14 @@ namespace EasyUIControl
                     adjust_PenPanel_Size(1360, 1000);
                     // Two boards 680 wide fill the 1360 width side by side at full height.
                     adjust_PenPanel(680, 1000);
-                    devideButton = 2;
+                    divideButton = 2;
                     OnOff_PenPanel_Group();
                     break;
                 case "4":
                     adjust_PenPanel_Size(1360, 1000);
                     // Boards of 680 x 500 form a 2 x 2 grid.
                     adjust_PenPanel(680, 500);
-                    devideButton = 4;
+                    divideButton = 4;
                     OnOff_PenPanel_Group();
                     break;
                 default:
@@ -550,7 +550,7 @@ namespace EasyUIControl
         }
 
         /// <summary>
-        /// Shows at most devideButton boards: checked boards first in index order, then unchecked
+        /// Shows at most divideButton boards: checked boards first in index order, then unchecked
         /// ones to fill the remaining slots. With 4 slots and boards 3 and 10 checked, it shows 3,
         /// 10, 0 and 1. When folded it shows 3, 10, 0 and 7.
         /// </summary>
@@ -577,10 +577,10 @@ namespace EasyUIControl
             }
 
             int tempDivideButton;
-            if (devideButton <= 4) tempDivideButton = devideButton;
+            if (divideButton <= 4) tempDivideButton = divideButton;
             else tempDivideButton = MaxPenNumber;
 
-            for (int i = 0; i < devideButton; i++)
+            for (int i = 0; i < divideButton; i++)
             {
                 if (i < CheckedList.Count)
                 {
@@ -910,10 +910,10 @@ namespace EasyUIControl
             StackPanel sp = btnFold1to6.Content as StackPanel;
             if (_isDefaultPenWindowsFolded) _isDefaultPenWindowsFolded = false;
             else _isDefaultPenWindowsFolded = true;
-            refresh_foldedPenIwndows();
+            refresh_foldedPenWindows();
         }
 
-        private void refresh_foldedPenIwndows()
+        private void refresh_foldedPenWindows()
         {
             StackPanel sp = btnFold1to6.Content as StackPanel;
             if(_isDefaultPenWindowsFolded)
