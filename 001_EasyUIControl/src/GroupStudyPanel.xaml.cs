@@ -193,7 +193,7 @@ namespace EasyUIControl
         public void Attach_InkPage(int penNo, InkCanvas ip, Color penColor)
         {
             if (penNo < 0 || penNo >= MaxPenNumber) return;
-            Grid penpanel = ((PenPanels.Children[penNo] as Viewbox).Child as Grid) as Grid;
+            Grid penpanel = (PenPanels.Children[penNo] as Viewbox).Child as Grid;
             Viewbox vb_Ink = penpanel.Children[padInkViewbox] as Viewbox;
             if (vb_Ink.Child != null) vb_Ink.Child.IsEnabled = true;
 
@@ -207,7 +207,7 @@ namespace EasyUIControl
         public void Detach_InkPage(int penNo)
         {
             if (penNo < 0 || penNo >= MaxPenNumber) return;
-            Grid penpanel = ((PenPanels.Children[penNo] as Viewbox).Child as Grid) as Grid;
+            Grid penpanel = (PenPanels.Children[penNo] as Viewbox).Child as Grid;
             Viewbox vb_Ink = penpanel.Children[padInkViewbox] as Viewbox;
             InkCanvas ic = vb_Ink.Child as InkCanvas;
             if (ic != null) ic.IsEnabled = true;
@@ -226,7 +226,7 @@ namespace EasyUIControl
         {
             for (int i = 0; i < MaxPenNumber; i++)
             {
-                Grid penpanel = ((PenPanels.Children[i] as Viewbox).Child as Grid) as Grid;
+                Grid penpanel = (PenPanels.Children[i] as Viewbox).Child as Grid;
                 Viewbox vb_Ink = penpanel.Children[padInkViewbox] as Viewbox;
 
                 vb_Ink.Child = null;
@@ -243,8 +243,8 @@ namespace EasyUIControl
             int i = penNo;//0~31
 
             if (i < 0 || i >= MaxPenNumber) return;
-            Grid penpanel = ((PenPanels.Children[i] as Viewbox).Child as Grid) as Grid;
-            StackPanel st_tool = (penpanel.Children[padSpToolbar] as StackPanel) as StackPanel;
+            Grid penpanel = (PenPanels.Children[i] as Viewbox).Child as Grid;
+            StackPanel st_tool = penpanel.Children[padSpToolbar] as StackPanel;
             if (LED_onoff) (st_tool.Children[IdPenImage] as Image).Opacity = 1;
             else (st_tool.Children[IdPenImage] as Image).Opacity = 0.2;
         }
@@ -254,8 +254,8 @@ namespace EasyUIControl
         public void GroupStudy_TabletConnected(int TabNo, bool Online, string loginname = null)
         {
             if (TabNo < 0 || TabNo >= MaxPenNumber) return;
-            Grid penpanel = ((PenPanels.Children[TabNo] as Viewbox).Child as Grid) as Grid;
-            StackPanel st_tool = (penpanel.Children[padSpToolbar] as StackPanel) as StackPanel;
+            Grid penpanel = (PenPanels.Children[TabNo] as Viewbox).Child as Grid;
+            StackPanel st_tool = penpanel.Children[padSpToolbar] as StackPanel;
             if (Online) (st_tool.Children[IdTabImage] as Image).Opacity = 1;
             else (st_tool.Children[IdTabImage] as Image).Opacity = 0.2;
         }
@@ -280,8 +280,8 @@ namespace EasyUIControl
         {
             try
             {
-                Grid penpanel = ((PenPanels.Children[tabno] as Viewbox).Child as Grid) as Grid;
-                StackPanel st_tool = (penpanel.Children[padSpToolbar] as StackPanel) as StackPanel;
+                Grid penpanel = (PenPanels.Children[tabno] as Viewbox).Child as Grid;
+                StackPanel st_tool = penpanel.Children[padSpToolbar] as StackPanel;
                 if (((Image)(st_tool.Children[IdTabImage])).Opacity == 1) return true;
             }
             catch { }
@@ -296,9 +296,9 @@ namespace EasyUIControl
         {
             try
             {
-                Grid penpanel = ((PenPanels.Children[TabNo] as Viewbox).Child as Grid) as Grid;
-                StackPanel st_tool = (penpanel.Children[padSpToolbar] as StackPanel) as StackPanel;
-                TextBlock tb = (((TextBlock)(st_tool.Children[IdGroupLoginName]))) as TextBlock;
+                Grid penpanel = (PenPanels.Children[TabNo] as Viewbox).Child as Grid;
+                StackPanel st_tool = penpanel.Children[padSpToolbar] as StackPanel;
+                TextBlock tb = (TextBlock)(st_tool.Children[IdGroupLoginName]);
                 tb.Text = TabletName;
                 if (IsWIFITablet) tb.Foreground = Brushes.Black;
                 else tb.Foreground = Brushes.Red;
@@ -310,9 +310,9 @@ namespace EasyUIControl
         {
             try
             {
-                Grid penpanel = ((PenPanels.Children[TabNo] as Viewbox).Child as Grid) as Grid;
+                Grid penpanel = (PenPanels.Children[TabNo] as Viewbox).Child as Grid;
                 StackPanel st_tool = (StackPanel)(penpanel.Children[padSpToolbar]);
-                var tb = (((TextBlock)(st_tool.Children[IdGroupLoginName]))) as TextBlock;
+                var tb = (TextBlock)(st_tool.Children[IdGroupLoginName]);
                 return tb.Text;
             }
             catch { }
@@ -328,9 +328,9 @@ namespace EasyUIControl
         {
             try
             {
-                Grid penpanel = ((PenPanels.Children[TabNo] as Viewbox).Child as Grid) as Grid;
-                StackPanel st_tool = (penpanel.Children[padSpToolbar] as StackPanel) as StackPanel;
-                TextBlock tb = (((TextBlock)(st_tool.Children[IdGroupLoginName]))) as TextBlock;
+                Grid penpanel = (PenPanels.Children[TabNo] as Viewbox).Child as Grid;
+                StackPanel st_tool = penpanel.Children[padSpToolbar] as StackPanel;
+                TextBlock tb = (TextBlock)(st_tool.Children[IdGroupLoginName]);
                 if (tb.Foreground == Brushes.Black) return 0;
                 else if (tb.Foreground == Brushes.Red) return 1;
             }
@@ -368,16 +368,16 @@ namespace EasyUIControl
         /// </summary>
         public void TogglePenChecked(int penNumber)
         {
-            Grid penpanel = ((PenPanels.Children[penNumber] as Viewbox).Child as Grid) as Grid;
-            StackPanel st_tool = (penpanel.Children[padSpToolbar] as StackPanel) as StackPanel;
+            Grid penpanel = (PenPanels.Children[penNumber] as Viewbox).Child as Grid;
+            StackPanel st_tool = penpanel.Children[padSpToolbar] as StackPanel;
             if ((st_tool.Children[IdBoxSelected] as CheckBox).IsChecked.Value) (st_tool.Children[IdBoxSelected] as CheckBox).IsChecked = false;
             else (st_tool.Children[IdBoxSelected] as CheckBox).IsChecked = true;
         }
 
         public bool IsPenChecked(int penNumber)
         {
-            Grid penpanel = ((PenPanels.Children[penNumber] as Viewbox).Child as Grid) as Grid;
-            StackPanel st_tool = (penpanel.Children[padSpToolbar] as StackPanel) as StackPanel;
+            Grid penpanel = (PenPanels.Children[penNumber] as Viewbox).Child as Grid;
+            StackPanel st_tool = penpanel.Children[padSpToolbar] as StackPanel;
             return (st_tool.Children[IdBoxSelected] as CheckBox).IsChecked.Value;
         }
 
@@ -412,14 +412,14 @@ namespace EasyUIControl
         }
         private void Set_CheckBoxChecked(int penNumber, bool value)
         {
-            Grid penpanel = ((PenPanels.Children[penNumber] as Viewbox).Child as Grid) as Grid;
-            StackPanel st_tool = (penpanel.Children[padSpToolbar] as StackPanel) as StackPanel;
+            Grid penpanel = (PenPanels.Children[penNumber] as Viewbox).Child as Grid;
+            StackPanel st_tool = penpanel.Children[padSpToolbar] as StackPanel;
             (st_tool.Children[IdBoxSelected] as CheckBox).IsChecked = value;
         }
         private void Set_ColorOfLabel(int penNumber)
         {
-            Grid penpanel = ((PenPanels.Children[penNumber] as Viewbox).Child as Grid) as Grid;
-            StackPanel st_tool = (penpanel.Children[padSpToolbar] as StackPanel) as StackPanel;
+            Grid penpanel = (PenPanels.Children[penNumber] as Viewbox).Child as Grid;
+            StackPanel st_tool = penpanel.Children[padSpToolbar] as StackPanel;
             if ((st_tool.Children[IdBoxSelected] as CheckBox).IsChecked.Value) (penpanel.Children[padSpToolbar] as StackPanel).Background = Brushes.LightGreen;
             else (penpanel.Children[padSpToolbar] as StackPanel).Background = Brushes.LightSlateGray;
         }
@@ -635,7 +635,7 @@ namespace EasyUIControl
             }
             for (int i = 0; i < MaxPenNumber; i++)
             {
-                Grid penpanel = ((PenPanels.Children[i] as Viewbox).Child as Grid) as Grid;
+                Grid penpanel = (PenPanels.Children[i] as Viewbox).Child as Grid;
                 Viewbox vb_ink = penpanel.Children[padInkViewbox] as Viewbox;
                 InkCanvas ic = vb_ink.Child as InkCanvas;
                 if (ic != null && IsPenChecked(i))
