@@ -74,7 +74,7 @@ namespace EasyUIControl
 
         public void update_dialogbox()
         {
-            intervalslider.Value = (double)_timeInterval;
+            intervalslider.Value = _timeInterval;
             // The combo items must follow the enum's order, since the index is cast straight to
             // it.
             SlidingTypecomboBox.SelectedIndex = (int)_playtype;

@@ -418,7 +418,7 @@ namespace EasyUIControl
             CNF_vcServerPort = "8000";
             CNF_ccServerIP = ccRestApiServerIp;
             CNF_ccServerPort = "8000";
-            CNF_ccLoginID = (int)0;
+            CNF_ccLoginID = 0;
             CNF_Password = "";
             CNF_LicenseKey = "TESTONLYTESTONLY";
             CNF_PageTemplateNo = 0;
@@ -489,21 +489,21 @@ namespace EasyUIControl
                 CNF_vcServerPort = "8000";
                 CNF_ccServerIP = ccRestApiServerIp;
                 CNF_ccServerPort = "8000";
-                CNF_ccLoginID = (int)0;
+                CNF_ccLoginID = 0;
                 CNF_Password = "";
                 CNF_PageTemplateNo = 0;
                 CNF_PageTemplateColor = System.Windows.Media.Color.FromArgb(18, 0x34, 0x56, 0x78);
 
-                CNF_IsDualTouchEnabled = (int)0;
+                CNF_IsDualTouchEnabled = 0;
                 CNF_SonTouchOnOff = false;
 
-                CNF_PrintInktool = (int)0;
-                CNF_PrintPattern = (int)1;
+                CNF_PrintInktool = 0;
+                CNF_PrintPattern = 1;
                 CNF_SmartPaperType = enSmartPaperType.Default;
                 CNF_CurrentScreenNumber = 0;
 
-                Pen_CalibXh = (int)40;
-                Pen_CalibYh = (int)0;
+                Pen_CalibXh = 40;
+                Pen_CalibYh = 0;
 
                 PC_DefaultPencamFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyVideos) + "/HiClassTV PenCam";
 

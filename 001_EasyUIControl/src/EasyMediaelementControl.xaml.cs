@@ -45,7 +45,7 @@ namespace EasyUIControl
             // Clicks left of the track give a negative value and are ignored; Convert.ToInt32
             // rounds the rest to a whole number.
             if (val >= 0)
-                trackBarSeek.Value = (double)(Convert.ToInt32(val));
+                trackBarSeek.Value = Convert.ToInt32(val);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace EasyUIControl
                     {
                         dlgImageView.Width = s = 640;
                         this.Width = s;
-                        dlgImageView.Height = s = (double)(640 * (bimg.Height / bimg.Width));
+                        dlgImageView.Height = s = 640 * (bimg.Height / bimg.Width);
                         this.Height = s;
                     }
                     else

@@ -442,7 +442,7 @@ namespace EasyUIControl
         private void ChangeMediaVolume(object sender, RoutedPropertyChangedEventArgs<double> args)
         {
             if (m_Loaded)
-                myMediaElement.Volume = (double)volumeSlider.Value;
+                myMediaElement.Volume = volumeSlider.Value;
         }
 
 
@@ -474,7 +474,7 @@ namespace EasyUIControl
         // Initialize the media element control properties.
         private void InitializePropertyValues()
         {
-            myMediaElement.Volume = (double)volumeSlider.Value;
+            myMediaElement.Volume = volumeSlider.Value;
         }
 
 
@@ -484,7 +484,7 @@ namespace EasyUIControl
             if (!sf_isFromUpdatePos && sf_IsSeekingPosition)
             {
                 // Set the value of the variable as the value of trackbar.
-                seekPos = (double)m_trackProgress.Value;
+                seekPos = m_trackProgress.Value;
             }
         }
 
@@ -494,7 +494,7 @@ namespace EasyUIControl
             // While dragging the slider to a new position set the IsSeekingPosition
             // bool variable to true.
             sf_IsSeekingPosition = true;
-            seekPos = (double)m_trackProgress.Value;
+            seekPos = m_trackProgress.Value;
 
             // Muted while dragging; mouse up restores the volume from the slider.
             if (m_Loaded)
@@ -510,7 +510,7 @@ namespace EasyUIControl
             {
                 TimeSpan ts = new TimeSpan(0, 0, 0, 0, (int)seekPos);
                 myMediaElement.Position = ts;
-                myMediaElement.Volume = (double)volumeSlider.Value;
+                myMediaElement.Volume = volumeSlider.Value;
             }
             else
                 m_trackProgress.Value = 0;

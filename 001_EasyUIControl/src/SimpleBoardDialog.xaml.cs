@@ -270,12 +270,12 @@ namespace EasyUIControl
             double tipLength;
             if (SimpleBoard.DefaultDrawingAttributes.IsHighlighter)
             {
-                SimpleBoard.DefaultDrawingAttributes.Height = tipLength = ((double)penTipSize) * 12;
+                SimpleBoard.DefaultDrawingAttributes.Height = tipLength = penTipSize * 12;
                 SimpleBoard.DefaultDrawingAttributes.Width = tipLength;
             }
             else
             {
-                SimpleBoard.DefaultDrawingAttributes.Height = tipLength = ((double)penTipSize) * 2.5;
+                SimpleBoard.DefaultDrawingAttributes.Height = tipLength = penTipSize * 2.5;
                 SimpleBoard.DefaultDrawingAttributes.Width = tipLength;
             }
 

@@ -257,8 +257,8 @@ namespace EasyUIControl
         {
             // The marker is centered in the chart, so its offset is measured from the center. On
             // the 200x200 chart, a click at (150, 40) gives (50, -60).
-            _markerTransform.X = Mouse.GetPosition((IInputElement)borderColorChart).X - (borderColorChart.ActualWidth / 2);
-            _markerTransform.Y = Mouse.GetPosition((IInputElement)borderColorChart).Y - (borderColorChart.ActualHeight / 2);
+            _markerTransform.X = Mouse.GetPosition(borderColorChart).X - (borderColorChart.ActualWidth / 2);
+            _markerTransform.Y = Mouse.GetPosition(borderColorChart).Y - (borderColorChart.ActualHeight / 2);
         }
 
         private void UpdateSlider()
