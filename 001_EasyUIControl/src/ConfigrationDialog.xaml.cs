@@ -1218,7 +1218,6 @@ namespace EasyUIControl
         /// </summary>
         public string CNF_LoginUsername()
         {
-            string ret = null;
             switch (StandAloneService)
             {
                 case enStandAloneType.BUFSPTITUI:

@@ -407,8 +407,6 @@ namespace EasyUIControl
                 _playAudio.Stop();
                 _playAudio.Position = System.TimeSpan.Zero;
 
-                Uri temp = _playAudio.Source;
-                temp = null;
                 _playAudio.Source = null;
 
                 _playAudio.Close();

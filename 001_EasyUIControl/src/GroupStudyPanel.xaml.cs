@@ -907,7 +907,6 @@ namespace EasyUIControl
         }
         private void btnFold1to6_Click(object sender, RoutedEventArgs e)
         {
-            StackPanel sp = btnFold1to6.Content as StackPanel;
             if (_isDefaultPenWindowsFolded) _isDefaultPenWindowsFolded = false;
             else _isDefaultPenWindowsFolded = true;
             refresh_foldedPenWindows();

@@ -274,7 +274,7 @@ namespace EasyUIControl
             }
 
 
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }

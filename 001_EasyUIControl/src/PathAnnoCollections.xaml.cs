@@ -207,7 +207,6 @@ namespace EasyUIControl
             idx += (int)(pos.X / (touchWidth + 8));
             if (idx >= 0 && idx < iWrap.Children.Count)
             {
-                Image img = iWrap.Children[idx] as Image;
                 PathCollectorEventArgs ePath = new PathCollectorEventArgs(PathCollectorEventArgs.enPathCollectionMessage.MathGraphShowSVGPath);
                 // Only the cell index is sent. The host resolves it to the math shape.
                 ePath.SVGindex = idx;

@@ -84,7 +84,6 @@ namespace EasyUIControl
             AVBox.Position = new TimeSpan(0L);
             AVBox.MediaOpened += new RoutedEventHandler(AVBox_MediaOpened);
             AVBox.MediaEnded += new RoutedEventHandler(AVBox_MediaEnded);
-            System.Windows.Media.MediaClock mc = AVBox.Clock;
             _timer.Tick += _timer_Tick;
             progBar.IsIndeterminate = false;
 

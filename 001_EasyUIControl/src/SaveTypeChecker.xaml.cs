@@ -33,7 +33,6 @@ namespace EasyUIControl
             // ParentDlg must be assigned before the window loads, because it is dereferenced here.
             _parentDlg.FileDlgDefaultViewMode = NativeMethods.FolderViewMode.List;
 
-            SaveFileDialog<SaveTypeChecker> dialog = _parentDlg as SaveFileDialog<SaveTypeChecker>;
 
             // Show the choice made the last time the panel was open.
             chkBoxSaveType.IsChecked = _isIncrementalSaveChecked;

@@ -61,7 +61,6 @@ namespace EasyUIControl {
             AVBox.Position = TimeSpan.Zero;
             AVBox.MediaOpened += AVBox_MediaOpened;
             AVBox.MediaEnded += AVBox_MediaEnded;
-            System.Windows.Media.MediaClock clock = AVBox.Clock;
             _timer.Tick += new EventHandler(_timer_Tick);
             progBar.IsIndeterminate = false;
             _avLoaded = true;
