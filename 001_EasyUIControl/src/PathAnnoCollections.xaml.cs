@@ -178,9 +178,9 @@ namespace EasyUIControl
             if (idx < iWrap.Children.Count)
             {
                 StackPanel sp = (StackPanel)iWrap.Parent;
-                Path img = (Path)iWrap.Children[idx];
+                Path shape = (Path)iWrap.Children[idx];
                 // Sends a clone, so the host's edits do not touch the palette icon.
-                PathCollectorEventArgs ePath = new PathCollectorEventArgs(img.Data.Clone());
+                PathCollectorEventArgs ePath = new PathCollectorEventArgs(shape.Data.Clone());
                 // The group's StackPanel name tells the host which collection the shape came from.
                 ePath.PathGroupName = sp.Name;
                 PathCollectedEvent(this, ePath);

@@ -39,10 +39,10 @@ namespace EasyUIControl
             // The rectangle's Tag holds the preset number. A null Tag converts to 0.
             int button = Convert.ToInt32((sender as Rectangle).Tag);
 
-            ShapeGrowEventArgs eOld = new ShapeGrowEventArgs(button);
+            ShapeGrowEventArgs args = new ShapeGrowEventArgs(button);
             // The event is raised only when a handler is subscribed.
             if (ShapeGrowEvent != null)
-                ShapeGrowEvent(eOld);
+                ShapeGrowEvent(args);
         }
     }
     public class ShapeGrowEventArgs : EventArgs

@@ -39,10 +39,10 @@ namespace EasyUIControl
             // The rectangle's Tag holds the preset number. A null Tag converts to 0.
             int button = Convert.ToInt32((sender as Rectangle).Tag);
 
-            ShapeShadowEventArgs eOld = new ShapeShadowEventArgs(button);
+            ShapeShadowEventArgs args = new ShapeShadowEventArgs(button);
             // The event is raised only when a handler is subscribed.
             if (ShapeShadowEvent != null)
-                ShapeShadowEvent(eOld);
+                ShapeShadowEvent(args);
         }
     }
     public class ShapeShadowEventArgs : EventArgs
