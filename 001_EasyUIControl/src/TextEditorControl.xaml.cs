@@ -189,14 +189,14 @@ namespace EasyUIControl
 
         private void FontAttrBtn_Click(object sender, RoutedEventArgs e)
         {
-            _load_TextBoxControl(EditTextBox);
+            _choose_TextBoxFont(EditTextBox);
         }
 
         private void SplitTextBoxBtn_Click(object sender, RoutedEventArgs e)
         {
         }
 
-        private void _load_TextBoxControl(TextBox tb)
+        private void _choose_TextBoxFont(TextBox tb)
         {
             System.Windows.Forms.FontDialog fd = new System.Windows.Forms.FontDialog();
             fd.ShowColor = false;
