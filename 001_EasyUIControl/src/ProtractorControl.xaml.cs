@@ -196,53 +196,53 @@ namespace EasyUIControl
             angleLine.RenderTransformOrigin = new Point(0.502, 1);
             initialAngle = 0;
             rotateTransform = angleLine.RenderTransform as RotateTransform;
-            resetTransform = this.RenderTransform as RotateTransform;
+            controlTransform = this.RenderTransform as RotateTransform;
             // The control's rotation is cleared only if it was ever rotated. Without a transform
             // there is nothing to reset.
-            if (resetTransform != null)
+            if (controlTransform != null)
             {
-                resetTransform.Angle = 0;
-                resetAngle = 0;
+                controlTransform.Angle = 0;
+                controlInitialAngle = 0;
             }
             this.UpdateLayout();
         }
 
 
         // this RotateControlUser rotates
-        RotateTransform resetTransform;
-        double resetAngle;
-        Vector resetVector;
-        Point resetPoint;
+        RotateTransform controlTransform;
+        double controlInitialAngle;
+        Vector controlStartVector;
+        Point controlCenterPoint;
         private void rotateThumb_DragStarted(object sender, System.Windows.Controls.Primitives.DragStartedEventArgs e)
         {
             Mouse.Capture(rotateThumb);
             // The pivot is the protractor vertex (152,151), translated to canvas coordinates. The
             // origin set below, 0.502×304 ≈ 152.6 and 0.925×163 ≈ 150.8, puts the rotation centre
             // at almost the same point.
-            resetPoint = this.TranslatePoint(new Point(152, 151), _canvas);
+            controlCenterPoint = this.TranslatePoint(new Point(152, 151), _canvas);
             Point startPoint = Mouse.GetPosition(_canvas);
-            resetVector = Point.Subtract(startPoint, resetPoint);
-            resetTransform = this.RenderTransform as RotateTransform;
-            if (resetTransform == null)
+            controlStartVector = Point.Subtract(startPoint, controlCenterPoint);
+            controlTransform = this.RenderTransform as RotateTransform;
+            if (controlTransform == null)
             {
                 this.RenderTransform = new RotateTransform(0);
                 this.RenderTransformOrigin = new Point(0.502, 0.925);
-                resetAngle = 0;
-                resetTransform = this.RenderTransform as RotateTransform;
+                controlInitialAngle = 0;
+                controlTransform = this.RenderTransform as RotateTransform;
             }
             else
             {
-                resetAngle = resetTransform.Angle;
+                controlInitialAngle = controlTransform.Angle;
             }
         }
         private void rotateThumb_DragDelta(object sender, System.Windows.Controls.Primitives.DragDeltaEventArgs e)
         {
             Point currentPoint = Mouse.GetPosition(_canvas);
-            Vector deltaVector = Point.Subtract(currentPoint, resetPoint);
-            double angle = Vector.AngleBetween(resetVector, deltaVector);
+            Vector deltaVector = Point.Subtract(currentPoint, controlCenterPoint);
+            double angle = Vector.AngleBetween(controlStartVector, deltaVector);
             // There is no range limit here. The whole protractor can turn any number of degrees.
-            double newAngle = resetAngle + Math.Round(angle, 0);
-            resetTransform.Angle = newAngle;
+            double newAngle = controlInitialAngle + Math.Round(angle, 0);
+            controlTransform.Angle = newAngle;
             this.InvalidateMeasure();
         }
         private void rotateThumb_DragCompleted(object sender, System.Windows.Controls.Primitives.DragCompletedEventArgs e)
