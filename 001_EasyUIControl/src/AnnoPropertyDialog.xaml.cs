@@ -420,26 +420,22 @@ namespace EasyUIControl
 			apea = new AnnoPropertyEventArgs(enAnnoPropertyCmd.g2Actionlink);
 			this.AnnoPropertyEvent(apea);
 		}
-		/// <summary>
-		/// Wired to Click in XAML despite the name, so it fires on a button click with
-		/// RoutedEventArgs.
-		/// </summary>
-		private void g3TopLayer_MouseLeftButtonUp(object sender, RoutedEventArgs e)
+		private void g3TopLayer_Click(object sender, RoutedEventArgs e)
 		{
 			apea = new AnnoPropertyEventArgs(enAnnoPropertyCmd.g3MoveTop);
 			this.AnnoPropertyEvent(apea);
 		}
-		private void g3ForwardLayer_MouseLeftButtonUp(object sender, RoutedEventArgs e)
+		private void g3ForwardLayer_Click(object sender, RoutedEventArgs e)
 		{
 			apea = new AnnoPropertyEventArgs(enAnnoPropertyCmd.g3MoveForward);
 			this.AnnoPropertyEvent(apea);
 		}
-		private void g3Backwardlayer_MouseLeftButtonUp(object sender, RoutedEventArgs e)
+		private void g3Backwardlayer_Click(object sender, RoutedEventArgs e)
 		{
 			apea = new AnnoPropertyEventArgs(enAnnoPropertyCmd.g3MoveBackward);
 			this.AnnoPropertyEvent(apea);
 		}
-		private void g3BottomLayer_MouseLeftButtonUp(object sender, RoutedEventArgs e)
+		private void g3BottomLayer_Click(object sender, RoutedEventArgs e)
 		{
 			apea = new AnnoPropertyEventArgs(enAnnoPropertyCmd.g3MoveBottom);
 			this.AnnoPropertyEvent(apea);
