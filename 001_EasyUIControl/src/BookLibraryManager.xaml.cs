@@ -381,19 +381,19 @@ namespace EasyUIControl
 
         private System.Windows.Controls.ListBoxItem make_BookLibraryName(string _path)
         {
-            ListBoxItem lbl = new ListBoxItem();
+            ListBoxItem lbi = new ListBoxItem();
             string[] path = _path.Split('\\');
-            lbl.Content = path[path.Length - 1];
+            lbi.Content = path[path.Length - 1];
             // A path that ends in a backslash splits into an empty last part, so the part before
             // it is used. For example, "C:\X\Book\" gives {"C:", "X", "Book", ""} and the label
             // "Book".
-            if ((string)lbl.Content == string.Empty)
-                lbl.Content = path[path.Length - 2];
+            if ((string)lbi.Content == string.Empty)
+                lbi.Content = path[path.Length - 2];
             // The full path is kept in the ToolTip. The selection handlers read it back as the
             // folder or file to use.
-            lbl.ToolTip = _path;
+            lbi.ToolTip = _path;
 
-            return lbl;
+            return lbi;
         }
 
         private void spPDFLibrary_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
