@@ -366,12 +366,12 @@ namespace EasyUIControl
 
             // Cover lookup order is thumb.jpg, then 1.jpg, then 001.jpg. If none exists, the Image
             // is returned with no Source and shows blank.
-            string _path_ = _path + "\\thumb.jpg";
-            if (!File.Exists(_path_)) _path_ = _path + "\\1.jpg";
-            if (!File.Exists(_path_)) _path_ = _path + "\\001.jpg";
-            if (File.Exists(_path_))
+            string thumbPath = _path + "\\thumb.jpg";
+            if (!File.Exists(thumbPath)) thumbPath = _path + "\\1.jpg";
+            if (!File.Exists(thumbPath)) thumbPath = _path + "\\001.jpg";
+            if (File.Exists(thumbPath))
             {
-                ShellFile shellFile = ShellFile.FromFilePath(_path_);
+                ShellFile shellFile = ShellFile.FromFilePath(thumbPath);
                 BitmapSource shellThumb = shellFile.Thumbnail.BitmapSource;
                 img.Source = shellThumb;
                 
@@ -381,19 +381,19 @@ namespace EasyUIControl
 
         private System.Windows.Controls.ListBoxItem make_BookLibraryName(string _path)
         {
-            ListBoxItem lbl = new ListBoxItem();
+            ListBoxItem lbi = new ListBoxItem();
             string[] path = _path.Split('\\');
-            lbl.Content = path[path.Length - 1];
+            lbi.Content = path[path.Length - 1];
             // A path that ends in a backslash splits into an empty last part, so the part before
             // it is used. For example, "C:\X\Book\" gives {"C:", "X", "Book", ""} and the label
             // "Book".
-            if ((string)lbl.Content == string.Empty)
-                lbl.Content = path[path.Length - 2];
+            if ((string)lbi.Content == string.Empty)
+                lbi.Content = path[path.Length - 2];
             // The full path is kept in the ToolTip. The selection handlers read it back as the
             // folder or file to use.
-            lbl.ToolTip = _path;
+            lbi.ToolTip = _path;
 
-            return lbl;
+            return lbi;
         }
 
         private void spPDFLibrary_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)

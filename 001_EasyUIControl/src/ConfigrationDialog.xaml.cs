@@ -418,7 +418,7 @@ namespace EasyUIControl
             CNF_vcServerPort = "8000";
             CNF_ccServerIP = ccRestApiServerIp;
             CNF_ccServerPort = "8000";
-            CNF_ccLoginID = (int)0;
+            CNF_ccLoginID = 0;
             CNF_Password = "";
             CNF_LicenseKey = "TESTONLYTESTONLY";
             CNF_PageTemplateNo = 0;
@@ -427,7 +427,7 @@ namespace EasyUIControl
             StandAloneService = enStandAloneType.EasyP2P;
         }
 
-        private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e)
+        private void UserControl_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
             Set_CurrentMonitorItems();
             // From here on every combo change raises ConfigurationEvent, including changes made by
@@ -489,21 +489,21 @@ namespace EasyUIControl
                 CNF_vcServerPort = "8000";
                 CNF_ccServerIP = ccRestApiServerIp;
                 CNF_ccServerPort = "8000";
-                CNF_ccLoginID = (int)0;
+                CNF_ccLoginID = 0;
                 CNF_Password = "";
                 CNF_PageTemplateNo = 0;
                 CNF_PageTemplateColor = System.Windows.Media.Color.FromArgb(18, 0x34, 0x56, 0x78);
 
-                CNF_IsDualTouchEnabled = (int)0;
+                CNF_IsDualTouchEnabled = 0;
                 CNF_SonTouchOnOff = false;
 
-                CNF_PrintInktool = (int)0;
-                CNF_PrintPattern = (int)1;
+                CNF_PrintInktool = 0;
+                CNF_PrintPattern = 1;
                 CNF_SmartPaperType = enSmartPaperType.Default;
                 CNF_CurrentScreenNumber = 0;
 
-                Pen_CalibXh = (int)40;
-                Pen_CalibYh = (int)0;
+                Pen_CalibXh = 40;
+                Pen_CalibYh = 0;
 
                 PC_DefaultPencamFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyVideos) + "/HiClassTV PenCam";
 
@@ -828,7 +828,7 @@ namespace EasyUIControl
 
         private void cbPaperSize_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            // Ignores changes before Window_Loaded, so initialisation does not reach the host.
+            // Ignores changes before UserControl_Loaded, so initialisation does not reach the host.
             if (!_loaded) return;
 
             // The combo index is the stored value: 0 A4, 1 A3, as in the field comments.
@@ -1218,7 +1218,6 @@ namespace EasyUIControl
         /// </summary>
         public string CNF_LoginUsername()
         {
-            string ret = null;
             switch (StandAloneService)
             {
                 case enStandAloneType.BUFSPTITUI:
