@@ -1,4 +1,4 @@
-// Flattened and pointer names Module1.7 and Module1.8 write for the native types in NativeTypes.cs.
+// Flattened and pointer names Module1.MeshAndPrinting and Module1.PrinterInfoAndDirectX write for the native types in NativeTypes.cs.
 global using ATL_sf = ATL.sf;
 global using ATL_sg = ATL.sg;
 global using ATL_sh = ATL.sh;

@@ -1,7 +1,7 @@
 // Native types of the 3D print engine (its STL and ATL instances, BralaTec core, 3MF/OBJ/STL file
 // formats, render and mesh tools, DirectXMath, D3D11/DXGI/XPS/OPC/IFX/Win32 types) as Module1 sees
 // them: reached only through pointers and byte offsets, so most are empty; fields are declared
-// where Module1.7 reads them by name (field_0xN, at its x86 offsets), sizes where objects are
+// where Module1.MeshAndPrinting reads them by name (field_0xN, at its x86 offsets), sizes where objects are
 // allocated here.
 using System.Runtime.InteropServices;
 
