@@ -24,67 +24,67 @@ internal partial class Module1
 		Module1._aligned_free(p);
 	}
 
-	internal unsafe static void bdy(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
+	internal unsafe static void SetShowWireframe(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
 	{
 		*(bool*)((byte*)h + 524) = on;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bdz(BralaTec.Renderer* h)
+	internal unsafe static bool GetShowWireframe(BralaTec.Renderer* h)
 	{
 		return *((byte*)h + 524) != 0;
 	}
 
-	internal unsafe static void bea(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
+	internal unsafe static void SetShowShadow(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
 	{
 		*(bool*)((byte*)h + 525) = on;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool beb(BralaTec.Renderer* h)
+	internal unsafe static bool GetShowShadow(BralaTec.Renderer* h)
 	{
 		return *((byte*)h + 525) != 0;
 	}
 
-	internal unsafe static void bec(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
+	internal unsafe static void SetShowTexture(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
 	{
 		*(bool*)((byte*)h + 526) = on;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bed(BralaTec.Renderer* h)
+	internal unsafe static bool GetShowTexture(BralaTec.Renderer* h)
 	{
 		return *((byte*)h + 526) != 0;
 	}
 
-	internal unsafe static BralaTec.CKRotateTool* bee(BralaTec.CKCoreDataMng* h)
+	internal unsafe static BralaTec.CKRotateTool* GetRotateTool(BralaTec.CKCoreDataMng* h)
 	{
 		return (BralaTec.CKRotateTool*) ((byte*) h + 1136);
 	}
 
-	internal unsafe static RenderTools.Camera* bef(BralaTec.CKCoreDataMng* h)
+	internal unsafe static RenderTools.Camera* GetCamera(BralaTec.CKCoreDataMng* h)
 	{
 		return (RenderTools.Camera*) ((byte*) h + 48);
 	}
 
-	internal unsafe static BralaTec.Renderer* beg(BralaTec.CKCoreDataMng* h)
+	internal unsafe static BralaTec.Renderer* GetRenderer(BralaTec.CKCoreDataMng* h)
 	{
 		return (BralaTec.Renderer*) ((byte*) h + 224);
 	}
 
-	internal unsafe static BralaTec.CKCameraTool* beh(BralaTec.CKCoreDataMng* h)
+	internal unsafe static BralaTec.CKCameraTool* GetCameraTool(BralaTec.CKCoreDataMng* h)
 	{
 		return (BralaTec.CKCameraTool*) ((byte*) h + 804);
 	}
 
-	internal unsafe static BralaTec.CKMoveTool* bei(BralaTec.CKCoreDataMng* h)
+	internal unsafe static BralaTec.CKMoveTool* GetMoveTool(BralaTec.CKCoreDataMng* h)
 	{
 		return (BralaTec.CKMoveTool*) ((byte*) h + 1192);
 	}
 
-	internal unsafe static float bej(BralaTec.CKCoreDataMng* h)
+	internal unsafe static float GetScale(BralaTec.CKCoreDataMng* h)
 	{
-		return Module1.dou((BralaTec.CKScaleTool*) ((byte*) h + 1088));
+		return Module1.ScaleToolGetScale((BralaTec.CKScaleTool*) ((byte*) h + 1088));
 	}
 
 	/// <summary>

@@ -526,7 +526,7 @@ internal partial class Module1
     }
     internal static unsafe bool SetScale(BralaTec.CKCoreDataMng* self, float value)
     {
-        dov((BralaTec.CKScaleTool*)((byte*)self + 1088), value);
+        ScaleToolSetScale((BralaTec.CKScaleTool*)((byte*)self + 1088), value);
         return true;
     }
     /// <summary>

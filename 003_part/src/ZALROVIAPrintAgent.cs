@@ -58,7 +58,7 @@ namespace Handi3DPrintAgent
 
         public bool Initialize(Canvas canvas)
         {
-            if (Module1.dss(Module1.beg(m_pCoreDataMng)) < 0) {
+            if (Module1.dss(Module1.GetRenderer(m_pCoreDataMng)) < 0) {
                 return false;
             }
             UpdateBuildVolume();
@@ -207,7 +207,7 @@ namespace Handi3DPrintAgent
         /// </summary>
         public int GetScale()
         {
-            return (int)Math.Round(Module1.bej(m_pCoreDataMng) * 100.0f);
+            return (int)Math.Round(Module1.GetScale(m_pCoreDataMng) * 100.0f);
         }
 
         public bool SetScale(int scale)
@@ -236,13 +236,13 @@ namespace Handi3DPrintAgent
         /// </summary>
         private void UpdateBuildVolume()
         {
-            Module1.dto(Module1.beg(m_pCoreDataMng), Module1.GetBuildWidth(), Module1.GetBuildDepth(), Module1.GetBuildHeight(),
+            Module1.dto(Module1.GetRenderer(m_pCoreDataMng), Module1.GetBuildWidth(), Module1.GetBuildDepth(), Module1.GetBuildHeight(),
                         10.0f, Module1.IsOtherUnit(Module1.GetUnit(m_pCoreDataMng)));
         }
 
         public bool IsShowWireframe()
         {
-            return Module1.bdz(Module1.beg(m_pCoreDataMng));
+            return Module1.GetShowWireframe(Module1.GetRenderer(m_pCoreDataMng));
         }
 
         public bool ShowWireframe(bool bState)
@@ -250,13 +250,13 @@ namespace Handi3DPrintAgent
             if (IsShowWireframe() == bState) {
                 return false;
             }
-            Module1.bdy(Module1.beg(m_pCoreDataMng), bState);
+            Module1.SetShowWireframe(Module1.GetRenderer(m_pCoreDataMng), bState);
             return true;
         }
 
         public bool IsShowShadow()
         {
-            return Module1.beb(Module1.beg(m_pCoreDataMng));
+            return Module1.GetShowShadow(Module1.GetRenderer(m_pCoreDataMng));
         }
 
         public bool ShowShadow(bool bState)
@@ -264,13 +264,13 @@ namespace Handi3DPrintAgent
             if (IsShowShadow() == bState) {
                 return false;
             }
-            Module1.bea(Module1.beg(m_pCoreDataMng), bState);
+            Module1.SetShowShadow(Module1.GetRenderer(m_pCoreDataMng), bState);
             return true;
         }
 
         public bool IsShowTexture()
         {
-            return Module1.bed(Module1.beg(m_pCoreDataMng));
+            return Module1.GetShowTexture(Module1.GetRenderer(m_pCoreDataMng));
         }
 
         public bool ShowTexture(bool bState)
@@ -278,7 +278,7 @@ namespace Handi3DPrintAgent
             if (IsShowTexture() == bState) {
                 return false;
             }
-            Module1.bec(Module1.beg(m_pCoreDataMng), bState);
+            Module1.SetShowTexture(Module1.GetRenderer(m_pCoreDataMng), bState);
             return true;
         }
 
@@ -289,9 +289,9 @@ namespace Handi3DPrintAgent
         {
             uint nWidth = (uint)fWidth;
             uint nHeight = (uint)fHeight;
-            Module1.ResizeCamera(Module1.beh(m_pCoreDataMng), nWidth, nHeight);
-            Module1.SetRotateToolClientSize(Module1.bee(m_pCoreDataMng), nWidth, nHeight);
-            Module1.dhr(Module1.bei(m_pCoreDataMng), nWidth, nHeight);
+            Module1.ResizeCamera(Module1.GetCameraTool(m_pCoreDataMng), nWidth, nHeight);
+            Module1.SetRotateToolClientSize(Module1.GetRotateTool(m_pCoreDataMng), nWidth, nHeight);
+            Module1.dhr(Module1.GetMoveTool(m_pCoreDataMng), nWidth, nHeight);
         }
 
         /// <summary>

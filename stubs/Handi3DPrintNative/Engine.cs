@@ -13,7 +13,7 @@ internal unsafe partial class Module1
     internal static BralaTec.CKCoreDataMng* CoreDataMngCtor(BralaTec.CKCoreDataMng* self)
     {
         new Span<byte>(self, sizeof(BralaTec.CKCoreDataMng)).Clear();
-        dov((BralaTec.CKScaleTool*)((byte*)self + 1088), 1.0f);
+        ScaleToolSetScale((BralaTec.CKScaleTool*)((byte*)self + 1088), 1.0f);
         return self;
     }
 
@@ -104,8 +104,8 @@ internal unsafe partial class Module1
     internal static void dmt(BralaTec.CKRotateTool* tool) { }
     internal static void dot(BralaTec.CKScaleTool* tool, RenderTools.SceneContainer* scene) { }
     internal static void dpc(BralaTec.CKScaleTool* tool) { }
-    internal static float dou(BralaTec.CKScaleTool* tool) => *(float*)tool;
-    internal static void dov(BralaTec.CKScaleTool* tool, float value) => *(float*)tool = value;
+    internal static float ScaleToolGetScale(BralaTec.CKScaleTool* tool) => *(float*)tool;
+    internal static void ScaleToolSetScale(BralaTec.CKScaleTool* tool, float value) => *(float*)tool = value;
 
     // Empty box: min corner at +FLT_MAX, max corner at -FLT_MAX.
     internal static void dhh(MeshTools.BoundingBox* box)
