@@ -260,9 +260,9 @@ internal partial class Module1
 	/// Destroys the object, then frees it only when bit 1 of A_0 is set. Bit 4 chooses delete over
 	/// _aligned_free, and the free must match how the object was allocated.
 	/// </summary>
-	internal unsafe static void* bes(BralaTec.CKCoreDataMng* h, uint A_0)
+	internal unsafe static void* DeleteCoreDataMng(BralaTec.CKCoreDataMng* h, uint A_0)
 	{
-		Module1.bvj(h);
+		Module1.CoreDataMngDtor(h);
 		if ((A_0 & 1u) != 0u)
 		{
 			if ((A_0 & 4u) == 0u)
@@ -277,9 +277,9 @@ internal partial class Module1
 		return (void*)h;
 	}
 
-	internal unsafe static void* bet(BralaTec.IWorkStateBox* h, uint A_0)
+	internal unsafe static void* DeleteWorkStateBox(BralaTec.IWorkStateBox* h, uint A_0)
 	{
-		Module1.bfv(h);
+		Module1.WorkStateBoxDtor(h);
 		if ((A_0 & 1u) != 0u)
 		{
 			Module1.delete((void*)h, 20u);
@@ -516,7 +516,7 @@ internal partial class Module1
 		return h;
 	}
 
-	internal unsafe static void bfv(BralaTec.IWorkStateBox* h)
+	internal unsafe static void WorkStateBoxDtor(BralaTec.IWorkStateBox* h)
 	{
 		uint num = (uint)(*(int*)((byte*)h + 4));
 		if (num != 0u)
@@ -539,7 +539,7 @@ internal partial class Module1
 	/// Replaces the label with a copy of wszLabel; a null label only frees the old one and leaves
 	/// the slot null.
 	/// </summary>
-	internal unsafe static void bfx(BralaTec.IWorkStateBox* h, char* wszLabel)
+	internal unsafe static void WorkStateBoxSetLabel(BralaTec.IWorkStateBox* h, char* wszLabel)
 	{
 		uint num = (uint)(*(int*)((byte*)h + 4));
 		if (num != 0u)
@@ -582,7 +582,7 @@ internal partial class Module1
 		return *(int*)h;
 	}
 
-	internal unsafe static char* bfz(BralaTec.IWorkStateBox* h)
+	internal unsafe static char* WorkStateBoxGetLabel(BralaTec.IWorkStateBox* h)
 	{
 		return *(char**)((byte*)h + 4);
 	}

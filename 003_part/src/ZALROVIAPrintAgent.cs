@@ -71,9 +71,9 @@ namespace Handi3DPrintAgent
                 return;
             }
             FinishImportWork();
-            Module1.bet(m_pWorkStateBox, 1u);
+            Module1.DeleteWorkStateBox(m_pWorkStateBox, 1u);
             // Bit 4: the core was allocated with new.
-            Module1.bes(m_pCoreDataMng, 5u);
+            Module1.DeleteCoreDataMng(m_pCoreDataMng, 5u);
             m_pWorkStateBox = null;
             m_pCoreDataMng = null;
         }
@@ -91,10 +91,10 @@ namespace Handi3DPrintAgent
             m_csWorkContext = SynchronizationContext.Current;
             m_strLoadLabel = Path.GetFileName(strFilePath);
 
-            Module1.bfx(m_pWorkStateBox, null);
+            Module1.WorkStateBoxSetLabel(m_pWorkStateBox, null);
             Module1.bfu(m_pWorkStateBox);
             fixed (char* wszLabel = m_strLoadLabel) {
-                Module1.bfx(m_pWorkStateBox, wszLabel);
+                Module1.WorkStateBoxSetLabel(m_pWorkStateBox, wszLabel);
             }
             m_wszLoadPath = (char*)Module1.@new((uint)(strFilePath.Length + 1) * 2u);
             Module1.bep(m_wszLoadPath, strFilePath);
@@ -152,7 +152,7 @@ namespace Handi3DPrintAgent
 
         public string GetWorkStateMsg()
         {
-            char* wszLabel = Module1.bfz(m_pWorkStateBox);
+            char* wszLabel = Module1.WorkStateBoxGetLabel(m_pWorkStateBox);
             return wszLabel == null ? string.Empty : new string(wszLabel);
         }
 

@@ -17,7 +17,7 @@ internal unsafe partial class Module1
         return self;
     }
 
-    internal static void bvj(BralaTec.CKCoreDataMng* self) { }
+    internal static void CoreDataMngDtor(BralaTec.CKCoreDataMng* self) { }
 
     /// <summary>
     /// Import of a U3D, PRC, OBJ, STL or 3MF file: sets the type code (1 to 5) and importer at +12
