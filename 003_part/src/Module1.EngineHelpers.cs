@@ -159,7 +159,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static byte[] bem(byte* buf, int size)
+	internal unsafe static byte[] CopyToManagedBytes(byte* buf, int size)
 	{
 		byte[] array = new byte[size];
 		Module1.bel(array, 0, buf, size);
@@ -245,7 +245,7 @@ internal partial class Module1
 	/// Copies the managed string into p_outStr, which must hold at least Length + 1 chars. Nothing
 	/// is written when either argument is null.
 	/// </summary>
-	internal unsafe static void bep(char* p_outStr, string p_srcStr)
+	internal unsafe static void CopyToNativeString(char* p_outStr, string p_srcStr)
 	{
 		if (p_srcStr != null && p_outStr != null)
 		{

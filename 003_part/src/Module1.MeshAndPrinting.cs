@@ -655,7 +655,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Saves the client size as signed ints, so values above int.MaxValue wrap to negative.
     /// </summary>
-    internal static void dhr(BralaTec_CKMoveTool* self, uint clientWidth, uint clientHeight)
+    internal static void SetMoveToolClientSize(BralaTec_CKMoveTool* self, uint clientWidth, uint clientHeight)
     {
         self->field_0x0 = (int)clientWidth;
         self->field_0x4 = (int)clientHeight;

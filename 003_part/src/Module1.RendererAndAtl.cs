@@ -156,7 +156,7 @@ internal partial class Module1 {
     /// Initialisation steps run in order and stop at the first failing HRESULT, and that HRESULT is
     /// returned. The base setup must succeed before the later resource steps run.
     /// </summary>
-    internal static unsafe int dss(BralaTec.Renderer* self) {
+    internal static unsafe int InitializeRenderer(BralaTec.Renderer* self) {
         int hr = dpi(((BralaTec.DirectXBase*)(self)));
         if (hr >= 0) {
             hr=dte(self);
@@ -181,7 +181,7 @@ internal partial class Module1 {
     /// Marks the scene dirty (the flag at offset 504) only when a dimension, the grid size or the
     /// ruler unit actually changes. Repeated calls with the same values then cause no rebuild.
     /// </summary>
-    internal static unsafe void dto(BralaTec.Renderer* self, float width, float depth, float height, float gridSize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool metricRuler) {
+    internal static unsafe void SetBuildPlate(BralaTec.Renderer* self, float width, float depth, float height, float gridSize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool metricRuler) {
         if (width != *((float*)((nint)self + 564)) || depth != *((float*)((nint)self + 568)) || height != *((float*)((nint)self + 572)) || gridSize != *((float*)((nint)self + 560)) || (metricRuler ? 1 : 0) != *((byte*)((nint)self + 576))) {
             *((float*)((nint)self + 564)) = width;
             *((float*)((nint)self + 568)) = depth;

@@ -58,7 +58,7 @@ namespace Handi3DPrintAgent
 
         public bool Initialize(Canvas canvas)
         {
-            if (Module1.dss(Module1.GetRenderer(m_pCoreDataMng)) < 0) {
+            if (Module1.InitializeRenderer(Module1.GetRenderer(m_pCoreDataMng)) < 0) {
                 return false;
             }
             UpdateBuildVolume();
@@ -97,7 +97,7 @@ namespace Handi3DPrintAgent
                 Module1.WorkStateBoxSetLabel(m_pWorkStateBox, wszLabel);
             }
             m_wszLoadPath = (char*)Module1.@new((uint)(strFilePath.Length + 1) * 2u);
-            Module1.bep(m_wszLoadPath, strFilePath);
+            Module1.CopyToNativeString(m_wszLoadPath, strFilePath);
 
             m_thLoad = new Thread(LoadWork);
             m_thLoad.IsBackground = true;
@@ -236,7 +236,7 @@ namespace Handi3DPrintAgent
         /// </summary>
         private void UpdateBuildVolume()
         {
-            Module1.dto(Module1.GetRenderer(m_pCoreDataMng), Module1.GetBuildWidth(), Module1.GetBuildDepth(), Module1.GetBuildHeight(),
+            Module1.SetBuildPlate(Module1.GetRenderer(m_pCoreDataMng), Module1.GetBuildWidth(), Module1.GetBuildDepth(), Module1.GetBuildHeight(),
                         10.0f, Module1.IsOtherUnit(Module1.GetUnit(m_pCoreDataMng)));
         }
 
@@ -291,7 +291,7 @@ namespace Handi3DPrintAgent
             uint nHeight = (uint)fHeight;
             Module1.ResizeCamera(Module1.GetCameraTool(m_pCoreDataMng), nWidth, nHeight);
             Module1.SetRotateToolClientSize(Module1.GetRotateTool(m_pCoreDataMng), nWidth, nHeight);
-            Module1.dhr(Module1.GetMoveTool(m_pCoreDataMng), nWidth, nHeight);
+            Module1.SetMoveToolClientSize(Module1.GetMoveTool(m_pCoreDataMng), nWidth, nHeight);
         }
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace Handi3DPrintAgent
                 return null;
             }
             int nStride = (int)nWidth * 4;
-            byte[] image = Module1.bem(pImage, nStride * (int)nHeight);
+            byte[] image = Module1.CopyToManagedBytes(pImage, nStride * (int)nHeight);
             return BitmapSource.Create((int)nWidth, (int)nHeight, 96, 96, PixelFormats.Bgra32, null, image, nStride);
         }
 
