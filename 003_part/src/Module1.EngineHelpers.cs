@@ -287,9 +287,9 @@ internal partial class Module1
 		return (void*)h;
 	}
 
-	internal unsafe static void* bev(CKJob* h, uint A_0)
+	internal unsafe static void* JobScalarDelete(CKJob* h, uint A_0)
 	{
-		Module1.ecf(h);
+		Module1.JobDtor(h);
 		if ((A_0 & 1u) != 0u)
 		{
 			Module1.delete((void*)h, 68u);
@@ -398,11 +398,11 @@ internal partial class Module1
 		uint num = (uint)(*(int*)((byte*)h + 20));
 		if (num != 0u)
 		{
-			Module1.ecs(num);
+			Module1.JobStop(num);
 			CKJob* ptr = (CKJob*)(*(int*)((byte*)h + 20));
 			if (ptr != null)
 			{
-				Module1.ecf(ptr);
+				Module1.JobDtor(ptr);
 				Module1.delete((void*)ptr, 68u);
 			}
 			*(int*)((byte*)h + 20) = 0;

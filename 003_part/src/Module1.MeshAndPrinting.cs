@@ -464,7 +464,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Requests of 4096 bytes or more go through brf and smaller ones through new. A count of 0
+    /// Requests of 4096 bytes or more go through AllocateManuallyAligned and smaller ones through new. A count of 0
     /// returns null without allocating, so callers must accept a null result for empty requests.
     /// </summary>
     internal static sbyte* dgn(std_il* self, uint _Count)
@@ -472,7 +472,7 @@ internal unsafe partial class Module1
         void* memory;
         if (4096 <= _Count)
         {
-            memory = brf(_Count);
+            memory = AllocateManuallyAligned(_Count);
         }
         else if (0 != _Count)
         {

@@ -66,17 +66,17 @@ internal unsafe partial class Module1
 
     internal static void DeallocateBytes(uint _Ptr, uint _Bytes) => DeallocateBytes((void*)_Ptr, _Bytes);
 
-    internal static int ecs(uint self) => ecs((CKJob*)self);
+    internal static int JobStop(uint self) => JobStop((CKJob*)self);
 
     internal static void bel(byte[] destination, int startIndex, byte* source, int length) => Marshal.Copy((System.IntPtr)source, destination, startIndex, length);
 
     // The aligned allocator and the CKJob reset, stop and terminate: the U3D viewer's module holds
     // the same bodies under these names.
-    internal static void* brf(uint _Bytes) => U3D::Module1.AllocateManuallyAligned(_Bytes);
+    internal static void* AllocateManuallyAligned(uint _Bytes) => U3D::Module1.AllocateManuallyAligned(_Bytes);
 
-    internal static void ecj(CKJob* self) => U3D::Module1.JobReset((U3D::CKJob*)self);
+    internal static void JobReset(CKJob* self) => U3D::Module1.JobReset((U3D::CKJob*)self);
 
-    internal static int ecs(CKJob* self) => U3D::Module1.JobStop((U3D::CKJob*)self);
+    internal static int JobStop(CKJob* self) => U3D::Module1.JobStop((U3D::CKJob*)self);
 
-    internal static int ecu(CKJob* self) => U3D::Module1.JobTerminate((U3D::CKJob*)self);
+    internal static int JobTerminate(CKJob* self) => U3D::Module1.JobTerminate((U3D::CKJob*)self);
 }

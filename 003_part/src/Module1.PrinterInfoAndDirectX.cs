@@ -111,7 +111,7 @@ internal partial class Module1
 		{
 			return (CKPrinterInfo*)((byteCount != 0u) ? @new(byteCount) : null);
 		}
-		return (CKPrinterInfo*)brf(byteCount);
+		return (CKPrinterInfo*)AllocateManuallyAligned(byteCount);
 	}
 
 	internal static unsafe std.td* PrinterInfoAllocator(std.td* allocator)
@@ -363,7 +363,7 @@ internal partial class Module1
 		{
 			return (DirectX.XMFLOAT4X4*)((byteCount != 0u) ? @new(byteCount) : null);
 		}
-		return (DirectX.XMFLOAT4X4*)brf(byteCount);
+		return (DirectX.XMFLOAT4X4*)AllocateManuallyAligned(byteCount);
 	}
 
 	internal static unsafe uint MatrixAllocatorMaxSize(std.em* allocator)

@@ -1077,29 +1077,29 @@ internal partial class Module1 {
     /// All five fields are zeroed before the further setup call, so that setup starts from null
     /// handles.
     /// </summary>
-    internal static unsafe CKJob* ece(CKJob* self) {
+    internal static unsafe CKJob* JobCtor(CKJob* self) {
         *((int*)(self)) = 0;
         *((int*)((nint)self + 4)) = 0;
         *((int*)((nint)self + 8)) = 0;
         *((int*)((nint)self + 12)) = 0;
         *((int*)((nint)self + 16)) = 0;
-        ecj(self);
+        JobReset(self);
         return self;
     }
     
-    internal static unsafe void ecf(CKJob* self) {
-        ecu(self);
+    internal static unsafe void JobDtor(CKJob* self) {
+        JobTerminate(self);
     }
     
-    internal static unsafe void ecg(CKJob* self) {
+    internal static unsafe void JobSignal(CKJob* self) {
         SetEvent(*((void**)(self)));
     }
     
-    internal static unsafe void ech(CKJob* self) {
+    internal static unsafe void JobResetSignal(CKJob* self) {
         ResetEvent(*((void**)(self)));
     }
     
-    internal static unsafe int eci(CKJob* self) {
+    internal static unsafe int JobWaitSignal(CKJob* self) {
         int signaled;
         // Waits with INFINITE (0xFFFFFFFF). Only WAIT_OBJECT_0 counts as signalled, so a failed
         // wait returns 0.

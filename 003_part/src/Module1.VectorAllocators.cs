@@ -939,7 +939,7 @@ internal unsafe partial class Module1
                 return result;
             }
         }
-        RenderTools.MeshRenderableShape** alignedBlock = (RenderTools.MeshRenderableShape**)brf(byteCount);
+        RenderTools.MeshRenderableShape** alignedBlock = (RenderTools.MeshRenderableShape**)AllocateManuallyAligned(byteCount);
         result = alignedBlock;
         return result;
     }
@@ -1036,7 +1036,7 @@ internal unsafe partial class Module1
                 return result;
             }
         }
-        MeshTools.Geometry** alignedBlock = (MeshTools.Geometry**)brf(byteCount);
+        MeshTools.Geometry** alignedBlock = (MeshTools.Geometry**)AllocateManuallyAligned(byteCount);
         result = alignedBlock;
         return result;
     }
@@ -1134,7 +1134,7 @@ internal unsafe partial class Module1
                 return result;
             }
         }
-        void* alignedBlock = brf(byteCount);
+        void* alignedBlock = AllocateManuallyAligned(byteCount);
         result = (lm*)alignedBlock;
         return result;
     }
@@ -1262,7 +1262,7 @@ internal unsafe partial class Module1
                 return result;
             }
         }
-        void* alignedBlock = brf(byteCount);
+        void* alignedBlock = AllocateManuallyAligned(byteCount);
         result = (mu*)alignedBlock;
         return result;
     }
@@ -1359,7 +1359,7 @@ internal unsafe partial class Module1
                 return result;
             }
         }
-        RenderTools.SceneObject** alignedBlock = (RenderTools.SceneObject**)brf(byteCount);
+        RenderTools.SceneObject** alignedBlock = (RenderTools.SceneObject**)AllocateManuallyAligned(byteCount);
         result = alignedBlock;
         return result;
     }

@@ -109,7 +109,7 @@ internal static std.gu* cxb(std.pc* h, uint _Count)
     if (357913941u < _Count)
     {
         _Num_bytes = uint.MaxValue;
-        _Ptr = brf(_Num_bytes);
+        _Ptr = AllocateManuallyAligned(_Num_bytes);
     }
     else if (_Num_bytes < 4096u)
     {
@@ -124,7 +124,7 @@ internal static std.gu* cxb(std.pc* h, uint _Count)
     }
     else
     {
-        _Ptr = brf(_Num_bytes);
+        _Ptr = AllocateManuallyAligned(_Num_bytes);
     }
     return (std.gu*)(_Ptr);
 }

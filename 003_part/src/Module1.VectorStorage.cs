@@ -1124,12 +1124,12 @@ internal partial class Module1
 			num = uint.MaxValue;
 		}
 		void* ptr;
-		// Requests of 4096 bytes or more go through brf and smaller ones through new. The block is
+		// Requests of 4096 bytes or more go through AllocateManuallyAligned and smaller ones through new. The block is
 		// later given back through DeallocateBytes with the same byte count, so both paths must stay matched
 		// with that release.
 		if (num >= 4096U)
 		{
-			ptr = brf(num);
+			ptr = AllocateManuallyAligned(num);
 		}
 		else if (num != 0U)
 		{
