@@ -10,10 +10,10 @@ using System.Runtime.InteropServices;
 /// </summary>
 internal unsafe partial class Module1
 {
-    internal static FileFormats.ModelUnit aok = GetDefaultUnit();
+    internal static FileFormats.ModelUnit modelUnit = GetDefaultUnit();
 
     // Build volume width, depth and height.
-    internal static float aoo, aon, aom;
+    internal static float buildWidth, buildDepth, buildHeight;
 
     [DllImport("ucrtbase.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern void* _aligned_malloc(uint _Size, uint _Alignment);
@@ -58,7 +58,7 @@ internal unsafe partial class Module1
     [DllImport("oleaut32.dll")]
     internal static extern void VariantInit(tagVARIANT* pvarg);
     [DllImport("kernel32.dll", EntryPoint = "InitializeCriticalSectionEx")]
-    internal static extern int els(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint Flags);
+    internal static extern int InitializeCriticalSectionEx(_RTL_CRITICAL_SECTION* lpCriticalSection, uint dwSpinCount, uint Flags);
 
     internal static void free(uint _Block) => free((void*)_Block);
 

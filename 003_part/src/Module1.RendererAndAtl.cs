@@ -755,7 +755,7 @@ internal partial class Module1 {
         int hr = 0;
         // A zero return means initialisation failed. GetLastError is mapped to an HRESULT using
         // the same rule as HRESULT_FROM_WIN32.
-        if (els(((_RTL_CRITICAL_SECTION*)(self)), 0u, 0u) == 0) {
+        if (InitializeCriticalSectionEx(((_RTL_CRITICAL_SECTION*)(self)), 0u, 0u) == 0) {
             error=GetLastError();
             uint code;
             if ((int)error <= 0) {

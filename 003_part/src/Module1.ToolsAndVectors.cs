@@ -346,11 +346,11 @@ internal partial class Module1
     }
     internal static FileFormats.ModelUnit GetModelUnit()
     {
-        return aok;
+        return modelUnit;
     }
     internal static void SetModelUnit(FileFormats.ModelUnit newUnits)
     {
-        aok = newUnits;
+        modelUnit = newUnits;
     }
     /// <summary>
     /// The unsigned subtraction makes this false only for units 3 and 4. Every other value,
@@ -379,15 +379,15 @@ internal partial class Module1
     }
     internal static float GetBuildWidth()
     {
-        return aoo;
+        return buildWidth;
     }
     internal static float GetBuildDepth()
     {
-        return aon;
+        return buildDepth;
     }
     internal static float GetBuildHeight()
     {
-        return aom;
+        return buildHeight;
     }
     /// <summary>
     /// The box always starts at the origin and reaches to the stored width, depth and height. The
@@ -400,9 +400,9 @@ internal partial class Module1
         *(float*)((byte*)self + 4) = 0.0f;
         *(float*)((byte*)self + 8) = 0.0f;
         float height, depth;
-        float width = aoo;
-        depth = aon;
-        height = aom;
+        float width = buildWidth;
+        depth = buildDepth;
+        height = buildHeight;
         *(float*)((byte*)self + 12) = width;
         *(float*)((byte*)self + 12 + 4) = depth;
         *(float*)((byte*)self + 12 + 8) = height;
@@ -413,13 +413,13 @@ internal partial class Module1
     /// </summary>
     internal static void SetBuildVolume(float width, float depth, float height)
     {
-        aoo = width;
-        aon = depth;
-        aom = height;
+        buildWidth = width;
+        buildDepth = depth;
+        buildHeight = height;
     }
     internal static unsafe FileFormats.ModelUnit GetUnit(BralaTec.CKCoreDataMng* self)
     {
-        return aok;
+        return modelUnit;
     }
     /// <summary>
     /// A null state or a zero byte at +17 means there is nothing to cancel. In those cases the
