@@ -33,7 +33,7 @@ namespace ZalroviaConvertCoreNet
                 pObject = m_objNativeCore;
                 NativeMethods.CoreDataMngDestroy(pObject);
                 NativeMethods.CoreDataMngDestruct(pObject);
-                NativeMethods.Delete((void*)pObject, 0x1cu);
+                NativeMethods.Delete(pObject, 0x1cu);
                 // Reset so that repeated Dispose or Destroy calls do nothing.
                 m_objNativeCore = null;
             }
@@ -65,7 +65,7 @@ namespace ZalroviaConvertCoreNet
                 // If construction threw, free the raw block here. A null allocation leaves nothing
                 // to free.
                 if(constructed==false)
-                    NativeMethods.Delete((void*)pTemp, 0x1cu);
+                    NativeMethods.Delete(pTemp, 0x1cu);
             }
 
             // Stored before native initialization, so a failed initialize still leaves the object
@@ -91,7 +91,7 @@ namespace ZalroviaConvertCoreNet
                 if (pObject != null)
                 {
                     NativeMethods.CoreDataMngDestruct(pObject);
-                    NativeMethods.Delete((void*)pObject, 0x1cu);
+                    NativeMethods.Delete(pObject, 0x1cu);
                 }
                 m_objNativeCore = null;
             }
@@ -125,12 +125,9 @@ namespace ZalroviaConvertCoreNet
 
         public unsafe int GetLastError()
         {
-            CKCoreDataMng* pObject;
-                        
-            pObject = m_objNativeCore;
-            if (pObject != null)
+            if (m_objNativeCore != null)
             {
-                return NativeMethods.CoreDataMngGetLastError(pObject);
+                return NativeMethods.CoreDataMngGetLastError(m_objNativeCore);
             }
             return -1;
         }
@@ -138,23 +135,18 @@ namespace ZalroviaConvertCoreNet
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool GetFinishState()
         {
-            CKCoreDataMng* pObject;
-
-            pObject = m_objNativeCore;
-            if (pObject != null)
+            if (m_objNativeCore != null)
             {
-                return NativeMethods.CoreDataMngGetFinishState(pObject);            }
+                return NativeMethods.CoreDataMngGetFinishState(m_objNativeCore);
+            }
             return false;
         }
 
         public unsafe int GetWorkState()
         {
-            CKCoreDataMng* pObject;
-
-            pObject = m_objNativeCore;
-            if (pObject != null)
+            if (m_objNativeCore != null)
             {
-                return NativeMethods.CoreDataMngGetWorkState(pObject);
+                return NativeMethods.CoreDataMngGetWorkState(m_objNativeCore);
             }
             return 0;
         }
