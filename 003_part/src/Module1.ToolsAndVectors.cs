@@ -359,7 +359,7 @@ internal partial class Module1
     internal static bool IsOtherUnit(FileFormats.ModelUnit units)
     {
         byte result;
-        if ((uint)(units - 3) > 1)
+        if ((uint)(units - FileFormats.ModelUnit.MODEL_UNIT_INCHES) > 1)
         {
             result = 1;
         }
@@ -399,13 +399,9 @@ internal partial class Module1
         *(float*)self = 0.0f;
         *(float*)((byte*)self + 4) = 0.0f;
         *(float*)((byte*)self + 8) = 0.0f;
-        float height, depth;
-        float width = buildWidth;
-        depth = buildDepth;
-        height = buildHeight;
-        *(float*)((byte*)self + 12) = width;
-        *(float*)((byte*)self + 12 + 4) = depth;
-        *(float*)((byte*)self + 12 + 8) = height;
+        *(float*)((byte*)self + 12) = buildWidth;
+        *(float*)((byte*)self + 12 + 4) = buildDepth;
+        *(float*)((byte*)self + 12 + 8) = buildHeight;
         return self;
     }
     /// <summary>
