@@ -43,7 +43,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe void aab()
+    internal static unsafe void VectorOutOfRange()
     {
         fixed (byte* message = "invalid vector<T> subscript"u8)
         {
@@ -51,14 +51,14 @@ internal partial class Module1
         }
     }
 
-    internal static void aal()
+    internal static void StringPtrVectorOutOfRange()
     {
-        Module1.aab();
+        Module1.VectorOutOfRange();
     }
 
-    internal static void ajc()
+    internal static void MaterialVectorOutOfRange()
     {
-        Module1.aab();
+        Module1.VectorOutOfRange();
     }
 
     internal static unsafe void VectorTooLong()
@@ -71,7 +71,7 @@ internal partial class Module1
 
     // push_back: the value goes into spare capacity, or into a block grown by half again, into
     // which the old elements are moved before the old block is freed.
-    internal static unsafe void yy(std.bi* self, int* _Val)
+    internal static unsafe void IntVectorEmplaceBack(std.bi* self, int* _Val)
     {
         int* last = (int*)(*(int*)((byte*)self + 4));
         if (*(int*)((byte*)self + 8) != (int)last)
@@ -92,7 +92,7 @@ internal partial class Module1
         Module1.IntVectorChangeArray(self, newvec, size + 1u, capacity);
     }
 
-    internal static unsafe void zg(std.bj* self, std.bh** _Val)
+    internal static unsafe void StringPtrVectorEmplaceBack(std.bj* self, std.bh** _Val)
     {
         std.bh** last = (std.bh**)(*(int*)((byte*)self + 4));
         if (*(int*)((byte*)self + 8) != (int)last)
@@ -113,7 +113,7 @@ internal partial class Module1
         Module1.StringPtrVectorChangeArray(self, newvec, size + 1u, capacity);
     }
 
-    internal static unsafe void ahf(std.hc* self, EVRETO.SKFLOAT2* _Val)
+    internal static unsafe void Float2VectorEmplaceBack(std.hc* self, EVRETO.SKFLOAT2* _Val)
     {
         EVRETO.SKFLOAT2* last = (EVRETO.SKFLOAT2*)(*(int*)((byte*)self + 4));
         if (*(int*)((byte*)self + 8) != (int)last)
@@ -134,7 +134,7 @@ internal partial class Module1
         Module1.Float2VectorChangeArray(self, newvec, size + 1u, capacity);
     }
 
-    internal static unsafe void ahn(std.hd* self, EVRETO.SKFLOAT3* _Val)
+    internal static unsafe void Float3VectorEmplaceBack(std.hd* self, EVRETO.SKFLOAT3* _Val)
     {
         EVRETO.SKFLOAT3* last = (EVRETO.SKFLOAT3*)(*(int*)((byte*)self + 4));
         if (*(int*)((byte*)self + 8) != (int)last)
@@ -155,7 +155,7 @@ internal partial class Module1
         Module1.Float3VectorChangeArray(self, newvec, size + 1u, capacity);
     }
 
-    internal static unsafe void ahy(std.ic* self, uint* _Val)
+    internal static unsafe void UIntVectorEmplaceBack(std.ic* self, uint* _Val)
     {
         uint* last = (uint*)(*(int*)((byte*)self + 4));
         if (*(int*)((byte*)self + 8) != (int)last)
@@ -176,12 +176,12 @@ internal partial class Module1
         Module1.UIntVectorChangeArray(self, newvec, size + 1u, capacity);
     }
 
-    internal static unsafe void aia(std.ic* self, uint* _Val)
+    internal static unsafe void UIntVectorEmplaceBackRvalue(std.ic* self, uint* _Val)
     {
-        Module1.ahy(self, _Val);
+        Module1.UIntVectorEmplaceBack(self, _Val);
     }
 
-    internal static unsafe void amk(std.hb* self, EVRETO.SKMaterialDesc* _Whereptr, EVRETO.SKMaterialDesc* value)
+    internal static unsafe void MaterialVectorEmplaceReallocate(std.hb* self, EVRETO.SKMaterialDesc* _Whereptr, EVRETO.SKMaterialDesc* value)
     {
         uint size = Module1.MaterialVectorSize(self);
         if (size == Module1.MaterialVectorMaxSize(self))
@@ -190,35 +190,35 @@ internal partial class Module1
         }
         uint capacity = Module1.MaterialVectorCalculateGrowth(self, size + 1u);
         EVRETO.SKMaterialDesc* newvec = Module1.MaterialAllocatorAllocate((std.jr*)self, capacity);
-        Module1.afh(newvec + size, value);
+        Module1.MaterialDescCopyCtor(newvec + size, value);
         Module1.MaterialVectorUmoveIfNoexcept(self, (EVRETO.SKMaterialDesc*)(*(int*)self), _Whereptr, newvec);
         Module1.MaterialVectorChangeArray(self, newvec, size + 1u, capacity);
     }
 
-    internal static unsafe EVRETO.SKMaterialDesc* aqh(EVRETO.SKMaterialDesc* _First, EVRETO.SKMaterialDesc* _Last, EVRETO.SKMaterialDesc* _Dest, std.jr* _Al)
+    internal static unsafe EVRETO.SKMaterialDesc* MaterialUninitializedMove(EVRETO.SKMaterialDesc* _First, EVRETO.SKMaterialDesc* _Last, EVRETO.SKMaterialDesc* _Dest, std.jr* _Al)
     {
         for (; _First != _Last; _First++, _Dest++)
         {
-            Module1.afh(_Dest, _First);
+            Module1.MaterialDescCopyCtor(_Dest, _First);
         }
         return _Dest;
     }
 
-    internal static unsafe EVRETO.SKFLOAT2* aqj(EVRETO.SKFLOAT2* _First, EVRETO.SKFLOAT2* _Last, EVRETO.SKFLOAT2* _Dest, std.jt* _Al)
+    internal static unsafe EVRETO.SKFLOAT2* Float2UninitializedMove(EVRETO.SKFLOAT2* _First, EVRETO.SKFLOAT2* _Last, EVRETO.SKFLOAT2* _Dest, std.jt* _Al)
     {
         uint size = (uint)((byte*)_Last - (byte*)_First);
         Module1.memmove(_Dest, _First, size);
         return (EVRETO.SKFLOAT2*)((byte*)_Dest + size);
     }
 
-    internal static unsafe EVRETO.SKFLOAT3* aql(EVRETO.SKFLOAT3* _First, EVRETO.SKFLOAT3* _Last, EVRETO.SKFLOAT3* _Dest, std.jv* _Al)
+    internal static unsafe EVRETO.SKFLOAT3* Float3UninitializedMove(EVRETO.SKFLOAT3* _First, EVRETO.SKFLOAT3* _Last, EVRETO.SKFLOAT3* _Dest, std.jv* _Al)
     {
         uint size = (uint)((byte*)_Last - (byte*)_First);
         Module1.memmove(_Dest, _First, size);
         return (EVRETO.SKFLOAT3*)((byte*)_Dest + size);
     }
 
-    internal static unsafe void ajr(std.hw* self)
+    internal static unsafe void WStringVectorTidy(std.hw* self)
     {
         byte* first = (byte*)(*(int*)self);
         if (first != null)
@@ -235,7 +235,7 @@ internal partial class Module1
     }
 
     // Moves the current node on past nodes that are no longer valid.
-    internal static unsafe void agf(IFXListContext* self)
+    internal static unsafe void ListContextSkipInvalid(IFXListContext* self)
     {
         IFXListNode* node = (IFXListNode*)(*(int*)((byte*)self + 4));
         if (node != null && !Module1.ListNodeIsValid(node))
@@ -249,18 +249,18 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool aty(char* lpszFileName, int nMode)
+    internal static unsafe bool PathExists(char* lpszFileName, int nMode)
     {
         return Module1.GetFileAttributesW(lpszFileName) != uint.MaxValue;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool aty(sbyte* lpszFileName, int nMode)
+    internal static unsafe bool PathExists(sbyte* lpszFileName, int nMode)
     {
         return Module1.GetFileAttributesA(lpszFileName) != uint.MaxValue;
     }
 
-    internal static unsafe void avj(byte[] destination, int startIndex, byte* source, int length)
+    internal static unsafe void CopyToArray(byte[] destination, int startIndex, byte* source, int length)
     {
         Marshal.Copy((IntPtr)source, destination, startIndex, length);
     }
@@ -268,7 +268,7 @@ internal partial class Module1
     /// <summary>
     /// A malloc'd copy of the string, which the caller releases with free; null for null.
     /// </summary>
-    internal static unsafe char* avm(string str)
+    internal static unsafe char* StringToMallocChars(string str)
     {
         if (str == null)
         {
@@ -279,12 +279,12 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ayu(char* log_msg)
+    internal static unsafe void TraceLogMessage(char* log_msg)
     {
         System.Diagnostics.Trace.WriteLine(new string(log_msg));
     }
 
-    internal static unsafe U3DViewer.CKExportParam* yj(U3DViewer.CKExportParam* self)
+    internal static unsafe U3DViewer.CKExportParam* ExportParamCtor(U3DViewer.CKExportParam* self)
     {
         Module1.IntVectorCtor((std.bi*)self);
         Module1.IntVectorCtor((std.bi*)((byte*)self + 12));
@@ -292,7 +292,7 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void yk(U3DViewer.CKExportParam* self)
+    internal static unsafe void ExportParamDtor(U3DViewer.CKExportParam* self)
     {
         Module1.IntVectorDtor((std.bi*)((byte*)self + 12));
         Module1.IntVectorDtor((std.bi*)self);
@@ -302,7 +302,7 @@ internal partial class Module1
     /// Every registered model counts at +12, the total the progress is measured against; only the
     /// models registered with bStart are listed at +0 for export.
     /// </summary>
-    internal static unsafe void yl(U3DViewer.CKExportParam* self, int nModelID, [MarshalAs(UnmanagedType.U1)] bool bStart)
+    internal static unsafe void ExportParamRegisterModel(U3DViewer.CKExportParam* self, int nModelID, [MarshalAs(UnmanagedType.U1)] bool bStart)
     {
         if (bStart)
         {
@@ -315,7 +315,7 @@ internal partial class Module1
     /// Whether the model is to be exported; with no models registered every model is.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ym(U3DViewer.CKExportParam* self, int nModelID)
+    internal static unsafe bool ExportParamIncludesModel(U3DViewer.CKExportParam* self, int nModelID)
     {
         if (self == null)
         {

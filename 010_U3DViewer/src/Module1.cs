@@ -91,7 +91,7 @@ internal partial class Module1
         // the pointer is still computed afterwards.
         if ((uint)(*(int*)((byte*)self + 4) - first >> 2) <= _Pos)
         {
-            Module1.aab();
+            Module1.VectorOutOfRange();
         }
         return (int*)first + _Pos;
     }
@@ -108,7 +108,7 @@ internal partial class Module1
 
     internal static unsafe void IntVectorPushBack(std.bi* self, int* _Val)
     {
-        Module1.yy(self, _Val);
+        Module1.IntVectorEmplaceBack(self, _Val);
     }
 
     internal static unsafe void IntVectorDtor(std.bi* self)
@@ -129,7 +129,7 @@ internal partial class Module1
         int first = *(int*)self;
         if ((uint)(*(int*)((byte*)self + 4) - first >> 2) <= _Pos)
         {
-            Module1.aal();
+            Module1.StringPtrVectorOutOfRange();
         }
         return (std.bh**)((byte*)first + _Pos * 4u);
     }
@@ -146,7 +146,7 @@ internal partial class Module1
 
     internal static unsafe void StringPtrVectorPushBack(std.bj* self, std.bh** _Val)
     {
-        Module1.zg(self, _Val);
+        Module1.StringPtrVectorEmplaceBack(self, _Val);
     }
 
     internal static unsafe void StringPtrVectorDtor(std.bj* self)
@@ -1280,7 +1280,7 @@ internal partial class Module1
 
     internal static unsafe IFXListNode* ListContextGetCurrent(IFXListContext* self)
     {
-        Module1.agf(self);
+        Module1.ListContextSkipInvalid(self);
         return (IFXListNode*)(*(int*)((byte*)self + 4));
     }
 
@@ -1324,7 +1324,7 @@ internal partial class Module1
 
     internal static unsafe void MaterialDescDtor(EVRETO.SKMaterialDesc* self)
     {
-        Module1.afi((EVRETO.SKTextureDesc*)((byte*)self + 4));
+        Module1.TextureDescDtor((EVRETO.SKTextureDesc*)((byte*)self + 4));
     }
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
@@ -1862,7 +1862,7 @@ internal partial class Module1
         {
             return true;
         }
-        return Module1.ym((U3DViewer.CKExportParam*)(*(int*)((byte*)exporter + 6248)), nModelID);
+        return Module1.ExportParamIncludesModel((U3DViewer.CKExportParam*)(*(int*)((byte*)exporter + 6248)), nModelID);
     }
 
     /// <summary>
@@ -1934,7 +1934,7 @@ internal partial class Module1
         // range calls the range handler.
         if ((uint)(*(int*)((byte*)self + 4) - first >> 7) <= _Pos)
         {
-            Module1.ajc();
+            Module1.MaterialVectorOutOfRange();
         }
         return (EVRETO.SKMaterialDesc*)((byte*)first + _Pos * 128u);
     }
@@ -1956,12 +1956,12 @@ internal partial class Module1
         // 128 bytes. Otherwise the reallocating path is taken.
         if (*(int*)((byte*)self + 8) != (int)last)
         {
-            Module1.afh((EVRETO.SKMaterialDesc*)last, value);
+            Module1.MaterialDescCopyCtor((EVRETO.SKMaterialDesc*)last, value);
             *(int*)((byte*)self + 4) = *(int*)((byte*)self + 4) + 128;
         }
         else
         {
-            Module1.amk(self, (EVRETO.SKMaterialDesc*)last, value);
+            Module1.MaterialVectorEmplaceReallocate(self, (EVRETO.SKMaterialDesc*)last, value);
         }
     }
 
@@ -1985,7 +1985,7 @@ internal partial class Module1
 
     internal static unsafe void Float2VectorPushBack(std.hc* self, EVRETO.SKFLOAT2* _Val)
     {
-        Module1.ahf(self, _Val);
+        Module1.Float2VectorEmplaceBack(self, _Val);
     }
 
     internal static unsafe void Float2VectorDtor(std.hc* self)
@@ -2022,7 +2022,7 @@ internal partial class Module1
 
     internal static unsafe void Float3VectorPushBack(std.hd* self, EVRETO.SKFLOAT3* _Val)
     {
-        Module1.ahn(self, _Val);
+        Module1.Float3VectorEmplaceBack(self, _Val);
     }
 
     internal static unsafe void Float3VectorDtor(std.hd* self)
@@ -2040,7 +2040,7 @@ internal partial class Module1
 
     internal static unsafe void WStringVectorDtor(std.hw* self)
     {
-        Module1.ajr(self);
+        Module1.WStringVectorTidy(self);
     }
 
     internal static unsafe std.hw* WStringVectorCtor(std.hw* self)
@@ -2069,12 +2069,12 @@ internal partial class Module1
 
     internal static unsafe void UIntVectorPushBack(std.ic* self, uint* _Val)
     {
-        Module1.ahy(self, _Val);
+        Module1.UIntVectorEmplaceBack(self, _Val);
     }
 
     internal static unsafe void UIntVectorPushBackRvalue(std.ic* self, uint* _Val)
     {
-        Module1.aia(self, _Val);
+        Module1.UIntVectorEmplaceBackRvalue(self, _Val);
     }
 
     internal static unsafe void UIntVectorDtor(std.ic* self)
@@ -2244,7 +2244,7 @@ internal partial class Module1
             // the storage is freed, or its resources would leak.
             while (current != last)
             {
-                Module1.afi((EVRETO.SKTextureDesc*)(current + 4));
+                Module1.TextureDescDtor((EVRETO.SKTextureDesc*)(current + 4));
                 current += 128;
             }
             // First is read again after the element loop, and the freed size is rounded to whole
@@ -2584,7 +2584,7 @@ internal partial class Module1
         byte* current = (byte*)_First;
         while (current != (byte*)_Last)
         {
-            Module1.afi((EVRETO.SKTextureDesc*)(current + 4));
+            Module1.TextureDescDtor((EVRETO.SKTextureDesc*)(current + 4));
             current += 128;
         }
     }
@@ -2960,7 +2960,7 @@ internal partial class Module1
         byte* current = (byte*)_First;
         while (current != (byte*)_Last)
         {
-            Module1.afi((EVRETO.SKTextureDesc*)(current + 4));
+            Module1.TextureDescDtor((EVRETO.SKTextureDesc*)(current + 4));
             current += 128;
         }
     }
@@ -2998,7 +2998,7 @@ internal partial class Module1
             byte* last = (byte*)(*(int*)((byte*)self + 4));
             while (current != last)
             {
-                Module1.afi((EVRETO.SKTextureDesc*)(current + 4));
+                Module1.TextureDescDtor((EVRETO.SKTextureDesc*)(current + 4));
                 current += 128;
             }
             first = (uint)(*(int*)self);
@@ -3025,12 +3025,12 @@ internal partial class Module1
 
     internal static unsafe void MaterialVectorUmoveIfNoexcept(std.hb* self, EVRETO.SKMaterialDesc* _First, EVRETO.SKMaterialDesc* _Last, EVRETO.SKMaterialDesc* _Dest)
     {
-        Module1.aqh(_First, _Last, _Dest, (std.jr*)self);
+        Module1.MaterialUninitializedMove(_First, _Last, _Dest, (std.jr*)self);
     }
 
     internal static unsafe EVRETO.SKMaterialDesc* MaterialVectorUmove(std.hb* self, EVRETO.SKMaterialDesc* _First, EVRETO.SKMaterialDesc* _Last, EVRETO.SKMaterialDesc* _Dest)
     {
-        return Module1.aqh(_First, _Last, _Dest, (std.jr*)self);
+        return Module1.MaterialUninitializedMove(_First, _Last, _Dest, (std.jr*)self);
     }
 
     internal static unsafe uint MaterialVectorMaxSize(std.hb* self)
@@ -3088,12 +3088,12 @@ internal partial class Module1
 
     internal static unsafe void Float2VectorUmoveIfNoexcept(std.hc* self, EVRETO.SKFLOAT2* _First, EVRETO.SKFLOAT2* _Last, EVRETO.SKFLOAT2* _Dest)
     {
-        Module1.aqj(_First, _Last, _Dest, (std.jt*)self);
+        Module1.Float2UninitializedMove(_First, _Last, _Dest, (std.jt*)self);
     }
 
     internal static unsafe EVRETO.SKFLOAT2* Float2VectorUmove(std.hc* self, EVRETO.SKFLOAT2* _First, EVRETO.SKFLOAT2* _Last, EVRETO.SKFLOAT2* _Dest)
     {
-        return Module1.aqj(_First, _Last, _Dest, (std.jt*)self);
+        return Module1.Float2UninitializedMove(_First, _Last, _Dest, (std.jt*)self);
     }
 
     internal static unsafe uint Float2VectorMaxSize(std.hc* self)
@@ -3156,12 +3156,12 @@ internal partial class Module1
 
     internal static unsafe void Float3VectorUmoveIfNoexcept(std.hd* self, EVRETO.SKFLOAT3* _First, EVRETO.SKFLOAT3* _Last, EVRETO.SKFLOAT3* _Dest)
     {
-        Module1.aql(_First, _Last, _Dest, (std.jv*)self);
+        Module1.Float3UninitializedMove(_First, _Last, _Dest, (std.jv*)self);
     }
 
     internal static unsafe EVRETO.SKFLOAT3* Float3VectorUmove(std.hd* self, EVRETO.SKFLOAT3* _First, EVRETO.SKFLOAT3* _Last, EVRETO.SKFLOAT3* _Dest)
     {
-        return Module1.aql(_First, _Last, _Dest, (std.jv*)self);
+        return Module1.Float3UninitializedMove(_First, _Last, _Dest, (std.jv*)self);
     }
 
     internal static unsafe uint Float3VectorMaxSize(std.hd* self)
@@ -3323,17 +3323,17 @@ internal partial class Module1
 
     internal static unsafe void MaterialVectorUmoveIfNoexceptTagged(std.hb* self, EVRETO.SKMaterialDesc* _First, EVRETO.SKMaterialDesc* _Last, EVRETO.SKMaterialDesc* _Dest, std.ag tag)
     {
-        Module1.aqh(_First, _Last, _Dest, (std.jr*)self);
+        Module1.MaterialUninitializedMove(_First, _Last, _Dest, (std.jr*)self);
     }
 
     internal static unsafe void Float2VectorUmoveIfNoexceptTagged(std.hc* self, EVRETO.SKFLOAT2* _First, EVRETO.SKFLOAT2* _Last, EVRETO.SKFLOAT2* _Dest, std.ag tag)
     {
-        Module1.aqj(_First, _Last, _Dest, (std.jt*)self);
+        Module1.Float2UninitializedMove(_First, _Last, _Dest, (std.jt*)self);
     }
 
     internal static unsafe void Float3VectorUmoveIfNoexceptTagged(std.hd* self, EVRETO.SKFLOAT3* _First, EVRETO.SKFLOAT3* _Last, EVRETO.SKFLOAT3* _Dest, std.ag tag)
     {
-        Module1.aql(_First, _Last, _Dest, (std.jv*)self);
+        Module1.Float3UninitializedMove(_First, _Last, _Dest, (std.jv*)self);
     }
 
     internal static unsafe uint UIntAllocatorMaxSize(std.jz* allocator)
@@ -3426,7 +3426,7 @@ internal partial class Module1
         byte* current = (byte*)_First;
         while (current != (byte*)_Last)
         {
-            Module1.afi((EVRETO.SKTextureDesc*)(current + 4));
+            Module1.TextureDescDtor((EVRETO.SKTextureDesc*)(current + 4));
             current += 128;
         }
     }
@@ -3460,7 +3460,7 @@ internal partial class Module1
 
     internal static unsafe void MaterialAllocatorDestroy(std.jr* allocator, EVRETO.SKMaterialDesc* _Ptr)
     {
-        Module1.afi((EVRETO.SKTextureDesc*)((byte*)_Ptr + 4));
+        Module1.TextureDescDtor((EVRETO.SKTextureDesc*)((byte*)_Ptr + 4));
     }
 
     internal static unsafe EVRETO.SKMaterialDesc* GetUnwrappedMaterial(EVRETO.SKMaterialDesc* _Src)
@@ -3526,7 +3526,7 @@ internal partial class Module1
 
     internal static unsafe void* MaterialScalarDelete(EVRETO.SKMaterialDesc* self, uint flags)
     {
-        Module1.afi((EVRETO.SKTextureDesc*)((byte*)self + 4));
+        Module1.TextureDescDtor((EVRETO.SKTextureDesc*)((byte*)self + 4));
         if ((flags & 1u) != 0u)
         {
             Module1.delete(self, 128u);
@@ -3593,7 +3593,7 @@ internal partial class Module1
         byte* current = (byte*)(*(int*)self);
         while (current != last)
         {
-            Module1.afi((EVRETO.SKTextureDesc*)(current + 4));
+            Module1.TextureDescDtor((EVRETO.SKTextureDesc*)(current + 4));
             current += 128;
         }
     }
@@ -3670,7 +3670,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool LFMeshLogCB(void* log_msg)
     {
-        Module1.ayu((char*)log_msg);
+        Module1.TraceLogMessage((char*)log_msg);
         return true;
     }
 
@@ -3683,7 +3683,7 @@ internal partial class Module1
         {
             return true;
         }
-        return Module1.ym((U3DViewer.CKExportParam*)(*(int*)((byte*)exporter + 6248)), i_nModelID);
+        return Module1.ExportParamIncludesModel((U3DViewer.CKExportParam*)(*(int*)((byte*)exporter + 6248)), i_nModelID);
     }
 
     internal static unsafe int U3DExportStop(U3DViewer.CKExportU3D* self)
@@ -4225,13 +4225,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool FileExists(char* lpszFileName)
     {
-        return Module1.aty(lpszFileName, 0);
+        return Module1.PathExists(lpszFileName, 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool FileExists(sbyte* lpszFileName)
     {
-        return Module1.aty(lpszFileName, 0);
+        return Module1.PathExists(lpszFileName, 0);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -4272,9 +4272,9 @@ internal partial class Module1
         bool result = false;
         // A missing source returns false without touching the target. An existing target is
         // deleted before the move, because MoveFileW does not overwrite.
-        if (Module1.aty(wszSource, 0))
+        if (Module1.PathExists(wszSource, 0))
         {
-            if (Module1.aty(wszTaget, 0))
+            if (Module1.PathExists(wszTaget, 0))
             {
                 Module1.DeleteFileW(wszTaget);
             }
@@ -4510,7 +4510,7 @@ internal partial class Module1
     internal static unsafe byte[] CopyToManagedBytes(byte* buf, int size)
     {
         byte[] result = new byte[size];
-        Module1.avj(result, 0, buf, size);
+        Module1.CopyToArray(result, 0, buf, size);
         return result;
     }
 
@@ -4554,7 +4554,7 @@ internal partial class Module1
 
     internal static unsafe void* PrcExportScalarDelete(U3DViewer.CKExportPRC* self, uint flags)
     {
-        Module1.agm(self);
+        Module1.PrcExportDtor(self);
         if ((flags & 1u) != 0u)
         {
             // Bit 0 of flags frees the 6284-byte exporter block after its destructor runs.
@@ -4565,7 +4565,7 @@ internal partial class Module1
 
     internal static unsafe void* U3DExportScalarDelete(U3DViewer.CKExportU3D* self, uint flags)
     {
-        Module1.asg(self);
+        Module1.U3DExportDtor(self);
         if ((flags & 1u) != 0u)
         {
             Module1.delete(self, 6284u);
@@ -4575,7 +4575,7 @@ internal partial class Module1
 
     internal static unsafe void* ExportParamScalarDelete(U3DViewer.CKExportParam* self, uint flags)
     {
-        Module1.yk(self);
+        Module1.ExportParamDtor(self);
         if ((flags & 1u) != 0u)
         {
             Module1.delete(self, 28u);

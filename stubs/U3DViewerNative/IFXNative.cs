@@ -64,7 +64,7 @@ internal partial class Module1
 
     internal static unsafe partial ushort* gf_utf8_16(sbyte* p0)
     {
-        return (ushort*)Module1.avm(Marshal.PtrToStringUTF8((IntPtr)p0));
+        return (ushort*)Module1.StringToMallocChars(Marshal.PtrToStringUTF8((IntPtr)p0));
     }
 
     internal static unsafe partial _iobuf* FormatGetFile(EVRETO.CKAbstractFormat* p0)

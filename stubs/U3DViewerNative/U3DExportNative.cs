@@ -8,13 +8,13 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-    internal static unsafe U3DViewer.CKExportPRC* agl(U3DViewer.CKExportPRC* self)
+    internal static unsafe U3DViewer.CKExportPRC* PrcExportCtor(U3DViewer.CKExportPRC* self)
     {
         NativeMemory.Clear(self, 6284u);
         return self;
     }
 
-    internal static unsafe void agm(U3DViewer.CKExportPRC* self)
+    internal static unsafe void PrcExportDtor(U3DViewer.CKExportPRC* self)
     {
         if (Module1.g_pcsPrcThis == self)
         {
@@ -22,19 +22,19 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int ago(U3DViewer.CKExportPRC* self, CPDF3DViewer* viewer, void* param, char* path, int nSaveFormat, int nWriteMode)
+    internal static unsafe int PrcExportStart(U3DViewer.CKExportPRC* self, CPDF3DViewer* viewer, void* param, char* path, int nSaveFormat, int nWriteMode)
     {
         Module1.g_pcsPrcThis = self;
         return Module1.ExportModelStream((byte*)self, viewer, param, path, 6256);
     }
 
-    internal static unsafe U3DViewer.CKExportU3D* asf(U3DViewer.CKExportU3D* self)
+    internal static unsafe U3DViewer.CKExportU3D* U3DExportCtor(U3DViewer.CKExportU3D* self)
     {
         NativeMemory.Clear(self, 6284u);
         return self;
     }
 
-    internal static unsafe void asg(U3DViewer.CKExportU3D* self)
+    internal static unsafe void U3DExportDtor(U3DViewer.CKExportU3D* self)
     {
         if (Module1.g_pcsThis == self)
         {
@@ -42,7 +42,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int ash(U3DViewer.CKExportU3D* self, CPDF3DViewer* viewer, void* param, char* path, int nSaveFormat, int nWriteMode)
+    internal static unsafe int U3DExportStart(U3DViewer.CKExportU3D* self, CPDF3DViewer* viewer, void* param, char* path, int nSaveFormat, int nWriteMode)
     {
         Module1.g_pcsThis = self;
         return Module1.ExportModelStream((byte*)self, viewer, param, path, 6264);

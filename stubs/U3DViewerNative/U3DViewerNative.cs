@@ -190,7 +190,7 @@ internal partial class Module1
         for (int i = 0; i < names.Count; i++)
         {
             nodes[i] = Module1.Pdf3DNodeCtor((CPDF3DNode*)Module1.@new(24u));
-            *(char**)((byte*)nodes[i] + 8) = Module1.avm(names[i]);
+            *(char**)((byte*)nodes[i] + 8) = Module1.StringToMallocChars(names[i]);
         }
         for (int i = 0; i < names.Count; i++)
         {
@@ -363,13 +363,13 @@ internal partial class Module1
     }
 
     // EVRETO material records: copied whole; the texture part holds nothing to release.
-    internal static unsafe EVRETO.SKMaterialDesc* afh(EVRETO.SKMaterialDesc* self, EVRETO.SKMaterialDesc* other)
+    internal static unsafe EVRETO.SKMaterialDesc* MaterialDescCopyCtor(EVRETO.SKMaterialDesc* self, EVRETO.SKMaterialDesc* other)
     {
         *self = *other;
         return self;
     }
 
-    internal static unsafe void afi(EVRETO.SKTextureDesc* self)
+    internal static unsafe void TextureDescDtor(EVRETO.SKTextureDesc* self)
     {
     }
 }

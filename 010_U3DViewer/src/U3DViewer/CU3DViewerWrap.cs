@@ -17,7 +17,7 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 		{
 			return false;
 		}
-		char* ptr = Module1.avm(strOutFileName);
+		char* ptr = Module1.StringToMallocChars(strOutFileName);
 		if (ptr == null)
 		{
 			return false;
@@ -40,7 +40,7 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 				{
 					if (obj != null)
 					{
-						exporter = Module1.agl((CKExportPRC*)obj);
+						exporter = Module1.PrcExportCtor((CKExportPRC*)obj);
 						flag = true;
 					}
 					else
@@ -60,7 +60,7 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 			}
 			// Models registered through RegisterExportModelByID reach the exporter through
 			// m_pcsExportParam.
-			num = Module1.ago(exporter, m_nativeObject, m_pcsExportParam, ptr, nSaveFormat, nWriteMode);
+			num = Module1.PrcExportStart(exporter, m_nativeObject, m_pcsExportParam, ptr, nSaveFormat, nWriteMode);
 			break;
 		}
 		case 1:
@@ -74,7 +74,7 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 				{
 					if (obj != null)
 					{
-						exporter = Module1.asf((CKExportU3D*)obj);
+						exporter = Module1.U3DExportCtor((CKExportU3D*)obj);
 						flag = true;
 					}
 					else
@@ -92,7 +92,7 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 				}
 				m_pcsExporter = exporter;
 			}
-			num = Module1.ash(exporter, m_nativeObject, m_pcsExportParam, ptr, nSaveFormat, nWriteMode);
+			num = Module1.U3DExportStart(exporter, m_nativeObject, m_pcsExportParam, ptr, nSaveFormat, nWriteMode);
 			break;
 		}
 		}
@@ -114,7 +114,7 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 				Module1.PrcExportStop(ptr2);
 				if (ptr2 != null)
 				{
-					Module1.agm(ptr2);
+					Module1.PrcExportDtor(ptr2);
 					Module1.delete(ptr2, 6284u);
 				}
 				m_pcsExporter = null;
@@ -125,7 +125,7 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 				Module1.U3DExportStop(ptr3);
 				if (ptr3 != null)
 				{
-					Module1.asg(ptr3);
+					Module1.U3DExportDtor(ptr3);
 					Module1.delete(ptr3, 6284u);
 				}
 				m_pcsExporter = null;
@@ -136,7 +136,7 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 			if (ptr4 != null)
 			{
 				CKExportParam* ptr5 = (CKExportParam*)ptr4;
-				Module1.yk(ptr5);
+				Module1.ExportParamDtor(ptr5);
 				Module1.delete(ptr5, 28u);
 				m_pcsExportParam = null;
 			}

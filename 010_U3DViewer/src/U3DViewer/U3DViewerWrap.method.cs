@@ -187,7 +187,7 @@ public unsafe partial class CU3DViewerWrap
 			{
 				if (obj != null)
 				{
-					ptr3 = Module1.yj((CKExportParam*)obj);
+					ptr3 = Module1.ExportParamCtor((CKExportParam*)obj);
 					flag = true;
 				}
 				else
@@ -211,7 +211,7 @@ public unsafe partial class CU3DViewerWrap
 		{
 			ptr2 = (CKExportParam*)ptr;
 		}
-		Module1.yl(ptr2, nModelID, bStart);
+		Module1.ExportParamRegisterModel(ptr2, nModelID, bStart);
 		return true;
 	}
 }
