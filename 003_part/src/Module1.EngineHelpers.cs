@@ -162,7 +162,7 @@ internal partial class Module1
 	internal unsafe static byte[] CopyToManagedBytes(byte* buf, int size)
 	{
 		byte[] array = new byte[size];
-		Module1.bel(array, 0, buf, size);
+		Module1.CopyToArray(array, 0, buf, size);
 		return array;
 	}
 

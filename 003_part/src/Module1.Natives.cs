@@ -68,7 +68,7 @@ internal unsafe partial class Module1
 
     internal static int JobStop(uint self) => JobStop((CKJob*)self);
 
-    internal static void bel(byte[] destination, int startIndex, byte* source, int length) => Marshal.Copy((System.IntPtr)source, destination, startIndex, length);
+    internal static void CopyToArray(byte[] destination, int startIndex, byte* source, int length) => Marshal.Copy((System.IntPtr)source, destination, startIndex, length);
 
     // The aligned allocator and the CKJob reset, stop and terminate: the U3D viewer's module holds
     // the same bodies under these names.
