@@ -97,7 +97,7 @@ internal partial class Module1
 		int result = 0;
 		if (*(int*)szDestination != 0)
 		{
-			Module1.efq(*(uint*)szDestination);
+			Module1.DeleteArray(*(uint*)szDestination);
 		}
 		char* ptr = source;
 		if (*(short*)source != 0)
@@ -121,7 +121,7 @@ internal partial class Module1
 		{
 			size = uint.MaxValue;
 		}
-		void* ptr2 = Module1.efn(size);
+		void* ptr2 = Module1.NewArray(size);
 		*(int*)szDestination = (int)((IntPtr)ptr2);
 		if (ptr2 != null)
 		{
@@ -571,7 +571,7 @@ internal partial class Module1
 			{
 				size = -1;
 			}
-			void* ptr2 = Module1.efn((uint)size);
+			void* ptr2 = Module1.NewArray((uint)size);
 			*(int*)((byte*)h + 4) = (int)((IntPtr)ptr2);
 			Module1.wcscpy_s((char*)ptr2, (uint)num2, wszLabel);
 		}
@@ -612,112 +612,112 @@ internal partial class Module1
 
 	internal unsafe static DirectX.__vector4 bgo(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 2u, 3u, 2u, 3u);
+		return Module1.XMVectorSwizzle(V, 2u, 3u, 2u, 3u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgp(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 0u, 0u, 1u, 1u);
+		return Module1.XMVectorSwizzle(V, 0u, 0u, 1u, 1u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgq(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 1u, 3u, 5u, 7u);
+		return Module1.XMVectorPermute(V1, V2, 1u, 3u, 5u, 7u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgr(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 0u, 2u, 4u, 6u);
+		return Module1.XMVectorPermute(V1, V2, 0u, 2u, 4u, 6u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgs(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 5u, 1u, 3u, 0u);
+		return Module1.XMVectorPermute(V1, V2, 5u, 1u, 3u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgt(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 3u, 5u, 1u, 2u);
+		return Module1.XMVectorPermute(V1, V2, 3u, 5u, 1u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgu(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 1u, 2u, 0u, 1u);
+		return Module1.XMVectorSwizzle(V, 1u, 2u, 0u, 1u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgv(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 7u, 1u, 3u, 0u);
+		return Module1.XMVectorPermute(V1, V2, 7u, 1u, 3u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgw(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 2u, 0u, 1u, 0u);
+		return Module1.XMVectorSwizzle(V, 2u, 0u, 1u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgx(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 3u, 7u, 1u, 2u);
+		return Module1.XMVectorPermute(V1, V2, 3u, 7u, 1u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgy(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 3u, 0u, 1u, 4u);
+		return Module1.XMVectorPermute(V1, V2, 3u, 0u, 1u, 4u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgz(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 2u, 1u, 4u, 0u);
+		return Module1.XMVectorPermute(V1, V2, 2u, 1u, 4u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bha(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 2u, 3u, 1u, 2u);
+		return Module1.XMVectorSwizzle(V, 2u, 3u, 1u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhb(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 3u, 0u, 1u, 6u);
+		return Module1.XMVectorPermute(V1, V2, 3u, 0u, 1u, 6u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhc(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 3u, 2u, 3u, 1u);
+		return Module1.XMVectorSwizzle(V, 3u, 2u, 3u, 1u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhd(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 2u, 1u, 6u, 0u);
+		return Module1.XMVectorPermute(V1, V2, 2u, 1u, 6u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhe(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 2u, 5u, 4u, 2u);
+		return Module1.XMVectorPermute(V1, V2, 2u, 5u, 4u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhf(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 5u, 0u, 3u, 4u);
+		return Module1.XMVectorPermute(V1, V2, 5u, 0u, 3u, 4u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhg(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 3u, 0u, 3u, 0u);
+		return Module1.XMVectorSwizzle(V, 3u, 0u, 3u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhh(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 2u, 7u, 6u, 2u);
+		return Module1.XMVectorPermute(V1, V2, 2u, 7u, 6u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhi(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 1u, 3u, 0u, 2u);
+		return Module1.XMVectorSwizzle(V, 1u, 3u, 0u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhk(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 7u, 0u, 3u, 6u);
+		return Module1.XMVectorPermute(V1, V2, 7u, 0u, 3u, 6u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhn(DirectX.__vector4* V)
@@ -845,7 +845,7 @@ internal partial class Module1
 
 	internal unsafe static DirectX.__vector4 bii(DirectX.__vector4* V, float S)
 	{
-		return Module1.egk(V, S);
+		return Module1.XMVectorScale(V, S);
 	}
 
 	internal unsafe static IFXString* bij(IFXString* h, IFXString* operand)
@@ -1106,7 +1106,7 @@ internal partial class Module1
 		// error path.
 		if ((uint)((*(int*)((byte*)h + 4) - num) / 84) <= _Pos)
 		{
-			Module1.bly();
+			Module1.VectorOutOfRange();
 		}
 		return (FileFormats.C3MFMaterialDesc*) ((int)(_Pos * 84u) + num);
 	}

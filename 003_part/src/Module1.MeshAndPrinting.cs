@@ -563,7 +563,7 @@ internal unsafe partial class Module1
 
     internal static DirectX___vector4 bii(float S, DirectX___vector4* V)
     {
-        return egk(V, S);
+        return XMVectorScale(V, S);
     }
 
     /// <summary>
@@ -956,7 +956,7 @@ internal unsafe partial class Module1
         uint existing = (uint)(*szDestination);
         if (0 != existing)
         {
-            efq(existing);
+            DeleteArray(existing);
         }
         end = (char*)(source);
         if (0 != *(short*)source)
@@ -980,7 +980,7 @@ internal unsafe partial class Module1
         {
             byteCount = uint.MaxValue;
         }
-        buffer = efn(byteCount);
+        buffer = NewArray(byteCount);
         *szDestination = (char*)(buffer);
         if (null != buffer)
         {

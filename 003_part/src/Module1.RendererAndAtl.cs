@@ -149,7 +149,7 @@ internal partial class Module1 {
     /// red 1, green 0, blue 0, alpha 1.
     /// </summary>
     internal static DirectX.__vector4 LoadRGBA(uint color) {
-        return efs(((float)((double)(color & 255u) / 255L)), ((float)((double)((color >> 8) & 255u) / 255L)), ((float)((double)((color >> 16) & 255u) / 255L)), ((float)((double)(color >> 24) / 255L)));
+        return XMVectorSet(((float)((double)(color & 255u) / 255L)), ((float)((double)((color >> 8) & 255u) / 255L)), ((float)((double)((color >> 16) & 255u) / 255L)), ((float)((double)(color >> 24) / 255L)));
     }
     
     /// <summary>
@@ -786,7 +786,7 @@ internal partial class Module1 {
         // null BSTR legitimately yields null.
         if ((((((uint)((uint)(*((char**)(src)))))) != 0))) {
             if ((((((uint)((uint)(copy)))) == 0))) {
-                dxw(unchecked((int)(2147024882u)));
+                AtlThrow(unchecked((int)(2147024882u)));
             }
         }
         return self;
@@ -814,7 +814,7 @@ internal partial class Module1 {
         if (hr < 0) {
             *((short*)(self)) = 10;
             *((int*)((nint)self + 8)) = hr;
-            dxw(hr);
+            AtlThrow(hr);
         }
         return self;
     }
@@ -828,7 +828,7 @@ internal partial class Module1 {
         if (hr < 0) {
             *((short*)(self)) = 10;
             *((int*)((nint)self + 8)) = hr;
-            dxw(hr);
+            AtlThrow(hr);
         }
     }
     

@@ -356,7 +356,7 @@ internal partial class Module1
 		{
 			if (_Newcapacity > 1073741823U)
 			{
-				bnr();
+				VectorTooLong();
 			}
 			gi* ptr = bnz((std.hj*)h, _Newcapacity);
 			*(int*)h = (int)ptr;

@@ -12,9 +12,9 @@ internal unsafe partial class Module1
     internal static void delete(void* p, uint size) => NativeMemory.Free(p);
 
     // operator new[] and delete[]
-    internal static void* efn(uint size) => @new(size);
+    internal static void* NewArray(uint size) => @new(size);
 
-    internal static void efq(uint p) => NativeMemory.Free((void*)p);
+    internal static void DeleteArray(uint p) => NativeMemory.Free((void*)p);
 
     internal static int _atexit_m(delegate*<void> func)
     {
@@ -29,19 +29,18 @@ internal unsafe partial class Module1
 
     internal static void _com_issue_error(int hr) => throw new COMException(null, hr);
 
-    // AtlThrow
-    internal static void dxw(int hr) => throw new COMException(null, hr);
+    internal static void AtlThrow(int hr) => throw new COMException(null, hr);
 
     // std::_Xout_of_range
-    internal static void bly() => throw new ArgumentOutOfRangeException(null, "invalid vector subscript");
-    internal static void dvz() => bly();
-    internal static void dwe() => bly();
+    internal static void VectorOutOfRange() => throw new ArgumentOutOfRangeException(null, "invalid vector subscript");
+    internal static void dvz() => VectorOutOfRange();
+    internal static void dwe() => VectorOutOfRange();
 
     // std::_Xlength_error
-    internal static void bnr() => throw new OutOfMemoryException("vector too long");
-    internal static void chg() => bnr();
-    internal static void com() => bnr();
-    internal static void bqn() => bnr();
+    internal static void VectorTooLong() => throw new OutOfMemoryException("vector too long");
+    internal static void chg() => VectorTooLong();
+    internal static void com() => VectorTooLong();
+    internal static void bqn() => VectorTooLong();
 
     internal static void gf_win_dbg_output_format(int level, int category, char* msg) => Debug.WriteLine(new string(msg));
 }

@@ -132,21 +132,21 @@ internal unsafe partial class Module1
 
     // DirectXMath: XMVectorSet, XMVectorSwizzle, XMVectorPermute, XMVectorScale; the two-vector
     // operations behind bgl, bhn, bia and CombineWithSelf are not known and give a zero vector.
-    internal static DirectX.__vector4 efs(float x, float y, float z, float w) => new DirectX.__vector4 { field_0x0 = x, field_0x4 = y, field_0x8 = z, field_0xc = w };
+    internal static DirectX.__vector4 XMVectorSet(float x, float y, float z, float w) => new DirectX.__vector4 { field_0x0 = x, field_0x4 = y, field_0x8 = z, field_0xc = w };
 
-    internal static DirectX.__vector4 efw(DirectX.__vector4* V, uint e0, uint e1, uint e2, uint e3)
+    internal static DirectX.__vector4 XMVectorSwizzle(DirectX.__vector4* V, uint e0, uint e1, uint e2, uint e3)
     {
         float* v = (float*)V;
-        return efs(v[e0], v[e1], v[e2], v[e3]);
+        return XMVectorSet(v[e0], v[e1], v[e2], v[e3]);
     }
 
-    internal static DirectX.__vector4 bhj(DirectX.__vector4* V1, DirectX.__vector4* V2, uint p0, uint p1, uint p2, uint p3)
+    internal static DirectX.__vector4 XMVectorPermute(DirectX.__vector4* V1, DirectX.__vector4* V2, uint p0, uint p1, uint p2, uint p3)
     {
         float* a = (float*)V1, b = (float*)V2;
-        return efs(p0 < 4 ? a[p0] : b[p0 - 4], p1 < 4 ? a[p1] : b[p1 - 4], p2 < 4 ? a[p2] : b[p2 - 4], p3 < 4 ? a[p3] : b[p3 - 4]);
+        return XMVectorSet(p0 < 4 ? a[p0] : b[p0 - 4], p1 < 4 ? a[p1] : b[p1 - 4], p2 < 4 ? a[p2] : b[p2 - 4], p3 < 4 ? a[p3] : b[p3 - 4]);
     }
 
-    internal static DirectX.__vector4 egk(DirectX.__vector4* V, float S) => efs(V->field_0x0 * S, V->field_0x4 * S, V->field_0x8 * S, V->field_0xc * S);
+    internal static DirectX.__vector4 XMVectorScale(DirectX.__vector4* V, float S) => XMVectorSet(V->field_0x0 * S, V->field_0x4 * S, V->field_0x8 * S, V->field_0xc * S);
 
     internal static DirectX.__vector4 egc(DirectX.__vector4* V1, DirectX.__vector4* V2) => default;
     internal static DirectX.__vector4 egg(DirectX.__vector4* V1, DirectX.__vector4* V2) => default;
