@@ -8,20 +8,20 @@ public unsafe partial class CU3DViewerWrap
 {
 	private void ReleaseResources()
 	{
-		bal();
+		ReleaseNativeObjects();
 	}
 
 	[HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		// Both branches end in bal(), so native cleanup runs either way.
+		// Both branches end in ReleaseNativeObjects(), so native cleanup runs either way.
 		if (disposing)
 		{
 			ReleaseResources();
 		}
 		else
 		{
-			bal();
+			ReleaseNativeObjects();
 		}
 	}
 
@@ -31,7 +31,7 @@ public unsafe partial class CU3DViewerWrap
 		GC.SuppressFinalize(this);
 	}
 
-	private void bal()
+	private void ReleaseNativeObjects()
 	{
 		// The export runs on the viewer, so it stops before the viewer goes.
 		StopExport();
