@@ -1717,25 +1717,25 @@ internal partial class Module1
     internal unsafe static extern void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ViewerAction1(CPDF3DViewer* p0);
+    internal unsafe static partial void ViewerSaveVisible(CPDF3DViewer* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ViewerAction2(CPDF3DViewer* p0);
+    internal unsafe static partial void ViewerRestoreVisible(CPDF3DViewer* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ViewerAction3(CPDF3DViewer* p0);
+    internal unsafe static partial void ViewerResetHighlight(CPDF3DViewer* p0);
 
     [SuppressUnmanagedCodeSecurity]
     internal unsafe static partial CClippingPlane* ViewerGetClippingPlane(CPDF3DViewer* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ViewerAction4(CPDF3DViewer* p0);
+    internal unsafe static partial void ViewerStartAnimation(CPDF3DViewer* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ViewerAction5(CPDF3DViewer* p0);
+    internal unsafe static partial void ViewerStopAnimation(CPDF3DViewer* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ViewerAction6(CPDF3DViewer* p0);
+    internal unsafe static partial void ViewerResetAnimation(CPDF3DViewer* p0);
 
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1748,36 +1748,36 @@ internal partial class Module1
     internal unsafe static partial ETCrossSectionPlaneType ClipGetPlaneType(CClippingPlane* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ClipSetParam1(CClippingPlane* p0, int p1);
+    internal unsafe static partial void ClipSetOffset(CClippingPlane* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial int ClipGetParam1(CClippingPlane* p0);
+    internal unsafe static partial int ClipGetOffset(CClippingPlane* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ClipSetParam2(CClippingPlane* p0, int p1);
+    internal unsafe static partial void ClipSetTilt1(CClippingPlane* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial int ClipGetParam2(CClippingPlane* p0);
+    internal unsafe static partial int ClipGetTilt1(CClippingPlane* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ClipSetParam3(CClippingPlane* p0, int p1);
+    internal unsafe static partial void ClipSetTilt2(CClippingPlane* p0, int p1);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial int ClipGetParam3(CClippingPlane* p0);
+    internal unsafe static partial int ClipGetTilt2(CClippingPlane* p0);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ClipSetOption1(CClippingPlane* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
-
-    [SuppressUnmanagedCodeSecurity]
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static partial bool ClipGetOption1(CClippingPlane* p0);
-
-    [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ClipSetOption2(CClippingPlane* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+    internal unsafe static partial void ClipSetShowIntersections(CClippingPlane* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static partial bool ClipGetOption2(CClippingPlane* p0);
+    internal unsafe static partial bool ClipGetShowIntersections(CClippingPlane* p0);
+
+    [SuppressUnmanagedCodeSecurity]
+    internal unsafe static partial void ClipSetShowPlane(CClippingPlane* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+
+    [SuppressUnmanagedCodeSecurity]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static partial bool ClipGetShowPlane(CClippingPlane* p0);
 
     [SuppressUnmanagedCodeSecurity]
     internal unsafe static partial void ClipSetVector1(CClippingPlane* p0, IFXVector3* p1);
@@ -1792,10 +1792,10 @@ internal partial class Module1
     internal unsafe static partial IFXVector3* ClipGetVector2(CClippingPlane* p0, IFXVector3* p1);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial void ClipSetDistance(CClippingPlane* p0, float p1);
+    internal unsafe static partial void ClipSetPlaneAlpha(CClippingPlane* p0, float p1);
 
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static partial float ClipGetDistance(CClippingPlane* p0);
+    internal unsafe static partial float ClipGetPlaneAlpha(CClippingPlane* p0);
 
     [DllImport("ucrtbase.dll", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]

@@ -226,35 +226,35 @@ internal partial class Module1
     }
 
     // Save the visibility of every node.
-    internal static unsafe partial void ViewerAction1(CPDF3DViewer* p0)
+    internal static unsafe partial void ViewerSaveVisible(CPDF3DViewer* p0)
     {
         Module1.CopyNodeFlag(p0, 0, 2);
     }
 
     // Restore the saved visibility.
-    internal static unsafe partial void ViewerAction2(CPDF3DViewer* p0)
+    internal static unsafe partial void ViewerRestoreVisible(CPDF3DViewer* p0)
     {
         Module1.CopyNodeFlag(p0, 2, 0);
     }
 
     // Clear every highlight.
-    internal static unsafe partial void ViewerAction3(CPDF3DViewer* p0)
+    internal static unsafe partial void ViewerResetHighlight(CPDF3DViewer* p0)
     {
         Module1.CopyNodeFlag(p0, -1, 1);
     }
 
     // Start, stop and rewind the animation.
-    internal static unsafe partial void ViewerAction4(CPDF3DViewer* p0)
+    internal static unsafe partial void ViewerStartAnimation(CPDF3DViewer* p0)
     {
         *(int*)((byte*)p0 + 20) = 1;
     }
 
-    internal static unsafe partial void ViewerAction5(CPDF3DViewer* p0)
+    internal static unsafe partial void ViewerStopAnimation(CPDF3DViewer* p0)
     {
         *(int*)((byte*)p0 + 20) = 0;
     }
 
-    internal static unsafe partial void ViewerAction6(CPDF3DViewer* p0)
+    internal static unsafe partial void ViewerResetAnimation(CPDF3DViewer* p0)
     {
         *(int*)((byte*)p0 + 24) = 0;
     }
@@ -280,52 +280,52 @@ internal partial class Module1
         return *(ETCrossSectionPlaneType*)p0;
     }
 
-    internal static unsafe partial void ClipSetParam1(CClippingPlane* p0, int p1)
+    internal static unsafe partial void ClipSetOffset(CClippingPlane* p0, int p1)
     {
         *(int*)((byte*)p0 + 4) = p1;
     }
 
-    internal static unsafe partial int ClipGetParam1(CClippingPlane* p0)
+    internal static unsafe partial int ClipGetOffset(CClippingPlane* p0)
     {
         return *(int*)((byte*)p0 + 4);
     }
 
-    internal static unsafe partial void ClipSetParam2(CClippingPlane* p0, int p1)
+    internal static unsafe partial void ClipSetTilt1(CClippingPlane* p0, int p1)
     {
         *(int*)((byte*)p0 + 8) = p1;
     }
 
-    internal static unsafe partial int ClipGetParam2(CClippingPlane* p0)
+    internal static unsafe partial int ClipGetTilt1(CClippingPlane* p0)
     {
         return *(int*)((byte*)p0 + 8);
     }
 
-    internal static unsafe partial void ClipSetParam3(CClippingPlane* p0, int p1)
+    internal static unsafe partial void ClipSetTilt2(CClippingPlane* p0, int p1)
     {
         *(int*)((byte*)p0 + 12) = p1;
     }
 
-    internal static unsafe partial int ClipGetParam3(CClippingPlane* p0)
+    internal static unsafe partial int ClipGetTilt2(CClippingPlane* p0)
     {
         return *(int*)((byte*)p0 + 12);
     }
 
-    internal static unsafe partial void ClipSetOption1(CClippingPlane* p0, bool p1)
+    internal static unsafe partial void ClipSetShowIntersections(CClippingPlane* p0, bool p1)
     {
         *(bool*)((byte*)p0 + 16) = p1;
     }
 
-    internal static unsafe partial bool ClipGetOption1(CClippingPlane* p0)
+    internal static unsafe partial bool ClipGetShowIntersections(CClippingPlane* p0)
     {
         return *(bool*)((byte*)p0 + 16);
     }
 
-    internal static unsafe partial void ClipSetOption2(CClippingPlane* p0, bool p1)
+    internal static unsafe partial void ClipSetShowPlane(CClippingPlane* p0, bool p1)
     {
         *(bool*)((byte*)p0 + 17) = p1;
     }
 
-    internal static unsafe partial bool ClipGetOption2(CClippingPlane* p0)
+    internal static unsafe partial bool ClipGetShowPlane(CClippingPlane* p0)
     {
         return *(bool*)((byte*)p0 + 17);
     }
@@ -352,12 +352,12 @@ internal partial class Module1
         return p1;
     }
 
-    internal static unsafe partial void ClipSetDistance(CClippingPlane* p0, float p1)
+    internal static unsafe partial void ClipSetPlaneAlpha(CClippingPlane* p0, float p1)
     {
         *(float*)((byte*)p0 + 44) = p1;
     }
 
-    internal static unsafe partial float ClipGetDistance(CClippingPlane* p0)
+    internal static unsafe partial float ClipGetPlaneAlpha(CClippingPlane* p0)
     {
         return *(float*)((byte*)p0 + 44);
     }

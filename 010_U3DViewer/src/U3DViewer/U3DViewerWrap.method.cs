@@ -33,17 +33,17 @@ public unsafe partial class CU3DViewerWrap
 
 	public void StartAnimation()
 	{
-		Module1.ViewerAction4(m_nativeObject);
+		Module1.ViewerStartAnimation(m_nativeObject);
 	}
 
 	public void StopAnimation()
 	{
-		Module1.ViewerAction5(m_nativeObject);
+		Module1.ViewerStopAnimation(m_nativeObject);
 	}
 
 	public void ResetAnimation()
 	{
-		Module1.ViewerAction6(m_nativeObject);
+		Module1.ViewerResetAnimation(m_nativeObject);
 	}
 
 	public BitmapSource GetThumbnailImage()
@@ -61,7 +61,7 @@ public unsafe partial class CU3DViewerWrap
 
 	public void ResetHighlight()
 	{
-		Module1.ViewerAction3(m_nativeObject);
+		Module1.ViewerResetHighlight(m_nativeObject);
 	}
 
 	public float GetBoundingRadius()
@@ -84,12 +84,12 @@ public unsafe partial class CU3DViewerWrap
 
 	public void SaveCurrentVisible()
 	{
-		Module1.ViewerAction1(m_nativeObject);
+		Module1.ViewerSaveVisible(m_nativeObject);
 	}
 
 	public void RestoreSavedVisible()
 	{
-		Module1.ViewerAction2(m_nativeObject);
+		Module1.ViewerRestoreVisible(m_nativeObject);
 	}
 
 	public System.Drawing.Color GetBackColor()
@@ -111,64 +111,64 @@ public unsafe partial class CU3DViewerWrap
 
 	public void SetCrossSectionOffset(int percent)
 	{
-		Module1.ClipSetParam1(Module1.ViewerGetClippingPlane(m_nativeObject), percent);
+		Module1.ClipSetOffset(Module1.ViewerGetClippingPlane(m_nativeObject), percent);
 	}
 
 	public int GetCrossSectionOffset()
 	{
-		return Module1.ClipGetParam1(Module1.ViewerGetClippingPlane(m_nativeObject));
+		return Module1.ClipGetOffset(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionTilt1(int degree)
 	{
-		Module1.ClipSetParam2(Module1.ViewerGetClippingPlane(m_nativeObject), degree);
+		Module1.ClipSetTilt1(Module1.ViewerGetClippingPlane(m_nativeObject), degree);
 	}
 
 	public int GetCrossSectionTilt1()
 	{
-		return Module1.ClipGetParam2(Module1.ViewerGetClippingPlane(m_nativeObject));
+		return Module1.ClipGetTilt1(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionTilt2(int degree)
 	{
-		Module1.ClipSetParam3(Module1.ViewerGetClippingPlane(m_nativeObject), degree);
+		Module1.ClipSetTilt2(Module1.ViewerGetClippingPlane(m_nativeObject), degree);
 	}
 
 	public int GetCrossSectionTilt2()
 	{
-		return Module1.ClipGetParam3(Module1.ViewerGetClippingPlane(m_nativeObject));
+		return Module1.ClipGetTilt2(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionShowIntersections([MarshalAs(UnmanagedType.U1)] bool bShow)
 	{
-		Module1.ClipSetOption1(Module1.ViewerGetClippingPlane(m_nativeObject), bShow);
+		Module1.ClipSetShowIntersections(Module1.ViewerGetClippingPlane(m_nativeObject), bShow);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool GetCrossSectionShowIntersections()
 	{
-		return Module1.ClipGetOption1(Module1.ViewerGetClippingPlane(m_nativeObject));
+		return Module1.ClipGetShowIntersections(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionShowPlane([MarshalAs(UnmanagedType.U1)] bool bShow)
 	{
-		Module1.ClipSetOption2(Module1.ViewerGetClippingPlane(m_nativeObject), bShow);
+		Module1.ClipSetShowPlane(Module1.ViewerGetClippingPlane(m_nativeObject), bShow);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public bool GetCrossSectionShowPlane()
 	{
-		return Module1.ClipGetOption2(Module1.ViewerGetClippingPlane(m_nativeObject));
+		return Module1.ClipGetShowPlane(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	public void SetCrossSectionPlaneAlpha(float alpha)
 	{
-		Module1.ClipSetDistance(Module1.ViewerGetClippingPlane(m_nativeObject), alpha);
+		Module1.ClipSetPlaneAlpha(Module1.ViewerGetClippingPlane(m_nativeObject), alpha);
 	}
 
 	public float GetCrossSectionPlaneAlpha()
 	{
-		return Module1.ClipGetDistance(Module1.ViewerGetClippingPlane(m_nativeObject));
+		return Module1.ClipGetPlaneAlpha(Module1.ViewerGetClippingPlane(m_nativeObject));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
