@@ -132,12 +132,11 @@ public unsafe partial class CU3DViewerWrap : IDisposable
 			}
 			// The parameter list goes with the exporter, so models must be registered again before
 			// the next export.
-			void* ptr4 = m_pcsExportParam;
-			if (ptr4 != null)
+			CKExportParam* param = (CKExportParam*)m_pcsExportParam;
+			if (param != null)
 			{
-				CKExportParam* ptr5 = (CKExportParam*)ptr4;
-				Module1.ExportParamDtor(ptr5);
-				Module1.delete(ptr5, 28u);
+				Module1.ExportParamDtor(param);
+				Module1.delete(param, 28u);
 				m_pcsExportParam = null;
 			}
 		}

@@ -182,17 +182,16 @@ public unsafe partial class CU3DViewerWrap
 		{
 			void* obj = Module1.@new(28u);
 			bool flag = false;
-			CKExportParam* ptr3;
 			try
 			{
 				if (obj != null)
 				{
-					ptr3 = Module1.ExportParamCtor((CKExportParam*)obj);
+					ptr2 = Module1.ExportParamCtor((CKExportParam*)obj);
 					flag = true;
 				}
 				else
 				{
-					ptr3 = null;
+					ptr2 = null;
 					flag = true;
 				}
 			}
@@ -204,7 +203,6 @@ public unsafe partial class CU3DViewerWrap
 					Module1.delete(obj, 28u);
 				}
 			}
-			ptr2 = ptr3;
 			m_pcsExportParam = ptr2;
 		}
 		else
