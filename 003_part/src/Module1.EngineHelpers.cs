@@ -24,67 +24,67 @@ internal partial class Module1
 		Module1._aligned_free(p);
 	}
 
-	internal unsafe static void bdy(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
+	internal unsafe static void SetShowWireframe(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
 	{
 		*(bool*)((byte*)h + 524) = on;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bdz(BralaTec.Renderer* h)
+	internal unsafe static bool GetShowWireframe(BralaTec.Renderer* h)
 	{
 		return *((byte*)h + 524) != 0;
 	}
 
-	internal unsafe static void bea(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
+	internal unsafe static void SetShowShadow(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
 	{
 		*(bool*)((byte*)h + 525) = on;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool beb(BralaTec.Renderer* h)
+	internal unsafe static bool GetShowShadow(BralaTec.Renderer* h)
 	{
 		return *((byte*)h + 525) != 0;
 	}
 
-	internal unsafe static void bec(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
+	internal unsafe static void SetShowTexture(BralaTec.Renderer* h, [MarshalAs(UnmanagedType.U1)] bool on)
 	{
 		*(bool*)((byte*)h + 526) = on;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool bed(BralaTec.Renderer* h)
+	internal unsafe static bool GetShowTexture(BralaTec.Renderer* h)
 	{
 		return *((byte*)h + 526) != 0;
 	}
 
-	internal unsafe static BralaTec.CKRotateTool* bee(BralaTec.CKCoreDataMng* h)
+	internal unsafe static BralaTec.CKRotateTool* GetRotateTool(BralaTec.CKCoreDataMng* h)
 	{
 		return (BralaTec.CKRotateTool*) ((byte*) h + 1136);
 	}
 
-	internal unsafe static RenderTools.Camera* bef(BralaTec.CKCoreDataMng* h)
+	internal unsafe static RenderTools.Camera* GetCamera(BralaTec.CKCoreDataMng* h)
 	{
 		return (RenderTools.Camera*) ((byte*) h + 48);
 	}
 
-	internal unsafe static BralaTec.Renderer* beg(BralaTec.CKCoreDataMng* h)
+	internal unsafe static BralaTec.Renderer* GetRenderer(BralaTec.CKCoreDataMng* h)
 	{
 		return (BralaTec.Renderer*) ((byte*) h + 224);
 	}
 
-	internal unsafe static BralaTec.CKCameraTool* beh(BralaTec.CKCoreDataMng* h)
+	internal unsafe static BralaTec.CKCameraTool* GetCameraTool(BralaTec.CKCoreDataMng* h)
 	{
 		return (BralaTec.CKCameraTool*) ((byte*) h + 804);
 	}
 
-	internal unsafe static BralaTec.CKMoveTool* bei(BralaTec.CKCoreDataMng* h)
+	internal unsafe static BralaTec.CKMoveTool* GetMoveTool(BralaTec.CKCoreDataMng* h)
 	{
 		return (BralaTec.CKMoveTool*) ((byte*) h + 1192);
 	}
 
-	internal unsafe static float bej(BralaTec.CKCoreDataMng* h)
+	internal unsafe static float GetScale(BralaTec.CKCoreDataMng* h)
 	{
-		return Module1.dou((BralaTec.CKScaleTool*) ((byte*) h + 1088));
+		return Module1.ScaleToolGetScale((BralaTec.CKScaleTool*) ((byte*) h + 1088));
 	}
 
 	/// <summary>
@@ -97,7 +97,7 @@ internal partial class Module1
 		int result = 0;
 		if (*(int*)szDestination != 0)
 		{
-			Module1.efq(*(uint*)szDestination);
+			Module1.DeleteArray(*(uint*)szDestination);
 		}
 		char* ptr = source;
 		if (*(short*)source != 0)
@@ -121,7 +121,7 @@ internal partial class Module1
 		{
 			size = uint.MaxValue;
 		}
-		void* ptr2 = Module1.efn(size);
+		void* ptr2 = Module1.NewArray(size);
 		*(int*)szDestination = (int)((IntPtr)ptr2);
 		if (ptr2 != null)
 		{
@@ -159,10 +159,10 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static byte[] bem(byte* buf, int size)
+	internal unsafe static byte[] CopyToManagedBytes(byte* buf, int size)
 	{
 		byte[] array = new byte[size];
-		Module1.bel(array, 0, buf, size);
+		Module1.CopyToArray(array, 0, buf, size);
 		return array;
 	}
 
@@ -245,7 +245,7 @@ internal partial class Module1
 	/// Copies the managed string into p_outStr, which must hold at least Length + 1 chars. Nothing
 	/// is written when either argument is null.
 	/// </summary>
-	internal unsafe static void bep(char* p_outStr, string p_srcStr)
+	internal unsafe static void CopyToNativeString(char* p_outStr, string p_srcStr)
 	{
 		if (p_srcStr != null && p_outStr != null)
 		{
@@ -260,9 +260,9 @@ internal partial class Module1
 	/// Destroys the object, then frees it only when bit 1 of A_0 is set. Bit 4 chooses delete over
 	/// _aligned_free, and the free must match how the object was allocated.
 	/// </summary>
-	internal unsafe static void* bes(BralaTec.CKCoreDataMng* h, uint A_0)
+	internal unsafe static void* DeleteCoreDataMng(BralaTec.CKCoreDataMng* h, uint A_0)
 	{
-		Module1.bvj(h);
+		Module1.CoreDataMngDtor(h);
 		if ((A_0 & 1u) != 0u)
 		{
 			if ((A_0 & 4u) == 0u)
@@ -277,9 +277,9 @@ internal partial class Module1
 		return (void*)h;
 	}
 
-	internal unsafe static void* bet(BralaTec.IWorkStateBox* h, uint A_0)
+	internal unsafe static void* DeleteWorkStateBox(BralaTec.IWorkStateBox* h, uint A_0)
 	{
-		Module1.bfv(h);
+		Module1.WorkStateBoxDtor(h);
 		if ((A_0 & 1u) != 0u)
 		{
 			Module1.delete((void*)h, 20u);
@@ -287,9 +287,9 @@ internal partial class Module1
 		return (void*)h;
 	}
 
-	internal unsafe static void* bev(CKJob* h, uint A_0)
+	internal unsafe static void* JobScalarDelete(CKJob* h, uint A_0)
 	{
-		Module1.ecf(h);
+		Module1.JobDtor(h);
 		if ((A_0 & 1u) != 0u)
 		{
 			Module1.delete((void*)h, 68u);
@@ -398,11 +398,11 @@ internal partial class Module1
 		uint num = (uint)(*(int*)((byte*)h + 20));
 		if (num != 0u)
 		{
-			Module1.ecs(num);
+			Module1.JobStop(num);
 			CKJob* ptr = (CKJob*)(*(int*)((byte*)h + 20));
 			if (ptr != null)
 			{
-				Module1.ecf(ptr);
+				Module1.JobDtor(ptr);
 				Module1.delete((void*)ptr, 68u);
 			}
 			*(int*)((byte*)h + 20) = 0;
@@ -516,7 +516,7 @@ internal partial class Module1
 		return h;
 	}
 
-	internal unsafe static void bfv(BralaTec.IWorkStateBox* h)
+	internal unsafe static void WorkStateBoxDtor(BralaTec.IWorkStateBox* h)
 	{
 		uint num = (uint)(*(int*)((byte*)h + 4));
 		if (num != 0u)
@@ -539,7 +539,7 @@ internal partial class Module1
 	/// Replaces the label with a copy of wszLabel; a null label only frees the old one and leaves
 	/// the slot null.
 	/// </summary>
-	internal unsafe static void bfx(BralaTec.IWorkStateBox* h, char* wszLabel)
+	internal unsafe static void WorkStateBoxSetLabel(BralaTec.IWorkStateBox* h, char* wszLabel)
 	{
 		uint num = (uint)(*(int*)((byte*)h + 4));
 		if (num != 0u)
@@ -571,7 +571,7 @@ internal partial class Module1
 			{
 				size = -1;
 			}
-			void* ptr2 = Module1.efn((uint)size);
+			void* ptr2 = Module1.NewArray((uint)size);
 			*(int*)((byte*)h + 4) = (int)((IntPtr)ptr2);
 			Module1.wcscpy_s((char*)ptr2, (uint)num2, wszLabel);
 		}
@@ -582,7 +582,7 @@ internal partial class Module1
 		return *(int*)h;
 	}
 
-	internal unsafe static char* bfz(BralaTec.IWorkStateBox* h)
+	internal unsafe static char* WorkStateBoxGetLabel(BralaTec.IWorkStateBox* h)
 	{
 		return *(char**)((byte*)h + 4);
 	}
@@ -612,112 +612,112 @@ internal partial class Module1
 
 	internal unsafe static DirectX.__vector4 bgo(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 2u, 3u, 2u, 3u);
+		return Module1.XMVectorSwizzle(V, 2u, 3u, 2u, 3u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgp(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 0u, 0u, 1u, 1u);
+		return Module1.XMVectorSwizzle(V, 0u, 0u, 1u, 1u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgq(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 1u, 3u, 5u, 7u);
+		return Module1.XMVectorPermute(V1, V2, 1u, 3u, 5u, 7u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgr(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 0u, 2u, 4u, 6u);
+		return Module1.XMVectorPermute(V1, V2, 0u, 2u, 4u, 6u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgs(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 5u, 1u, 3u, 0u);
+		return Module1.XMVectorPermute(V1, V2, 5u, 1u, 3u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgt(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 3u, 5u, 1u, 2u);
+		return Module1.XMVectorPermute(V1, V2, 3u, 5u, 1u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgu(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 1u, 2u, 0u, 1u);
+		return Module1.XMVectorSwizzle(V, 1u, 2u, 0u, 1u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgv(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 7u, 1u, 3u, 0u);
+		return Module1.XMVectorPermute(V1, V2, 7u, 1u, 3u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgw(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 2u, 0u, 1u, 0u);
+		return Module1.XMVectorSwizzle(V, 2u, 0u, 1u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgx(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 3u, 7u, 1u, 2u);
+		return Module1.XMVectorPermute(V1, V2, 3u, 7u, 1u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgy(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 3u, 0u, 1u, 4u);
+		return Module1.XMVectorPermute(V1, V2, 3u, 0u, 1u, 4u);
 	}
 
 	internal unsafe static DirectX.__vector4 bgz(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 2u, 1u, 4u, 0u);
+		return Module1.XMVectorPermute(V1, V2, 2u, 1u, 4u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bha(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 2u, 3u, 1u, 2u);
+		return Module1.XMVectorSwizzle(V, 2u, 3u, 1u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhb(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 3u, 0u, 1u, 6u);
+		return Module1.XMVectorPermute(V1, V2, 3u, 0u, 1u, 6u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhc(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 3u, 2u, 3u, 1u);
+		return Module1.XMVectorSwizzle(V, 3u, 2u, 3u, 1u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhd(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 2u, 1u, 6u, 0u);
+		return Module1.XMVectorPermute(V1, V2, 2u, 1u, 6u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhe(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 2u, 5u, 4u, 2u);
+		return Module1.XMVectorPermute(V1, V2, 2u, 5u, 4u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhf(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 5u, 0u, 3u, 4u);
+		return Module1.XMVectorPermute(V1, V2, 5u, 0u, 3u, 4u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhg(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 3u, 0u, 3u, 0u);
+		return Module1.XMVectorSwizzle(V, 3u, 0u, 3u, 0u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhh(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 2u, 7u, 6u, 2u);
+		return Module1.XMVectorPermute(V1, V2, 2u, 7u, 6u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhi(DirectX.__vector4* V)
 	{
-		return Module1.efw(V, 1u, 3u, 0u, 2u);
+		return Module1.XMVectorSwizzle(V, 1u, 3u, 0u, 2u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhk(DirectX.__vector4* V1, DirectX.__vector4* V2)
 	{
-		return Module1.bhj(V1, V2, 7u, 0u, 3u, 6u);
+		return Module1.XMVectorPermute(V1, V2, 7u, 0u, 3u, 6u);
 	}
 
 	internal unsafe static DirectX.__vector4 bhn(DirectX.__vector4* V)
@@ -845,7 +845,7 @@ internal partial class Module1
 
 	internal unsafe static DirectX.__vector4 bii(DirectX.__vector4* V, float S)
 	{
-		return Module1.egk(V, S);
+		return Module1.XMVectorScale(V, S);
 	}
 
 	internal unsafe static IFXString* bij(IFXString* h, IFXString* operand)
@@ -1106,7 +1106,7 @@ internal partial class Module1
 		// error path.
 		if ((uint)((*(int*)((byte*)h + 4) - num) / 84) <= _Pos)
 		{
-			Module1.bly();
+			Module1.VectorOutOfRange();
 		}
 		return (FileFormats.C3MFMaterialDesc*) ((int)(_Pos * 84u) + num);
 	}

@@ -149,14 +149,14 @@ internal partial class Module1 {
     /// red 1, green 0, blue 0, alpha 1.
     /// </summary>
     internal static DirectX.__vector4 LoadRGBA(uint color) {
-        return efs(((float)((double)(color & 255u) / 255L)), ((float)((double)((color >> 8) & 255u) / 255L)), ((float)((double)((color >> 16) & 255u) / 255L)), ((float)((double)(color >> 24) / 255L)));
+        return XMVectorSet(((float)((double)(color & 255u) / 255L)), ((float)((double)((color >> 8) & 255u) / 255L)), ((float)((double)((color >> 16) & 255u) / 255L)), ((float)((double)(color >> 24) / 255L)));
     }
     
     /// <summary>
     /// Initialisation steps run in order and stop at the first failing HRESULT, and that HRESULT is
     /// returned. The base setup must succeed before the later resource steps run.
     /// </summary>
-    internal static unsafe int dss(BralaTec.Renderer* self) {
+    internal static unsafe int InitializeRenderer(BralaTec.Renderer* self) {
         int hr = dpi(((BralaTec.DirectXBase*)(self)));
         if (hr >= 0) {
             hr=dte(self);
@@ -181,7 +181,7 @@ internal partial class Module1 {
     /// Marks the scene dirty (the flag at offset 504) only when a dimension, the grid size or the
     /// ruler unit actually changes. Repeated calls with the same values then cause no rebuild.
     /// </summary>
-    internal static unsafe void dto(BralaTec.Renderer* self, float width, float depth, float height, float gridSize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool metricRuler) {
+    internal static unsafe void SetBuildPlate(BralaTec.Renderer* self, float width, float depth, float height, float gridSize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool metricRuler) {
         if (width != *((float*)((nint)self + 564)) || depth != *((float*)((nint)self + 568)) || height != *((float*)((nint)self + 572)) || gridSize != *((float*)((nint)self + 560)) || (metricRuler ? 1 : 0) != *((byte*)((nint)self + 576))) {
             *((float*)((nint)self + 564)) = width;
             *((float*)((nint)self + 568)) = depth;
@@ -755,7 +755,7 @@ internal partial class Module1 {
         int hr = 0;
         // A zero return means initialisation failed. GetLastError is mapped to an HRESULT using
         // the same rule as HRESULT_FROM_WIN32.
-        if (els(((_RTL_CRITICAL_SECTION*)(self)), 0u, 0u) == 0) {
+        if (InitializeCriticalSectionEx(((_RTL_CRITICAL_SECTION*)(self)), 0u, 0u) == 0) {
             error=GetLastError();
             uint code;
             if ((int)error <= 0) {
@@ -786,7 +786,7 @@ internal partial class Module1 {
         // null BSTR legitimately yields null.
         if ((((((uint)((uint)(*((char**)(src)))))) != 0))) {
             if ((((((uint)((uint)(copy)))) == 0))) {
-                dxw(unchecked((int)(2147024882u)));
+                AtlThrow(unchecked((int)(2147024882u)));
             }
         }
         return self;
@@ -814,7 +814,7 @@ internal partial class Module1 {
         if (hr < 0) {
             *((short*)(self)) = 10;
             *((int*)((nint)self + 8)) = hr;
-            dxw(hr);
+            AtlThrow(hr);
         }
         return self;
     }
@@ -828,7 +828,7 @@ internal partial class Module1 {
         if (hr < 0) {
             *((short*)(self)) = 10;
             *((int*)((nint)self + 8)) = hr;
-            dxw(hr);
+            AtlThrow(hr);
         }
     }
     
@@ -1077,29 +1077,29 @@ internal partial class Module1 {
     /// All five fields are zeroed before the further setup call, so that setup starts from null
     /// handles.
     /// </summary>
-    internal static unsafe CKJob* ece(CKJob* self) {
+    internal static unsafe CKJob* JobCtor(CKJob* self) {
         *((int*)(self)) = 0;
         *((int*)((nint)self + 4)) = 0;
         *((int*)((nint)self + 8)) = 0;
         *((int*)((nint)self + 12)) = 0;
         *((int*)((nint)self + 16)) = 0;
-        ecj(self);
+        JobReset(self);
         return self;
     }
     
-    internal static unsafe void ecf(CKJob* self) {
-        ecu(self);
+    internal static unsafe void JobDtor(CKJob* self) {
+        JobTerminate(self);
     }
     
-    internal static unsafe void ecg(CKJob* self) {
+    internal static unsafe void JobSignal(CKJob* self) {
         SetEvent(*((void**)(self)));
     }
     
-    internal static unsafe void ech(CKJob* self) {
+    internal static unsafe void JobResetSignal(CKJob* self) {
         ResetEvent(*((void**)(self)));
     }
     
-    internal static unsafe int eci(CKJob* self) {
+    internal static unsafe int JobWaitSignal(CKJob* self) {
         int signaled;
         // Waits with INFINITE (0xFFFFFFFF). Only WAIT_OBJECT_0 counts as signalled, so a failed
         // wait returns 0.

@@ -464,7 +464,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Requests of 4096 bytes or more go through brf and smaller ones through new. A count of 0
+    /// Requests of 4096 bytes or more go through AllocateManuallyAligned and smaller ones through new. A count of 0
     /// returns null without allocating, so callers must accept a null result for empty requests.
     /// </summary>
     internal static sbyte* dgn(std_il* self, uint _Count)
@@ -472,7 +472,7 @@ internal unsafe partial class Module1
         void* memory;
         if (4096 <= _Count)
         {
-            memory = brf(_Count);
+            memory = AllocateManuallyAligned(_Count);
         }
         else if (0 != _Count)
         {
@@ -563,7 +563,7 @@ internal unsafe partial class Module1
 
     internal static DirectX___vector4 bii(float S, DirectX___vector4* V)
     {
-        return egk(V, S);
+        return XMVectorScale(V, S);
     }
 
     /// <summary>
@@ -655,7 +655,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Saves the client size as signed ints, so values above int.MaxValue wrap to negative.
     /// </summary>
-    internal static void dhr(BralaTec_CKMoveTool* self, uint clientWidth, uint clientHeight)
+    internal static void SetMoveToolClientSize(BralaTec_CKMoveTool* self, uint clientWidth, uint clientHeight)
     {
         self->field_0x0 = (int)clientWidth;
         self->field_0x4 = (int)clientHeight;
@@ -956,7 +956,7 @@ internal unsafe partial class Module1
         uint existing = (uint)(*szDestination);
         if (0 != existing)
         {
-            efq(existing);
+            DeleteArray(existing);
         }
         end = (char*)(source);
         if (0 != *(short*)source)
@@ -980,7 +980,7 @@ internal unsafe partial class Module1
         {
             byteCount = uint.MaxValue;
         }
-        buffer = efn(byteCount);
+        buffer = NewArray(byteCount);
         *szDestination = (char*)(buffer);
         if (null != buffer)
         {
