@@ -383,7 +383,7 @@ internal partial class Module1
 	internal unsafe static int bfg(BralaTec.BralaTecProc* h)
 	{
 		int result = Module1.bvs(*(int*)((byte*)h + 4), *(int*)((byte*)h + 16), Module1.bvn(*(int*)((byte*)h + 4)), *(int*)((byte*)h + 12));
-		Module1.bfw((BralaTec.IWorkStateBox*)(*(int*)((byte*)h + 12)), 101, 100);
+		Module1.WorkStateBoxSetProgress((BralaTec.IWorkStateBox*)(*(int*)((byte*)h + 12)), 101, 100);
 		return result;
 	}
 
@@ -505,7 +505,7 @@ internal partial class Module1
 		return *(char**)((byte*)h + 16);
 	}
 
-	internal unsafe static BralaTec.IWorkStateBox* bfu(BralaTec.IWorkStateBox* h)
+	internal unsafe static BralaTec.IWorkStateBox* WorkStateBoxCtor(BralaTec.IWorkStateBox* h)
 	{
 		*(int*)((byte*)h + 8) = 0;
 		*(int*)((byte*)h + 12) = 0;
@@ -530,7 +530,7 @@ internal partial class Module1
 	/// Stores progress as a percentage, using integer math, so 50 of 200 gives 25. nMax must not be
 	/// zero.
 	/// </summary>
-	internal unsafe static void bfw(BralaTec.IWorkStateBox* h, int nCurPos, int nMax)
+	internal unsafe static void WorkStateBoxSetProgress(BralaTec.IWorkStateBox* h, int nCurPos, int nMax)
 	{
 		*(int*)h = nCurPos * 100 / nMax;
 	}
@@ -577,7 +577,7 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static int bfy(BralaTec.IWorkStateBox* h)
+	internal unsafe static int WorkStateBoxGetProgress(BralaTec.IWorkStateBox* h)
 	{
 		return *(int*)h;
 	}

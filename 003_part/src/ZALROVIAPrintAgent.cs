@@ -53,7 +53,7 @@ namespace Handi3DPrintAgent
         public ZALROVIAPrintAgent()
         {
             m_pCoreDataMng = Module1.CoreDataMngCtor((BralaTec.CKCoreDataMng*)Module1.@new((uint)sizeof(BralaTec.CKCoreDataMng)));
-            m_pWorkStateBox = Module1.bfu((BralaTec.IWorkStateBox*)Module1.@new((uint)sizeof(BralaTec.IWorkStateBox)));
+            m_pWorkStateBox = Module1.WorkStateBoxCtor((BralaTec.IWorkStateBox*)Module1.@new((uint)sizeof(BralaTec.IWorkStateBox)));
         }
 
         public bool Initialize(Canvas canvas)
@@ -92,7 +92,7 @@ namespace Handi3DPrintAgent
             m_strLoadLabel = Path.GetFileName(strFilePath);
 
             Module1.WorkStateBoxSetLabel(m_pWorkStateBox, null);
-            Module1.bfu(m_pWorkStateBox);
+            Module1.WorkStateBoxCtor(m_pWorkStateBox);
             fixed (char* wszLabel = m_strLoadLabel) {
                 Module1.WorkStateBoxSetLabel(m_pWorkStateBox, wszLabel);
             }
@@ -147,7 +147,7 @@ namespace Handi3DPrintAgent
 
         public int GetWorkStateProgress()
         {
-            return Module1.bfy(m_pWorkStateBox);
+            return Module1.WorkStateBoxGetProgress(m_pWorkStateBox);
         }
 
         public string GetWorkStateMsg()

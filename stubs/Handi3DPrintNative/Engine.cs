@@ -45,7 +45,7 @@ internal unsafe partial class Module1
             for (int read; (read = stream.Read(buffer, 0, buffer.Length)) > 0 && hr == 0; )
             {
                 done += read;
-                bfw(box, (int)(done * 100 / stream.Length), 100);
+                WorkStateBoxSetProgress(box, (int)(done * 100 / stream.Length), 100);
                 hr = *((byte*)box + 16) != 0 ? E_ABORT : 0;
             }
         }
@@ -55,7 +55,7 @@ internal unsafe partial class Module1
         }
         if (hr == 0)
         {
-            bfw(box, 100, 100);
+            WorkStateBoxSetProgress(box, 100, 100);
         }
         *((byte*)box + 17) = 0;
         if (type == 1)

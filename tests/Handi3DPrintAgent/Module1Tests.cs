@@ -13,12 +13,12 @@ namespace HiClass.Tests.Handi3DPrintAgent
         public void WorkStateBox_KeepsProgressAsWholePercent()
         {
             IWorkStateBox* box = stackalloc IWorkStateBox[1];
-            Print3DModule1.bfu(box);
-            Assert.Equal(0, Print3DModule1.bfy(box));
-            Print3DModule1.bfw(box, 50, 200);
-            Assert.Equal(25, Print3DModule1.bfy(box));
-            Print3DModule1.bfw(box, 2, 3);
-            Assert.Equal(66, Print3DModule1.bfy(box));
+            Print3DModule1.WorkStateBoxCtor(box);
+            Assert.Equal(0, Print3DModule1.WorkStateBoxGetProgress(box));
+            Print3DModule1.WorkStateBoxSetProgress(box, 50, 200);
+            Assert.Equal(25, Print3DModule1.WorkStateBoxGetProgress(box));
+            Print3DModule1.WorkStateBoxSetProgress(box, 2, 3);
+            Assert.Equal(66, Print3DModule1.WorkStateBoxGetProgress(box));
         }
 
         [Theory]
