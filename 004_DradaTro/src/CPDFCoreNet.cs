@@ -12,7 +12,7 @@ namespace DradaTro
             try
             {
                 // A new id is made only while none is held; otherwise the existing one is kept.
-                if (Module1.gb == null)
+                if (Module1.g_szSessionId == null)
                 {
                     string guid;
 
@@ -20,8 +20,8 @@ namespace DradaTro
                     if ( guid != null )
                     {
                         // One byte beyond the text length, e.g. 37 bytes for a 36-character GUID.
-                        Module1.gb = (sbyte*)Module1.malloc((uint)(guid.Length + 1));
-                        Module1.aar(Module1.gb, guid);
+                        Module1.g_szSessionId = (sbyte*)Module1.malloc((uint)(guid.Length + 1));
+                        Module1.CopyStrToUtf8(Module1.g_szSessionId, guid);
                     }
                 }
             }
@@ -30,30 +30,30 @@ namespace DradaTro
             }	
 
             // Runs even if creating the id failed, because errors above are swallowed.
-            Module1.amo();
+            Module1.StartEngine();
         }
 
         unsafe public static void FinalizeEnvironment()
         {
             // The engine stops before its working folder is deleted.
-            Module1.amw();
+            Module1.StopEngine();
             
             try
             {
-                if ( Module1.gb != null )
+                if ( Module1.g_szSessionId != null )
                 {
                     string tempPath;
                     DirectoryInfo enginePath;
                     string enginePathName;
 			
                     // Copy the id into a string before its buffer is freed.
-                    tempPath = Module1.aas(Module1.gb);
+                    tempPath = Module1.Utf8ToStr(Module1.g_szSessionId);
 				
-                    if ( Module1.gb != null )
+                    if ( Module1.g_szSessionId != null )
                     {
-                        Module1.free((void*)Module1.gb);
+                        Module1.free((void*)Module1.g_szSessionId);
                         // Cleared so a later InitializeEnvironment call creates a fresh id.
-                        Module1.gb = (sbyte*)0;
+                        Module1.g_szSessionId = (sbyte*)0;
                     }
                     
                     // Deletes the session folder under Documents with everything inside it.

@@ -49,7 +49,7 @@ namespace DradaTro
                     tmpptr = _tmpPointer;
                     // The CTString at byte offset 4 is released before the block is deleted, as it
                     // cannot be reached afterwards.
-                    Module1.adv((CTString*)((byte*)tmpptr + 4));
+                    Module1.DestructTString((CTString*)((byte*)tmpptr + 4));
                     Module1.delete((void*)tmpptr, 28);
                     // Clearing the pointer makes a second dispose a no-op.
                     m_nativeObj = null;

@@ -127,7 +127,7 @@ namespace DradaTro.Base.DataType
     {
         internal static unsafe string ConvertSzToString(sbyte* p_sz)
         {
-            return Module1.aas(p_sz);
+            return Module1.Utf8ToStr(p_sz);
         }
     }
 }

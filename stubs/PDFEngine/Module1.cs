@@ -15,7 +15,7 @@ using TellevikPDFCore.Interactive.ThreeD;
 internal static unsafe class Module1
 {
     // The engine session id (a GUID string).
-    internal static sbyte* gb;
+    internal static sbyte* g_szSessionId;
 
     internal static void* malloc(uint size) { return NativeMemory.Alloc(size); }
     internal static void free(void* p) { NativeMemory.Free(p); }
@@ -23,32 +23,32 @@ internal static unsafe class Module1
     internal static void delete(void* p, uint size) { free(p); }
 
     // Copies a string into a buffer as NUL-terminated UTF-8.
-    internal static void aar(sbyte* p_dst, string p_str)
+    internal static void CopyStrToUtf8(sbyte* p_dst, string p_str)
     {
         int count = Encoding.UTF8.GetBytes(p_str, new Span<byte>(p_dst, Encoding.UTF8.GetByteCount(p_str)));
         p_dst[count] = 0;
     }
 
     // Reads a NUL-terminated UTF-8 string.
-    internal static string aas(sbyte* p_sz) { return Marshal.PtrToStringUTF8((IntPtr)p_sz); }
+    internal static string Utf8ToStr(sbyte* p_sz) { return Marshal.PtrToStringUTF8((IntPtr)p_sz); }
 
     // Start and stop of the engine; the stand-in holds no engine-wide state.
-    internal static void amo() { }
-    internal static void amw() { }
+    internal static void StartEngine() { }
+    internal static void StopEngine() { }
 
-    internal static void adv(CTString* p_str) { NativeMemory.Free(p_str->m_sz); p_str->m_sz = null; }
+    internal static void DestructTString(CTString* p_str) { NativeMemory.Free(p_str->m_sz); p_str->m_sz = null; }
 
     internal static CRichTextStrings* ConstructRichTextStrings(CRichTextStrings* p) { NativeMemory.Clear(p, 76); return p; }
     internal static void DestructWinParam(_WinParam* p) { }
 
-    internal static _ETRichStringType bku(CRichString* p) { return p->m_etType; }
-    internal static void bkv(CRichString* p, _ETRichStringType type) { p->m_etType = type; }
-    internal static int blo(CRichText* p) { return p->m_nCount; }
+    internal static _ETRichStringType GetRichStringType(CRichString* p) { return p->m_etType; }
+    internal static void SetRichStringType(CRichString* p, _ETRichStringType type) { p->m_etType = type; }
+    internal static int GetRichTextCount(CRichText* p) { return p->m_nCount; }
 }
 
 internal static unsafe class ModuleHelper
 {
-    internal static string string_from_ctr(sbyte* p_sz) { return Module1.aas(p_sz); }
+    internal static string string_from_ctr(sbyte* p_sz) { return Module1.Utf8ToStr(p_sz); }
     internal static void* @new(UIntPtr size) { return Module1.@new((uint)size); }
     internal static void delete(void* p, UIntPtr size) { Module1.delete(p, (uint)size); }
 
@@ -82,13 +82,13 @@ internal static unsafe class SysUtilsUTF8
     internal static void DestroyColor(CTColor* p) { }
     internal static void delete(void* p, uint size) { Module1.delete(p, size); }
     internal static void free(void* p) { Module1.free(p); }
-    internal static string PUTF8ToStr(sbyte* p_sz) { return Module1.aas(p_sz); }
+    internal static string PUTF8ToStr(sbyte* p_sz) { return Module1.Utf8ToStr(p_sz); }
 
     // A new NUL-terminated UTF-8 copy, freed with free.
     internal static sbyte* strTo8Str(string p_str)
     {
         sbyte* p = (sbyte*)Module1.malloc((uint)Encoding.UTF8.GetByteCount(p_str) + 1);
-        Module1.aar(p, p_str);
+        Module1.CopyStrToUtf8(p, p_str);
         return p;
     }
 

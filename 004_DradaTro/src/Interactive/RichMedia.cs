@@ -333,11 +333,11 @@ namespace DradaTro.Interactive
 			private string m_strName;
 			/// <summary>
 			/// szName is used only inside this constructor and the pointer itself is never stored.
-			/// Only the string built from it by aas is kept.
+			/// Only the string built from it by Utf8ToStr is kept.
 			/// </summary>
 			unsafe internal ChangeRMToolEventArgs(sbyte* szName)
 			{
-				m_strName = Module1.aas(szName);
+				m_strName = Module1.Utf8ToStr(szName);
 				// Keeps this instance reachable until the field assignment above has completed.
 				global::System.GC.KeepAlive(this);
 			}
@@ -405,8 +405,8 @@ namespace DradaTro.Interactive
 			/// </summary>
 			unsafe internal AddToolEventArgs(sbyte* szName, sbyte* szLabel, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool isPush)
 			{
-				m_strName = Module1.aas(szName);
-				m_strLabel = Module1.aas(szLabel);
+				m_strName = Module1.Utf8ToStr(szName);
+				m_strLabel = Module1.Utf8ToStr(szLabel);
 				m_bPush = isPush;
 				// Keeps this instance reachable until all three field stores above are done.
 				global::System.GC.KeepAlive(this);
@@ -491,7 +491,7 @@ namespace DradaTro.Interactive
 			/// </summary>
 			unsafe internal EnableToolEventArgs(sbyte* szName, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool isEnable)
 			{
-				m_strName = Module1.aas(szName);
+				m_strName = Module1.Utf8ToStr(szName);
 				m_bEnable = isEnable;
 				// Keeps this instance reachable until both field stores above are done.
 				global::System.GC.KeepAlive(this);
@@ -561,7 +561,7 @@ namespace DradaTro.Interactive
 			/// </summary>
 			unsafe internal RemoveToolEventArgs(sbyte* szName)
 			{
-				m_strName = Module1.aas(szName);
+				m_strName = Module1.Utf8ToStr(szName);
 				// Keeps this instance reachable until the assignment above is done.
 				global::System.GC.KeepAlive(this);
 			}

@@ -15,7 +15,7 @@ namespace DradaTro.Interactive.AcroForm
         {
             // The native enum value is cast straight across, so both enums must keep matching
             // numeric values.
-            ETRichStringTypeWrap _result = (ETRichStringTypeWrap)Module1.bku((TellevikPDFCore.Interactive.AcroForm.CRichString*)this.m_nativeObj);
+            ETRichStringTypeWrap _result = (ETRichStringTypeWrap)Module1.GetRichStringType((TellevikPDFCore.Interactive.AcroForm.CRichString*)this.m_nativeObj);
             // Keeps this wrapper alive until the native call returns, so a finalizer cannot
             // release m_nativeObj mid-call.
             GC.KeepAlive((object)this);
@@ -29,7 +29,7 @@ namespace DradaTro.Interactive.AcroForm
         public void SetRichStringType(ETRichStringTypeWrap p_etType)
         {
             // The managed enum is cast to the native enum without range checking.
-            Module1.bkv((TellevikPDFCore.Interactive.AcroForm.CRichString*)this.m_nativeObj, (TellevikPDFCore.Interactive.AcroForm._ETRichStringType)p_etType);
+            Module1.SetRichStringType((TellevikPDFCore.Interactive.AcroForm.CRichString*)this.m_nativeObj, (TellevikPDFCore.Interactive.AcroForm._ETRichStringType)p_etType);
             GC.KeepAlive((object)this);
         }
     }

@@ -15,7 +15,7 @@ namespace DradaTro.Interactive.AcroForm
         {
             // The native count is cast to int; KeepAlive below prevents finalization during the
             // call.
-            int _result = (int)Module1.blo((TellevikPDFCore.Interactive.AcroForm.CRichText*)this.m_nativeObj);
+            int _result = (int)Module1.GetRichTextCount((TellevikPDFCore.Interactive.AcroForm.CRichText*)this.m_nativeObj);
             GC.KeepAlive((object)this);
             return _result;
         }
