@@ -96,7 +96,7 @@ namespace DradaTro
             GC.KeepAlive(this);
         }
 
-        private unsafe void dfq()
+        private unsafe void ReleaseNative()
         {
             if (m_timerManager != null)
             {

@@ -76,10 +76,10 @@ namespace DradaTro
         {
             if (managedObject)
             {
-                dfp();
+                DisposeManaged();
                 return;
             }
-            dfq();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -88,9 +88,9 @@ namespace DradaTro
             GC.SuppressFinalize(this);
         }
 
-        private void dfp()
+        private void DisposeManaged()
         {
-            dfq();
+            ReleaseNative();
         }
         #endregion
     }

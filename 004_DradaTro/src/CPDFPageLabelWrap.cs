@@ -14,7 +14,7 @@ namespace DradaTro
         internal Boolean m_bMustFree;
         internal unsafe CPDFPageLabelWrap(TellevikPDFCore.CPDFPageLabel* nativeObj)
         {
-            // Starts non-owning: dhe frees the native label only once m_bMustFree has been set to
+            // Starts non-owning: ReleaseNative frees the native label only once m_bMustFree has been set to
             // true.
             m_bMustFree = false;
             m_nativeObj = nativeObj;
@@ -22,14 +22,14 @@ namespace DradaTro
         #region IDisposable member
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
-            // Both paths call dhe, which touches no other managed object, so it is fit for the
+            // Both paths call ReleaseNative, which touches no other managed object, so it is fit for the
             // finalizer path.
             if (managedObject)
             {
-                dhe();
+                ReleaseNative();
                 return;
             }
-            dhe();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -38,7 +38,7 @@ namespace DradaTro
             GC.SuppressFinalize(this);
         }
 
-        private unsafe void dhe()
+        private unsafe void ReleaseNative()
         {
             if (m_bMustFree)
             {
@@ -58,9 +58,9 @@ namespace DradaTro
             GC.KeepAlive(this);
         }
 
-        private void dhf()
+        private void DisposeManaged()
         {
-            dhe();
+            ReleaseNative();
         }
         #endregion
     }

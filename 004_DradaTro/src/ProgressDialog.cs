@@ -44,7 +44,7 @@ namespace DradaTro
                 // container throws.
                 try
                 {
-                    dhd();
+                    DisposeComponents();
                 }
                 finally
                 {
@@ -57,7 +57,7 @@ namespace DradaTro
             }
         }
 
-        private void dhd()
+        private void DisposeComponents()
         {
             System.ComponentModel.Container container = this.components;
             if (container != null)

@@ -2,17 +2,17 @@
 // wrappers point at, so releasing a wrapper drops its pointer.
 namespace DradaTro.Base.FileSpec
 {
-    partial class CEmbeddedFileWrap { unsafe void dfy() { m_pNativeObj = null; } }
-    partial class CEmbeddedTreeWrap { unsafe void dgc() { m_pNativeObj = null; } }
-    partial class CFileSpecWrap { unsafe void dga() { m_pNativeObj = null; } }
+    partial class CEmbeddedFileWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CEmbeddedTreeWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CFileSpecWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
 }
 namespace DradaTro.Base.Filter
 {
-    partial class CEncoderWrap { unsafe void dgd() { m_nativeObj = null; m_memStream = null; } }
+    partial class CEncoderWrap { unsafe void ReleaseNative() { m_nativeObj = null; m_memStream = null; } }
 }
 namespace DradaTro.Base.Function
 {
-    partial class CFunctionWrap { unsafe void dgf() { m_nativeObj = null; } }
+    partial class CFunctionWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
 }
 namespace DradaTro
 {
@@ -31,18 +31,18 @@ namespace DradaTro.Graphics.OCG
 {
     partial class COCGApplicationUsageWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
     partial class COCGArrayWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
-    partial class COCGConfigWrap { unsafe void dgz() { m_nativeObj = null; } }
-    partial class COCGCreatorInfoWrap { unsafe void dgh() { m_nativeObj = null; } }
-    partial class COCGExportWrap { unsafe void dgl() { m_nativeObj = null; } }
-    partial class COCGLanguageWrap { unsafe void dgj() { m_nativeObj = null; } }
-    partial class COCGPageElementWrap { unsafe void dgt() { m_nativeObj = null; } }
+    partial class COCGConfigWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class COCGCreatorInfoWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class COCGExportWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class COCGLanguageWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class COCGPageElementWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class COCGPrintWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
-    partial class COCGPropertiesWrap { unsafe void dhb() { m_nativeObj = null; } }
-    partial class COCGUsageWrap { unsafe void dgv() { m_nativeObj = null; } }
-    partial class COCGUserWrap { unsafe void dgr() { m_nativeObj = null; } }
-    partial class COCGViewWrap { unsafe void dgp() { m_nativeObj = null; } }
-    partial class COCGZoomWrap { unsafe void dgn() { m_nativeObj = null; } }
-    partial class COrderOCGLayerWrap { unsafe void dgx() { m_nativeObj = null; } }
+    partial class COCGPropertiesWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class COCGUsageWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class COCGUserWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class COCGViewWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class COCGZoomWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class COrderOCGLayerWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
 }
 namespace DradaTro.Interactive.AcroForm
 {
@@ -70,11 +70,11 @@ namespace DradaTro.Interactive.Annotation
     partial class CAnnotBorderStyleWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class CAnnotBorderWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class CFixedPrintWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
-    partial class CAnnotBorderEffectWrap { unsafe void dmf() { m_nativeObj = null; } }
+    partial class CAnnotBorderEffectWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
 }
 namespace DradaTro.Interactive.Multimedia
 {
-    partial class CMediaClipWrap { unsafe void dnw() { m_pNativeObj = null; } }
+    partial class CMediaClipWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
     partial class CFloatingWndParamsWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
     partial class CMLTxtArrayWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
     partial class CMPInspectorWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
@@ -109,16 +109,16 @@ namespace DradaTro.Interactive.Navigation
 }
 namespace DradaTro.Interactive.RichMedia
 {
-    partial class CRichMediaActivationWrap { unsafe void dmt() { m_pNativeObj = null; } }
-    partial class CRichMediaAnimationWrap { unsafe void dmr() { m_pNativeObj = null; } }
-    partial class CRichMediaConfigurationWrap { unsafe void dmh() { m_pNativeObj = null; } }
-    partial class CRichMediaContentWrap { unsafe void dmz() { m_pNativeObj = null; } }
-    partial class CRichMediaDeactivationWrap { unsafe void dmv() { m_pNativeObj = null; } }
-    partial class CRichMediaDimensionWrap { unsafe void dmj() { m_pNativeObj = null; } }
-    partial class CRichMediaPositionWrap { unsafe void dml() { m_pNativeObj = null; } }
-    partial class CRichMediaPresentationWrap { unsafe void dmp() { m_pNativeObj = null; } }
-    partial class CRichMediaSettingsWrap { unsafe void dmx() { m_pNativeObj = null; } }
-    partial class CRichMediaWindowWrap { unsafe void dmn() { m_pNativeObj = null; } }
+    partial class CRichMediaActivationWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaAnimationWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaConfigurationWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaContentWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaDeactivationWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaDimensionWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaPositionWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaPresentationWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaSettingsWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaWindowWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
     partial class CRichMediaCuePointWrap { unsafe void UnitTestNative() { m_pNativeObj = null; } }
     partial class CRichMediaInstanceWrap { unsafe void UnitTestNative() { m_pNativeObj = null; } }
     partial class CRichMediaParamsWrap { unsafe void UnitTestNative() { m_pNativeObj = null; } }

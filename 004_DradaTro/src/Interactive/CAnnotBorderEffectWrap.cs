@@ -7,13 +7,13 @@ namespace DradaTro.Interactive
 		public partial class CAnnotBorderEffectWrap : global::System.IDisposable
 		{
 			/// <summary>
-			/// Both Dispose paths end in dmf, so this pointer is cleaned up the same way whichever
+			/// Both Dispose paths end in ReleaseNative, so this pointer is cleaned up the same way whichever
 			/// path runs.
 			/// </summary>
 			unsafe internal TellevikPDFCore.Interactive.Annotation.CAnnotBorderEffect* m_nativeObj;
 			private void DisposeCore()
 			{
-				this.dmf();
+				this.ReleaseNative();
 			}
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -24,11 +24,11 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dmf();
+					this.ReleaseNative();
 				}
 			}
 			/// <summary>
-			/// SuppressFinalize comes only after Dispose(true) returns, so a throw from dmf leaves
+			/// SuppressFinalize comes only after Dispose(true) returns, so a throw from ReleaseNative leaves
 			/// finalization registered.
 			/// </summary>
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]

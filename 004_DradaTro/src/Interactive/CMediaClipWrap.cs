@@ -9,10 +9,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.Multimedia.CMediaClip* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dnw();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches call dnw directly, so the result is the same whether disposing is true
+			/// Both branches call ReleaseNative directly, so the result is the same whether disposing is true
 			/// or false.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -20,15 +20,15 @@ namespace DradaTro.Interactive
 			{
 				if (A_0)
 				{
-					this.dnw();
+					this.ReleaseNative();
 				}
 				else
 				{
-					this.dnw();
+					this.ReleaseNative();
 				}
 			}
 			/// <summary>
-			/// Suppression comes after cleanup, so a throw from dnw leaves finalization registered.
+			/// Suppression comes after cleanup, so a throw from ReleaseNative leaves finalization registered.
 			/// </summary>
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
 			public void Dispose()

@@ -9,10 +9,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaConfiguration* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmh();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Either branch ends in one dmh call, because DisposeCore calls nothing else, so the
+			/// Either branch ends in one ReleaseNative call, because DisposeCore calls nothing else, so the
 			/// disposing flag changes nothing.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -24,11 +24,11 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dmh();
+					this.ReleaseNative();
 				}
 			}
 			/// <summary>
-			/// Suppression follows cleanup, so if dmh throws, the finalizer stays registered.
+			/// Suppression follows cleanup, so if ReleaseNative throws, the finalizer stays registered.
 			/// </summary>
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
 			public void Dispose()
@@ -49,10 +49,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaDimension* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmj();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Explicit disposal and the finalizer path both reach dmj, and nothing else.
+			/// Explicit disposal and the finalizer path both reach ReleaseNative, and nothing else.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -63,7 +63,7 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dmj();
+					this.ReleaseNative();
 				}
 			}
 			/// <summary>
@@ -88,10 +88,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaPosition* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dml();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// DisposeCore adds no step of its own, so both branches run dml once.
+			/// DisposeCore adds no step of its own, so both branches run ReleaseNative once.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -102,7 +102,7 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dml();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -117,10 +117,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaWindow* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmn();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches run dmn once, whatever the value of the flag.
+			/// Both branches run ReleaseNative once, whatever the value of the flag.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -131,7 +131,7 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dmn();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -146,10 +146,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaPresentation* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmp();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// dmp is the only cleanup step on either path.
+			/// ReleaseNative is the only cleanup step on either path.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -160,7 +160,7 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dmp();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -175,10 +175,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaAnimation* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmr();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches end in dmr.
+			/// Both branches end in ReleaseNative.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -189,7 +189,7 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dmr();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -211,10 +211,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaActivation* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmt();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches end in dmt, so there is no extra work when disposing is true.
+			/// Both branches end in ReleaseNative, so there is no extra work when disposing is true.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -225,7 +225,7 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dmt();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -240,10 +240,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaDeactivation* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmv();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches end in dmv.
+			/// Both branches end in ReleaseNative.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -254,7 +254,7 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dmv();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -269,10 +269,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaSettings* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmx();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches end in dmx, so Settings has no cleanup beyond that single call.
+			/// Both branches end in ReleaseNative, so Settings has no cleanup beyond that single call.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -283,7 +283,7 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dmx();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -298,10 +298,10 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaContent* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmz();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches end in dmz.
+			/// Both branches end in ReleaseNative.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
@@ -312,7 +312,7 @@ namespace DradaTro.Interactive
 				}
 				else
 				{
-					this.dmz();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]

@@ -13,17 +13,17 @@ namespace DradaTro.Base.FileSpec
 
         #region IDisposable member
         /// <summary>
-        /// Both the explicit and the finalizer path end in dfy; the explicit one only goes through
-        /// dfx first.
+        /// Both the explicit and the finalizer path end in ReleaseNative; the explicit one only goes through
+        /// DisposeManaged first.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dfx();
+                DisposeManaged();
                 return;
             }
-            dfy();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -34,9 +34,9 @@ namespace DradaTro.Base.FileSpec
             GC.SuppressFinalize(this);
         }
 
-        private void dfx()
+        private void DisposeManaged()
         {
-            dfy();
+            ReleaseNative();
         }
         #endregion
     }

@@ -13,17 +13,17 @@ namespace DradaTro.Base.FileSpec
 
         #region IDisposable member
         /// <summary>
-        /// Either flag value ends in dgc, so dgc must cope with being called from a finalizer
+        /// Either flag value ends in ReleaseNative, so ReleaseNative must cope with being called from a finalizer
         /// thread.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dgb();
+                DisposeManaged();
                 return;
             }
-            dgc();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -32,9 +32,9 @@ namespace DradaTro.Base.FileSpec
             GC.SuppressFinalize(this);
         }
 
-        private void dgb()
+        private void DisposeManaged()
         {
-            dgc();
+            ReleaseNative();
         }
         #endregion
     }

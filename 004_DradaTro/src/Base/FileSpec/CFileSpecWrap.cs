@@ -13,17 +13,17 @@ namespace DradaTro.Base.FileSpec
 
         #region IDisposable member
         /// <summary>
-        /// managedObject only picks the route: true goes through dfz, false calls dga directly, and
-        /// dfz itself just calls dga.
+        /// managedObject only picks the route: true goes through DisposeManaged, false calls ReleaseNative directly, and
+        /// DisposeManaged itself just calls ReleaseNative.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dfz();
+                DisposeManaged();
                 return;
             }
-            dga();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -32,9 +32,9 @@ namespace DradaTro.Base.FileSpec
             GC.SuppressFinalize(this);
         }
 
-        private void dfz()
+        private void DisposeManaged()
         {
-            dga();
+            ReleaseNative();
         }
         #endregion
     }

@@ -19,16 +19,16 @@ namespace DradaTro.Base.Filter
         }
         #region IDisposable member
         /// <summary>
-        /// Both paths end in dgd; dge adds nothing before it.
+        /// Both paths end in ReleaseNative; DisposeManaged adds nothing before it.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dge();
+                DisposeManaged();
                 return;
             }
-            dgd();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -37,9 +37,9 @@ namespace DradaTro.Base.Filter
             GC.SuppressFinalize(this);
         }
 
-        private void dge()
+        private void DisposeManaged()
         {
-            dgd();
+            ReleaseNative();
         }
         #endregion
     }

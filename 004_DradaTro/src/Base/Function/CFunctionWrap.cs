@@ -20,10 +20,10 @@ namespace DradaTro.Base.Function
         {
             if (managedObject)
             {
-                dgg();
+                DisposeManaged();
                 return;
             }
-            dgf();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -32,9 +32,9 @@ namespace DradaTro.Base.Function
             GC.SuppressFinalize(this);
         }
 
-        private void dgg()
+        private void DisposeManaged()
         {
-            dgf();
+            ReleaseNative();
         }
         #endregion
     }

@@ -12,16 +12,16 @@ namespace DradaTro.Graphics.OCG
 
         #region IDisposable member
         /// <summary>
-        /// Both branches end in dgz; only the explicit path passes through dha.
+        /// Both branches end in ReleaseNative; only the explicit path passes through DisposeManaged.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dha();
+                DisposeManaged();
                 return;
             }
-            dgz();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -30,9 +30,9 @@ namespace DradaTro.Graphics.OCG
             GC.SuppressFinalize(this);
         }
 
-        private void dha()
+        private void DisposeManaged()
         {
-            dgz();
+            ReleaseNative();
         }
         #endregion
     }

@@ -12,17 +12,17 @@ namespace DradaTro.Graphics.OCG
 
         #region IDisposable member
         /// <summary>
-        /// The explicit path reaches dgh through dgi, the finalizer path calls dgh directly; the
+        /// The explicit path reaches ReleaseNative through DisposeManaged, the finalizer path calls ReleaseNative directly; the
         /// result is the same.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dgi();
+                DisposeManaged();
                 return;
             }
-            dgh();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -31,9 +31,9 @@ namespace DradaTro.Graphics.OCG
             GC.SuppressFinalize(this);
         }
 
-        private void dgi()
+        private void DisposeManaged()
         {
-            dgh();
+            ReleaseNative();
         }
         #endregion
     }

@@ -15,11 +15,11 @@ namespace DradaTro.Graphics.OCG
         {
             if (managedObject)
             {
-                dgm();
+                DisposeManaged();
                 return;
             }
-            // Reached only when managedObject is false; the true branch returns after dgm.
-            dgl();
+            // Reached only when managedObject is false; the true branch returns after DisposeManaged.
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -28,9 +28,9 @@ namespace DradaTro.Graphics.OCG
             GC.SuppressFinalize(this);
         }
 
-        private void dgm()
+        private void DisposeManaged()
         {
-            dgl();
+            ReleaseNative();
         }
         #endregion
     }

@@ -12,16 +12,16 @@ namespace DradaTro.Graphics.OCG
 
         #region IDisposable member
         /// <summary>
-        /// Both branches end in dgj, so the flag does not change what gets released.
+        /// Both branches end in ReleaseNative, so the flag does not change what gets released.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dgk();
+                DisposeManaged();
                 return;
             }
-            dgj();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -30,9 +30,9 @@ namespace DradaTro.Graphics.OCG
             GC.SuppressFinalize(this);
         }
 
-        private void dgk()
+        private void DisposeManaged()
         {
-            dgj();
+            ReleaseNative();
         }
         #endregion
     }

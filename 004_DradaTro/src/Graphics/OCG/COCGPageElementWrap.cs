@@ -12,17 +12,17 @@ namespace DradaTro.Graphics.OCG
 
         #region IDisposable member
         /// <summary>
-        /// Both branches end in dgt, the explicit one by way of dgu, so dgt sees the same state
+        /// Both branches end in ReleaseNative, the explicit one by way of DisposeManaged, so ReleaseNative sees the same state
         /// either way.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dgu();
+                DisposeManaged();
                 return;
             }
-            dgt();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -31,9 +31,9 @@ namespace DradaTro.Graphics.OCG
             GC.SuppressFinalize(this);
         }
 
-        private void dgu()
+        private void DisposeManaged()
         {
-            dgt();
+            ReleaseNative();
         }
         #endregion
     }

@@ -13,16 +13,16 @@ namespace DradaTro.Graphics.OCG
 
         #region IDisposable member
         /// <summary>
-        /// Both branches end in dhb; the explicit path only adds the call through dhc.
+        /// Both branches end in ReleaseNative; the explicit path only adds the call through DisposeManaged.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dhc();
+                DisposeManaged();
                 return;
             }
-            dhb();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -33,9 +33,9 @@ namespace DradaTro.Graphics.OCG
             GC.SuppressFinalize(this);
         }
 
-        private void dhc()
+        private void DisposeManaged()
         {
-            dhb();
+            ReleaseNative();
         }
         #endregion
     }

@@ -12,16 +12,16 @@ namespace DradaTro.Graphics.OCG
 
         #region IDisposable member
         /// <summary>
-        /// Both branches end in dgv; the flag only decides whether dgw is passed through first.
+        /// Both branches end in ReleaseNative; the flag only decides whether DisposeManaged is passed through first.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dgw();
+                DisposeManaged();
                 return;
             }
-            dgv();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -30,9 +30,9 @@ namespace DradaTro.Graphics.OCG
             GC.SuppressFinalize(this);
         }
 
-        private void dgw()
+        private void DisposeManaged()
         {
-            dgv();
+            ReleaseNative();
         }
         #endregion
     }

@@ -15,11 +15,11 @@ namespace DradaTro.Graphics.OCG
         {
             if (managedObject)
             {
-                dgs();
+                DisposeManaged();
                 return;
             }
-            // Reached only when managedObject is false; the true branch returns after dgs.
-            dgr();
+            // Reached only when managedObject is false; the true branch returns after DisposeManaged.
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -28,9 +28,9 @@ namespace DradaTro.Graphics.OCG
             GC.SuppressFinalize(this);
         }
 
-        private void dgs()
+        private void DisposeManaged()
         {
-            dgr();
+            ReleaseNative();
         }
         #endregion
     }

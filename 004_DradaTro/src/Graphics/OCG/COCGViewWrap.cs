@@ -15,10 +15,10 @@ namespace DradaTro.Graphics.OCG
         {
             if (managedObject)
             {
-                dgq();
+                DisposeManaged();
                 return;
             }
-            dgp();
+            ReleaseNative();
         }
 
         /// <summary>
@@ -31,9 +31,9 @@ namespace DradaTro.Graphics.OCG
             GC.SuppressFinalize(this);
         }
 
-        private void dgq()
+        private void DisposeManaged()
         {
-            dgp();
+            ReleaseNative();
         }
         #endregion
     }

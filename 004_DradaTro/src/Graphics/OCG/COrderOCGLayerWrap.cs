@@ -12,17 +12,17 @@ namespace DradaTro.Graphics.OCG
 
         #region IDisposable member
         /// <summary>
-        /// Both branches end in dgx, the explicit one through dgy, so the flag does not change what
+        /// Both branches end in ReleaseNative, the explicit one through DisposeManaged, so the flag does not change what
         /// gets released.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool managedObject)
         {
             if (managedObject)
             {
-                dgy();
+                DisposeManaged();
                 return;
             }
-            dgx();
+            ReleaseNative();
         }
 
         public void Dispose()
@@ -31,9 +31,9 @@ namespace DradaTro.Graphics.OCG
             GC.SuppressFinalize(this);
         }
 
-        private void dgy()
+        private void DisposeManaged()
         {
-            dgx();
+            ReleaseNative();
         }
         #endregion
     }
