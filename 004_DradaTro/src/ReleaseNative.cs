@@ -20,23 +20,23 @@ namespace DradaTro
 }
 namespace DradaTro.Graphics.Font
 {
-    partial class CCID2GIDMapWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
-    partial class CCIDSystemInfoWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
-    partial class CCMapWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
-    partial class CFontDescriptorWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
-    partial class CFontWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
-    partial class CRenderGlyphWrap { unsafe void UnitTestNative() { m_pRenderGlyph = null; } }
+    partial class CCID2GIDMapWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class CCIDSystemInfoWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class CCMapWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class CFontDescriptorWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class CFontWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class CRenderGlyphWrap { unsafe void ReleaseNative() { m_pRenderGlyph = null; } }
 }
 namespace DradaTro.Graphics.OCG
 {
-    partial class COCGApplicationUsageWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
-    partial class COCGArrayWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
+    partial class COCGApplicationUsageWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
+    partial class COCGArrayWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class COCGConfigWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class COCGCreatorInfoWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class COCGExportWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class COCGLanguageWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class COCGPageElementWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
-    partial class COCGPrintWrap { unsafe void UnitTestNative() { m_nativeObj = null; } }
+    partial class COCGPrintWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class COCGPropertiesWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class COCGUsageWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
     partial class COCGUserWrap { unsafe void ReleaseNative() { m_nativeObj = null; } }
@@ -119,17 +119,17 @@ namespace DradaTro.Interactive.RichMedia
     partial class CRichMediaPresentationWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
     partial class CRichMediaSettingsWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
     partial class CRichMediaWindowWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
-    partial class CRichMediaCuePointWrap { unsafe void UnitTestNative() { m_pNativeObj = null; } }
-    partial class CRichMediaInstanceWrap { unsafe void UnitTestNative() { m_pNativeObj = null; } }
-    partial class CRichMediaParamsWrap { unsafe void UnitTestNative() { m_pNativeObj = null; } }
-    partial class CRichMediaViewParamsWrap { unsafe void UnitTestNative() { m_pNativeObj = null; } }
+    partial class CRichMediaCuePointWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaInstanceWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaParamsWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
+    partial class CRichMediaViewParamsWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
 }
 namespace DradaTro.Interactive.ThreeD
 {
     partial class C3DAnnotationWrap { unsafe void ReleaseResources() { m_p3DViewer = null; m_pFakeWnd = null; } }
-    partial class C3DAgentWrap { unsafe void UnitTestNative() { m_pNativeObj = null; m_pcsH3DP = null; m_pcsH3DE = null; } }
+    partial class C3DAgentWrap { unsafe void ReleaseNative() { m_pNativeObj = null; m_pcsH3DP = null; m_pcsH3DE = null; } }
     partial class C3DMarkupWrap { unsafe void ReleaseResources() { m_pNativeObj = null; } }
-    partial class C3DViewWrap { unsafe void UnitTestNative() { m_pNativeObj = null; } }
+    partial class C3DViewWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
 }
 namespace DradaTro.Interactive.XFA
 {

@@ -17,11 +17,11 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestNative();
+                ReleaseNative();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
 

@@ -11,9 +11,9 @@ namespace DradaTro.Graphics.Font
         /// <summary>
         /// Chains into the native step, so the managed path is a superset of the native one.
         /// </summary>
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
-            UnitTestNative();
+            ReleaseNative();
         }
 
         /// <summary>
@@ -24,11 +24,11 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         public void Dispose()

@@ -17,9 +17,9 @@ namespace DradaTro.Graphics.Font
             
         }
 
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
-            UnitTestNative();
+            ReleaseNative();
         }
 
         /// <summary>
@@ -30,11 +30,11 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestNative();
+                ReleaseNative();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         public void Dispose()

@@ -20,11 +20,11 @@ namespace DradaTro.Graphics.Font
             m_nativeObj = nativeObj;
         }
 
-        private void UnitTestNative()
+        private void ReleaseNative()
         {
         }
 
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
         }
 
@@ -37,11 +37,11 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         public void Dispose()

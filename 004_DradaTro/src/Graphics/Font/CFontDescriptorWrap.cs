@@ -11,9 +11,9 @@ namespace DradaTro.Graphics.Font
         /// <summary>
         /// Runs the native step as well, so an explicit Dispose releases both sides.
         /// </summary>
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
-            UnitTestNative();
+            ReleaseNative();
         }
 
         /// <summary>
@@ -24,11 +24,11 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         public void Dispose()

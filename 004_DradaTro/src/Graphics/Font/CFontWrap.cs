@@ -14,9 +14,9 @@ namespace DradaTro.Graphics.Font
         /// <summary>
         /// The managed step also runs the native step, so an explicit Dispose covers both.
         /// </summary>
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
-            UnitTestNative();
+            ReleaseNative();
         }
 
         /// <summary>
@@ -50,11 +50,11 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         public void Dispose()

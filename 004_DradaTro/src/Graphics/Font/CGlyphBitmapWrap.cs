@@ -59,12 +59,12 @@ namespace DradaTro.Graphics.Font
             this.bmp = p_pGlyphBitmap;
         }
 
-        private void UnitTestNative()
+        private void ReleaseNative()
         {
 
         }
 
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
 
         }
@@ -74,11 +74,11 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         public void Dispose()

@@ -21,10 +21,10 @@ namespace DradaTro.Graphics.Font
         /// </summary>
         protected CGlyphMetricsHWrap() { }
 
-        private void UnitTestNative()
+        private void ReleaseNative()
         {
         }
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
         }
 
@@ -37,11 +37,11 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         public void Dispose()

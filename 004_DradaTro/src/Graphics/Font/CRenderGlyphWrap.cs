@@ -19,7 +19,7 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
 

@@ -24,11 +24,11 @@ namespace DradaTro.Graphics.Font
         /// </summary>
         protected SThtmxWrap() { }
 
-        private void UnitTestNative()
+        private void ReleaseNative()
         {
 
         }
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
 
         }
@@ -59,11 +59,11 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         public void Dispose()

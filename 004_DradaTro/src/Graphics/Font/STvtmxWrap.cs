@@ -24,10 +24,10 @@ namespace DradaTro.Graphics.Font
         /// </summary>
         protected STvtmxWrap() { }
 
-        private void UnitTestNative()
+        private void ReleaseNative()
         {
         }
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
         }
         public unsafe int GetLow()
@@ -63,11 +63,11 @@ namespace DradaTro.Graphics.Font
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         public void Dispose()

@@ -8,9 +8,9 @@ namespace DradaTro.Graphics.OCG
     {
         internal unsafe COCGPrint* m_nativeObj;
 
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
-            UnitTestNative();
+            ReleaseNative();
         }
 
         /// <summary>
@@ -21,11 +21,11 @@ namespace DradaTro.Graphics.OCG
         {
             if (disposing)
             {
-                UnitTestNative();
+                ReleaseNative();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         /// <summary>

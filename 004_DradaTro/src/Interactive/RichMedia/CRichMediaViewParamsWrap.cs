@@ -11,9 +11,9 @@ namespace DradaTro.Interactive.RichMedia
         /// <summary>
         /// Chains into the native step, so an explicit Dispose covers both.
         /// </summary>
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
-            UnitTestNative();
+            ReleaseNative();
         }
 
         /// <summary>
@@ -24,11 +24,11 @@ namespace DradaTro.Interactive.RichMedia
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         /// <summary>

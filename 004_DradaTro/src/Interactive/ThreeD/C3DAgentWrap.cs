@@ -18,9 +18,9 @@ namespace DradaTro.Interactive.ThreeD
         /// </summary>
         internal Panel m_fakeWnd;
 
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
-            UnitTestNative();
+            ReleaseNative();
         }
 
         /// <summary>
@@ -58,11 +58,11 @@ namespace DradaTro.Interactive.ThreeD
         {
             if (disposing)
             {
-                UnitTestNative();
+                ReleaseNative();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         public void Dispose()

@@ -12,9 +12,9 @@ namespace DradaTro.Interactive.ThreeD
         /// <summary>
         /// Chains into the native step, so an explicit Dispose covers both.
         /// </summary>
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
-            UnitTestNative();
+            ReleaseNative();
         }
 
         /// <summary>
@@ -25,11 +25,11 @@ namespace DradaTro.Interactive.ThreeD
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTestNative();
+                ReleaseNative();
             }
         }
         /// <summary>

@@ -20,16 +20,16 @@ namespace DradaTro.Interactive.ThreeD
         /// <summary>
         /// Clears the name, so ToolName returns null after disposal.
         /// </summary>
-        private void UnitTest()
+        private void ReleaseResources()
         {
             if (this.m_strName != null)
             {
                 this.m_strName = null;
             }
         }
-        private void UnitTestManaged()
+        private void DisposeManaged()
         {
-            UnitTest();
+            ReleaseResources();
         }
 
         /// <summary>
@@ -51,11 +51,11 @@ namespace DradaTro.Interactive.ThreeD
         {
             if (disposing)
             {
-                UnitTestManaged();
+                DisposeManaged();
             }
             else
             {
-                UnitTest();
+                ReleaseResources();
             }
         }
         public void Dispose()
