@@ -42,15 +42,12 @@ namespace DradaTro
         {
             if (m_bMustFree)
             {
-                TellevikPDFCore.CPDFPageLabel* tmpptr;
-                TellevikPDFCore.CPDFPageLabel* _tmpPointer = m_nativeObj;
-                if (_tmpPointer != null)
+                if (m_nativeObj != null)
                 {
-                    tmpptr = _tmpPointer;
                     // The CTString at byte offset 4 is released before the block is deleted, as it
                     // cannot be reached afterwards.
-                    Module1.DestructTString((CTString*)((byte*)tmpptr + 4));
-                    Module1.delete((void*)tmpptr, 28);
+                    Module1.DestructTString((CTString*)((byte*)m_nativeObj + 4));
+                    Module1.delete(m_nativeObj, 28);
                     // Clearing the pointer makes a second dispose a no-op.
                     m_nativeObj = null;
                 }

@@ -60,14 +60,11 @@ namespace DradaTro.Interactive.Action
       // owner.
       if (m_bMustFree)
       {
-        TellevikPDFCore.Interactive.Action._WinParam* realptr;
-        var local0 = m_pNativeObj;
-        if (local0 != null)
+        if (m_pNativeObj != null)
         {
-          realptr = (TellevikPDFCore.Interactive.Action._WinParam*) local0;
-          Module1.DestructWinParam(realptr);
+          Module1.DestructWinParam(m_pNativeObj);
           // The destructor runs before the 8-byte block is deleted.
-          Module1.delete((void*)realptr, 8u);
+          Module1.delete(m_pNativeObj, 8u);
           // Nulling the pointer turns a second release into a no-op.
           m_pNativeObj = null;
         }
