@@ -20,11 +20,10 @@ namespace DradaTro.Interactive.AcroForm
             _stTextDefaultAttrib* current = this.m_pNativeObj;
             if (current != null)
             {
-                _stTextDefaultAttrib* obj = current;
                 // The embedded color has to be destroyed before the block that holds it is
                 // deleted.
-                SysUtilsUTF8.DestroyColor((global::TellevikPDFCore.Base.DataType.CTColor*)((byte*)obj + 128));
-                SysUtilsUTF8.delete((void*) obj, 152u);
+                SysUtilsUTF8.DestroyColor((global::TellevikPDFCore.Base.DataType.CTColor*)((byte*)current + 128));
+                SysUtilsUTF8.delete(current, 152u);
                 this.m_pNativeObj = null;
             }
             GC.KeepAlive(this);
@@ -73,25 +72,25 @@ namespace DradaTro.Interactive.AcroForm
 		/// <param name="p_pStr">[in] the font of text.</param>
 		public unsafe void SetFont(string p_pStr)
         {
-          sbyte* ptr1 = SysUtilsUTF8.strTo8Str(p_pStr);
-          sbyte* ptr2 = ptr1;
-          sbyte* ptr3 = (sbyte*) this.m_pNativeObj;
-          sbyte num;
+          sbyte* utf8 = SysUtilsUTF8.strTo8Str(p_pStr);
+          sbyte* src = utf8;
+          sbyte* dst = (sbyte*) this.m_pNativeObj;
+          sbyte ch;
           int count = 0;
           // Copies bytes up to and including the terminating zero into the start of the struct.
           // Names longer than 127 bytes are cut so the name and its zero fit in the 128 bytes before the color.
           do
           {
-            num = count < 127 ? *ptr2 : (sbyte) 0;
-            ptr3[0] = num;
-            ptr2 = (sbyte*) ((byte*) ptr2 + 1);
-            ptr3 = (sbyte*) ((byte*) ptr3 + 1);
+            ch = count < 127 ? *src : (sbyte) 0;
+            dst[0] = ch;
+            src = (sbyte*) ((byte*) src + 1);
+            dst = (sbyte*) ((byte*) dst + 1);
             ++count;
           }
-          while (num != 0);
+          while (ch != 0);
           // The temporary UTF-8 copy made by strTo8Str is freed once it has been copied.
-          if (ptr1 != null)
-            SysUtilsUTF8.free((void*) ptr1);
+          if (utf8 != null)
+            SysUtilsUTF8.free(utf8);
           GC.KeepAlive(this);
         }
 #region "Override methods"
