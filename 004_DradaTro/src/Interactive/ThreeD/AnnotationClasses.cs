@@ -405,86 +405,85 @@ namespace DradaTro.Interactive.ThreeD
 			{
 				return null;
 			}
-			CPDF3DViewer* zero = null;
+			CPDF3DViewer* viewer = null;
 			if (!ModuleHelper.cpdf_streamisempty(p_strPath))
 			{
-				_et_3d_stream_subtype gPDF3DStreamSubType = ModuleHelper.get_PDF3DStreamSubType(p_strPath);
-				if (gPDF3DStreamSubType != 0)
+				_et_3d_stream_subtype subtype = ModuleHelper.get_PDF3DStreamSubType(p_strPath);
+				if (subtype != _et_3d_stream_subtype.ET_Stream_Unknown)
 				{
 					// Without a panel the viewer gets a null window handle.
-					HWND__* hWND_ = null;
+					HWND__* hWnd = null;
 					if (p_wnd != null)
 					{
 						// Reading Handle forces the panel's window to be created if it does not
 						// exist yet.
 						IntPtr handle = p_wnd.Handle;
-						hWND_ = (HWND__*)handle.ToPointer();
+						hWnd = (HWND__*)handle.ToPointer();
 					}
 					// The instance handle is always passed as zero.
-					IntPtr zero2 = IntPtr.Zero;
-					HINSTANCE__* pointer = (HINSTANCE__*)zero2.ToPointer();
-					if (gPDF3DStreamSubType == _et_3d_stream_subtype.ET_Stream_U3D)
+					HINSTANCE__* hInst = (HINSTANCE__*)IntPtr.Zero.ToPointer();
+					if (subtype == _et_3d_stream_subtype.ET_Stream_U3D)
 					{
 						// Raw native allocation, then the constructor runs in place. The size 672
 						// must match the native class and the delete below.
 						cU3DWin32Viewer2 = (CU3DWin32Viewer2*)ModuleHelper.@new(new UIntPtr(672u));
-						bool flag = false;
+						bool constructed = false;
 						try
 						{
 							if (cU3DWin32Viewer2 != null)
 							{
-								cU3DWin32Viewer2 = ModuleHelper.U3DWIN32VIEWER2_U3DWIN32VIEWER2((CU3DWin32Viewer2*)cU3DWin32Viewer2, hWND_, pointer);
-								flag = true;
+								cU3DWin32Viewer2 = ModuleHelper.U3DWIN32VIEWER2_U3DWIN32VIEWER2(cU3DWin32Viewer2, hWnd, hInst);
+								constructed = true;
 							}
 							else
 							{
 								// A failed allocation yields null, and null is returned.
 								cU3DWin32Viewer2 = null;
-								flag = true;
+								constructed = true;
 							}
 						}
 						finally
 						{
 							// Reached only if the constructor threw. The memory is freed with the
 							// same size it was allocated with.
-							if (!flag)
+							if (!constructed)
 							{
-								ModuleHelper.delete((void*)cU3DWin32Viewer2, new UIntPtr(672u));
+								ModuleHelper.delete(cU3DWin32Viewer2, new UIntPtr(672u));
 							}
 						}
-						zero = (CPDF3DViewer*)cU3DWin32Viewer2;
+						viewer = (CPDF3DViewer*)cU3DWin32Viewer2;
 					}
-					else if (gPDF3DStreamSubType == _et_3d_stream_subtype.ET_Stream_PRC)
+					else if (subtype == _et_3d_stream_subtype.ET_Stream_PRC)
 					{
 						// Same pattern for PRC with 504 bytes. The allocation and delete sizes
 						// must stay equal.
 						cPRCWin32Viewer = (CPRCWin32Viewer*)ModuleHelper.@new(new UIntPtr(504u));
-						bool flag1 = false;
+						bool constructed = false;
 						try
 						{
 							if (cPRCWin32Viewer != null)
 							{
-								cPRCWin32Viewer = ModuleHelper.PRCWIN32VIEWER_PRCWin32Viewer((CPRCWin32Viewer*)cPRCWin32Viewer, hWND_, pointer);
-								flag1 = true;
+								cPRCWin32Viewer = ModuleHelper.PRCWIN32VIEWER_PRCWin32Viewer(cPRCWin32Viewer, hWnd, hInst);
+								constructed = true;
 							}
 							else
 							{
 								cPRCWin32Viewer = null;
-								flag1 = true;
+								constructed = true;
 							}
 						}
 						finally
 						{
-							if (!flag1)
+							if (!constructed)
 							{
-								ModuleHelper.delete((void*)cPRCWin32Viewer, new UIntPtr(504u));
+								ModuleHelper.delete(cPRCWin32Viewer, new UIntPtr(504u));
 							}
 						}
-						zero = (CPDF3DViewer*)cPRCWin32Viewer;
+						viewer = (CPDF3DViewer*)cPRCWin32Viewer;
 					}
 				}
 			}
-			return zero;
+			return viewer;
 		}
 
 		[HandleProcessCorruptedStateExceptions]
