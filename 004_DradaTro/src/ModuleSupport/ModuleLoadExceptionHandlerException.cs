@@ -48,29 +48,26 @@ namespace ModuleSupport
     /// </summary>
     public override string ToString()
     {
-      string str;
+      string inner;
       if (this.InnerException != null)
-        str = this.InnerException.ToString();
+        inner = this.InnerException.ToString();
       else
-        str = string.Empty;
-      string index2;
+        inner = string.Empty;
+      string nested;
       if (this.NestedException != null)
-        index2 = this.NestedException.ToString();
+        nested = this.NestedException.ToString();
       else
-        index2 = string.Empty;
+        nested = string.Empty;
       object[] objArray = new object[4];
-      object obj1 = GetType();
-      objArray[0] = obj1;
-      string index1;
+      objArray[0] = GetType();
+      string message;
       if (this.Message != null)
-        index1 = this.Message;
+        message = this.Message;
       else
-        index1 = string.Empty;
-      objArray[1] = index1;
-      object obj2 = str;
-      objArray[2] = obj2;
-      object obj3 = index2;
-      objArray[3] = obj3;
+        message = string.Empty;
+      objArray[1] = message;
+      objArray[2] = inner;
+      objArray[3] = nested;
       return string.Format(formatString, objArray);
     }
 
@@ -80,7 +77,7 @@ namespace ModuleSupport
       base.GetObjectData(info, context);
       // Stored with declared type Exception so the constructor's GetValue reads it back under that
       // type.
-      info.AddValue("NestedException", (object) this.NestedException, typeof (Exception));
+      info.AddValue("NestedException", this.NestedException, typeof (Exception));
     }
   }
 }
