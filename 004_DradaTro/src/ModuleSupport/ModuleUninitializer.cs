@@ -33,8 +33,8 @@ namespace ModuleSupport
         Monitor.Enter(@lock, ref lockTaken);
         // Prepares the handler ahead of time so calling it during unload does not need new
         // compilation.
-        RuntimeHelpers.PrepareDelegate((Delegate) handler);
-        this.Push((object) handler);
+        RuntimeHelpers.PrepareDelegate(handler);
+        this.Push(handler);
       }
       finally
       {
