@@ -18,7 +18,7 @@ namespace DradaTro.Interactive.AcroForm
             ETRichStringTypeWrap _result = (ETRichStringTypeWrap)Module1.GetRichStringType((TellevikPDFCore.Interactive.AcroForm.CRichString*)this.m_nativeObj);
             // Keeps this wrapper alive until the native call returns, so a finalizer cannot
             // release m_nativeObj mid-call.
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return _result;
         }
 
@@ -30,7 +30,7 @@ namespace DradaTro.Interactive.AcroForm
         {
             // The managed enum is cast to the native enum without range checking.
             Module1.SetRichStringType((TellevikPDFCore.Interactive.AcroForm.CRichString*)this.m_nativeObj, (TellevikPDFCore.Interactive.AcroForm._ETRichStringType)p_etType);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
     }
 }

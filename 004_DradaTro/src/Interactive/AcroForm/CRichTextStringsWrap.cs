@@ -34,7 +34,7 @@ namespace DradaTro.Interactive.AcroForm
       {
         if (real != null)
         {
-          returnVal = (TellevikPDFCore.Interactive.AcroForm.CRichTextStrings*) Module1.ConstructRichTextStrings(real);
+          returnVal = Module1.ConstructRichTextStrings(real);
           nothrow = true;
         }
         else
@@ -49,7 +49,7 @@ namespace DradaTro.Interactive.AcroForm
         // without running a destructor.
         if (!(nothrow))
         {
-          Module1.delete((void*)real, 76u);
+          Module1.delete(real, 76u);
         }
       }
 

@@ -16,7 +16,7 @@ namespace DradaTro.Interactive.AcroForm
             // The native count is cast to int; KeepAlive below prevents finalization during the
             // call.
             int _result = (int)Module1.GetRichTextCount((TellevikPDFCore.Interactive.AcroForm.CRichText*)this.m_nativeObj);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return _result;
         }
     }
