@@ -60,9 +60,7 @@ namespace DradaTro.PDFJS
             if (p_pHandler == null)
                 return -1;
 
-            IntPtr ptr = new IntPtr((void*)p_pHandler);
-
-            CJSTimer timer = new CJSTimer(p_nInterval, ptr);
+            CJSTimer timer = new CJSTimer(p_nInterval, new IntPtr(p_pHandler));
 
             if (m_arrTimerInfo == null)
                 m_arrTimerInfo = new System.Collections.ArrayList();
@@ -160,11 +158,11 @@ namespace DradaTro.PDFJS
         {
             // Each tick pumps the document's script agent message loop. Nothing happens if the
             // document, its native object or the agent is null.
-            TellevikPDFCore.CPDFDoc* pDoc = ((TellevikPDFCore.CPDFDoc*)(m_doc == null ? null : m_doc.m_nativeObj));
+            TellevikPDFCore.CPDFDoc* pDoc = m_doc == null ? null : m_doc.m_nativeObj;
 
             if (pDoc != null)
             {
-                global::PDFJS.CJSAgent* jsAgent = (global::PDFJS.CJSAgent*)SysUtilsUTF8.getJSAgent(pDoc);
+                global::PDFJS.CJSAgent* jsAgent = SysUtilsUTF8.getJSAgent(pDoc);
                 if (jsAgent != null)
                 {
                     SysUtilsUTF8.CJSAgent_MsgLoop(jsAgent);
