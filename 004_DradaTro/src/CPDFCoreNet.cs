@@ -42,22 +42,22 @@ namespace DradaTro
             {
                 if ( Module1.g_szSessionId != null )
                 {
-                    string tempPath;
+                    string sessionId;
                     DirectoryInfo enginePath;
                     string enginePathName;
 			
                     // Copy the id into a string before its buffer is freed.
-                    tempPath = Module1.Utf8ToStr(Module1.g_szSessionId);
+                    sessionId = Module1.Utf8ToStr(Module1.g_szSessionId);
 				
                     if ( Module1.g_szSessionId != null )
                     {
-                        Module1.free((void*)Module1.g_szSessionId);
+                        Module1.free(Module1.g_szSessionId);
                         // Cleared so a later InitializeEnvironment call creates a fresh id.
                         Module1.g_szSessionId = (sbyte*)0;
                     }
                     
                     // Deletes the session folder under Documents with everything inside it.
-                    enginePathName = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + "TellevikPDF\\Engine\\" + tempPath;
+                    enginePathName = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\" + "TellevikPDF\\Engine\\" + sessionId;
                     if ( Directory.Exists(enginePathName) )
                     {	
                         enginePath = new DirectoryInfo(enginePathName);
