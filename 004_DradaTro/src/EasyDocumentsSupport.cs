@@ -366,11 +366,11 @@ namespace TellevikPDFCore.Interactive.AcroForm
             int flags = Inherited(p_dict, "/Ff") is PdfInteger f ? f.Value : 0;
             switch ((Inherited(p_dict, "/FT") as PdfName)?.Value)
             {
-                case "/Btn": return (flags & FlagPushButton) != 0 ? 0 : (flags & FlagRadio) != 0 ? 2 : 1;
-                case "/Tx": return 3;
-                case "/Ch": return (flags & FlagCombo) != 0 ? 5 : 4;
-                case "/Sig": return 6;
-                default: return -1;
+                case "/Btn": return (int)((flags & FlagPushButton) != 0 ? PDFFieldTypeWrap.ET_FORMFIELD_BUTTON : (flags & FlagRadio) != 0 ? PDFFieldTypeWrap.ET_FORMFIELD_OPTION : PDFFieldTypeWrap.ET_FORMFIELD_CHECK);
+                case "/Tx": return (int)PDFFieldTypeWrap.ET_FORMFIELD_TEXT;
+                case "/Ch": return (int)((flags & FlagCombo) != 0 ? PDFFieldTypeWrap.ET_FORMFIELD_COMBO : PDFFieldTypeWrap.ET_FORMFIELD_LIST);
+                case "/Sig": return (int)PDFFieldTypeWrap.ET_FORMFIELD_SIGNATURE;
+                default: return (int)PDFFieldTypeWrap.ET_FORMFIELD_NONE;
             }
         }
 
