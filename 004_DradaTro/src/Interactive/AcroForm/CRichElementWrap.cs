@@ -36,10 +36,10 @@ namespace DradaTro.Interactive.AcroForm
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool IsString()
 		{
-			bool flag = *((sbyte*)this.m_nativeObj + 4) != 0;
+			bool isString = *((sbyte*)this.m_nativeObj + 4) != 0;
 			// Keeps this wrapper reachable until after the native read.
 			GC.KeepAlive(this);
-			return flag;
+			return isString;
 		}
 
 		[HandleProcessCorruptedStateExceptions]
