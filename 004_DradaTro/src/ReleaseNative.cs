@@ -49,7 +49,7 @@ namespace DradaTro.Interactive.AcroForm
     partial class CRichTextStringsWrap
     {
         // Only the strings this wrapper allocated are freed.
-        unsafe void ReleaseNative() { if (m_bMustFree != 0 && m_nativeObj != null) Module1.delete((void*)m_nativeObj, 76u); m_nativeObj = null; }
+        unsafe void ReleaseNative() { if (m_bMustFree != 0 && m_nativeObj != null) Module1.delete(m_nativeObj, 76u); m_nativeObj = null; }
     }
     partial class CChoiceOptValueWrap { void DisposeManaged() { ReleaseResources(); } unsafe void ReleaseResources() { m_nativeObj = null; } }
     partial class CFormWrap { unsafe void ReleaseNative() { m_pNativeObj = null; } }
