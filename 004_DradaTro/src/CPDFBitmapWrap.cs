@@ -62,8 +62,7 @@ namespace DradaTro
 		public unsafe System.IntPtr GetBuffer()
         {
           // The buffer address is read at pointer size.
-          IntPtr ptr = new IntPtr(*(void**)((byte*)this.m_nativeObj + 40));
-          return ptr;
+          return new IntPtr(*(void**)((byte*)this.m_nativeObj + 40));
         }
 		
 		/// <summary>
