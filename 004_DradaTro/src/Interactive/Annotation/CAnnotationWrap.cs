@@ -93,11 +93,11 @@ namespace DradaTro.Interactive.Annotation
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected void raise_OnChangeAnnot(Object value0, ChangeDocEventArgs value1)
+        protected void raise_OnChangeAnnot(Object sender, ChangeDocEventArgs e)
         {
             EventHandler<ChangeDocEventArgs> eventHandler = m_changeAnnotHandlers;
             if (eventHandler != null)
-                eventHandler(value0, value1);
+                eventHandler(sender, e);
         }
 #region "Override methods"
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
