@@ -65,10 +65,10 @@ namespace DradaTro.Interactive.AcroForm
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Both paths release in the same way.
-      if (A_0)
+      if (disposing)
       {
         ReleaseNative();
       }

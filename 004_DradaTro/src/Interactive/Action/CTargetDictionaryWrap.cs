@@ -22,9 +22,9 @@ namespace DradaTro.Interactive.Action
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         ReleaseNative();
       }
@@ -94,9 +94,9 @@ namespace DradaTro.Interactive.Action
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         ReleaseNative();
       }

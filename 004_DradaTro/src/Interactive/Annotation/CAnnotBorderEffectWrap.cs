@@ -16,9 +16,9 @@ namespace DradaTro.Interactive
 				this.ReleaseNative();
 			}
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}

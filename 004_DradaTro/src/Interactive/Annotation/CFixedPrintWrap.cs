@@ -18,10 +18,10 @@ namespace DradaTro.Interactive.Annotation
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Both branches end in ReleaseNative, and Destroy only forwards to it.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }

@@ -24,11 +24,11 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // True comes from the public Dispose and false from a finalizer-side caller. Both branches
       // reach ReleaseNative, so what is released does not depend on the flag.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -61,10 +61,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Destroy forwards straight to ReleaseNative, so both branches free the same native object.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -96,11 +96,11 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The disposing flag selects only the route, and both routes end in the same ReleaseNative
       // call.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -134,10 +134,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Either branch calls ReleaseNative once, and Destroy adds only a call level.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -170,11 +170,11 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Both branches release the same way, so disposing from code and finalizing differ only in
       // the caller.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -206,11 +206,11 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The disposing path uses Destroy and the other uses ReleaseNative directly, and the result
       // is the same call.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -242,10 +242,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The flag picks only the route, and the native release is identical.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -277,10 +277,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The release is the same whether disposing or finalizing.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -312,10 +312,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Both branches reach ReleaseNative, and Destroy adds only a call level.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -347,10 +347,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The route differs by flag, but the release does not.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -382,10 +382,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Destroy forwards to ReleaseNative, so both branches free the same object.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -417,10 +417,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The native release is the same on either branch.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -451,10 +451,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Both branches end in ReleaseNative.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -486,10 +486,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The release is the same on either branch, and Destroy adds only a call level.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -520,10 +520,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Both branches end in ReleaseNative.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -554,10 +554,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Only the route differs by flag.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -589,10 +589,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The release is the same on either branch.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -623,10 +623,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Both branches end in ReleaseNative.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -657,10 +657,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The release is the same on either branch.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -780,10 +780,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The abstract checks play no part in release, and both branches end in ReleaseNative.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -814,10 +814,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The release is the same on either branch.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }
@@ -847,10 +847,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Both branches run ReleaseNative, which has no body here.
-      if (A_0)
+      if (disposing)
       {
         ReleaseNative();
       }
@@ -881,10 +881,10 @@ namespace DradaTro.Interactive.Multimedia
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Both branches end in ReleaseNative.
-      if (A_0)
+      if (disposing)
       {
         Destroy();
       }

@@ -16,9 +16,9 @@ namespace DradaTro.Interactive
 			/// disposing flag changes nothing.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -55,9 +55,9 @@ namespace DradaTro.Interactive
 			/// Explicit disposal and the finalizer path both reach ReleaseNative, and nothing else.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -94,9 +94,9 @@ namespace DradaTro.Interactive
 			/// DisposeCore adds no step of its own, so both branches run ReleaseNative once.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -123,9 +123,9 @@ namespace DradaTro.Interactive
 			/// Both branches run ReleaseNative once, whatever the value of the flag.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -152,9 +152,9 @@ namespace DradaTro.Interactive
 			/// ReleaseNative is the only cleanup step on either path.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -181,9 +181,9 @@ namespace DradaTro.Interactive
 			/// Both branches end in ReleaseNative.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -217,9 +217,9 @@ namespace DradaTro.Interactive
 			/// Both branches end in ReleaseNative, so there is no extra work when disposing is true.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -246,9 +246,9 @@ namespace DradaTro.Interactive
 			/// Both branches end in ReleaseNative.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -275,9 +275,9 @@ namespace DradaTro.Interactive
 			/// Both branches end in ReleaseNative, so Settings has no cleanup beyond that single call.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -304,9 +304,9 @@ namespace DradaTro.Interactive
 			/// Both branches end in ReleaseNative.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -366,9 +366,9 @@ namespace DradaTro.Interactive
 			/// Disposal only drops a managed string, so both branches do the same thing.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -459,9 +459,9 @@ namespace DradaTro.Interactive
 			/// Both branches go to ClearData, so the flag makes no difference.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -533,9 +533,9 @@ namespace DradaTro.Interactive
 			/// Both branches go to ClearData.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -590,9 +590,9 @@ namespace DradaTro.Interactive
 			/// Both branches go to ClearData, so the flag makes no difference.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
