@@ -36,9 +36,8 @@ namespace DradaTro.Interactive.Annotation
         /// <returns>Type of this annotation.</returns>
         public unsafe PDFAnnotationTypeWrap GetType()
         {
-          CAnnotation* obj = m_nativeObj;
-          var annotType = (PDFAnnotationTypeWrap)SysUtilsUTF8.GetAnnotType(obj);
-          // KeepAlive stops the wrapper from being collected while GetAnnotType still reads obj.
+          var annotType = (PDFAnnotationTypeWrap)SysUtilsUTF8.GetAnnotType(m_nativeObj);
+          // KeepAlive stops the wrapper from being collected while GetAnnotType still reads m_nativeObj.
           GC.KeepAlive(this);
           return annotType;
         }
