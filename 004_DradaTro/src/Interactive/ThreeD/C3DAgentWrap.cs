@@ -31,10 +31,10 @@ namespace DradaTro.Interactive.ThreeD
         {
             C3DAgent* instance = m_pNativeObj;
             if (instance == null) return null;
-            string retValueByTsString = new string(TSFilterUtil.GetSz(&instance->m_szMaskFileName));
+            string path = new string(TSFilterUtil.GetSz(&instance->m_szMaskFileName));
             // Keeps the wrapper alive until the native string has been copied.
             GC.KeepAlive(this);
-            return retValueByTsString;
+            return path;
         }
 
         /// <summary>
