@@ -16,17 +16,17 @@ namespace DradaTro
 
         public ProgressDialog()
         {
-            // flag stays false if InitializeComponent throws, and the finally block then disposes
+            // built stays false if InitializeComponent throws, and the finally block then disposes
             // the partly built form before the exception propagates.
-            bool flag = false;
+            bool built = false;
             try
             {
                 this.InitializeComponent();
-                flag = true;
+                built = true;
             }
             finally
             {
-                if (!flag)
+                if (!built)
                 {
                     base.Dispose(true);
                 }

@@ -371,22 +371,22 @@ namespace DradaTro.Interactive.ThreeD
 		}
 
 		/// <summary>
-		/// Registers the wrapper with the module. If registration throws, flag stays false and the
+		/// Registers the wrapper with the module. If registration throws, constructed stays false and the
 		/// base is disposed, so no half-built wrapper keeps the native object.
 		/// </summary>
 		internal unsafe C3DAnnotationWrap(CAnnotation* nativeObj)
 			: base(nativeObj)
 		{
-			bool flag = false;
+			bool constructed = false;
 			try
 			{
 				ModuleHelper.register_3d_annotation(this);
 				GC.KeepAlive(this);
-				flag = true;
+				constructed = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructed)
 				{
 					base.Dispose(true);
 				}
