@@ -16,17 +16,17 @@ namespace DradaTro
 
         public ProgressDialog()
         {
-            // flag stays false if InitializeComponent throws, and the finally block then disposes
+            // built stays false if InitializeComponent throws, and the finally block then disposes
             // the partly built form before the exception propagates.
-            bool flag = false;
+            bool built = false;
             try
             {
                 this.InitializeComponent();
-                flag = true;
+                built = true;
             }
             finally
             {
-                if (!flag)
+                if (!built)
                 {
                     base.Dispose(true);
                 }
@@ -44,7 +44,7 @@ namespace DradaTro
                 // container throws.
                 try
                 {
-                    dhd();
+                    DisposeComponents();
                 }
                 finally
                 {
@@ -57,7 +57,7 @@ namespace DradaTro
             }
         }
 
-        private void dhd()
+        private void DisposeComponents()
         {
             System.ComponentModel.Container container = this.components;
             if (container != null)

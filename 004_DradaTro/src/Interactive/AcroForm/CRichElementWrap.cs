@@ -36,16 +36,16 @@ namespace DradaTro.Interactive.AcroForm
 		[return: MarshalAs(UnmanagedType.U1)]
 		public unsafe bool IsString()
 		{
-			bool flag = *((sbyte*)this.m_nativeObj + 4) != 0;
+			bool isString = *((sbyte*)this.m_nativeObj + 4) != 0;
 			// Keeps this wrapper reachable until after the native read.
 			GC.KeepAlive(this);
-			return flag;
+			return isString;
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				this.ReleaseResources();
 			}

@@ -34,7 +34,7 @@ namespace DradaTro.Interactive.AcroForm
       {
         if (real != null)
         {
-          returnVal = (TellevikPDFCore.Interactive.AcroForm.CRichTextStrings*) Module1.ConstructRichTextStrings(real);
+          returnVal = Module1.ConstructRichTextStrings(real);
           nothrow = true;
         }
         else
@@ -49,7 +49,7 @@ namespace DradaTro.Interactive.AcroForm
         // without running a destructor.
         if (!(nothrow))
         {
-          Module1.delete((void*)real, 76u);
+          Module1.delete(real, 76u);
         }
       }
 
@@ -65,10 +65,10 @@ namespace DradaTro.Interactive.AcroForm
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual  void Dispose([In] [MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Both paths release in the same way.
-      if (A_0)
+      if (disposing)
       {
         ReleaseNative();
       }

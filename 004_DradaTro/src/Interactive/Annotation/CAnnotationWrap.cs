@@ -36,9 +36,8 @@ namespace DradaTro.Interactive.Annotation
         /// <returns>Type of this annotation.</returns>
         public unsafe PDFAnnotationTypeWrap GetType()
         {
-          CAnnotation* obj = m_nativeObj;
-          var annotType = (PDFAnnotationTypeWrap)SysUtilsUTF8.GetAnnotType(obj);
-          // KeepAlive stops the wrapper from being collected while GetAnnotType still reads obj.
+          var annotType = (PDFAnnotationTypeWrap)SysUtilsUTF8.GetAnnotType(m_nativeObj);
+          // KeepAlive stops the wrapper from being collected while GetAnnotType still reads m_nativeObj.
           GC.KeepAlive(this);
           return annotType;
         }
@@ -93,11 +92,11 @@ namespace DradaTro.Interactive.Annotation
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        protected void raise_OnChangeAnnot(Object value0, ChangeDocEventArgs value1)
+        protected void raise_OnChangeAnnot(Object sender, ChangeDocEventArgs e)
         {
             EventHandler<ChangeDocEventArgs> eventHandler = m_changeAnnotHandlers;
             if (eventHandler != null)
-                eventHandler(value0, value1);
+                eventHandler(sender, e);
         }
 #region "Override methods"
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -9,26 +9,26 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.Multimedia.CMediaClip* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dnw();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches call dnw directly, so the result is the same whether disposing is true
+			/// Both branches call ReleaseNative directly, so the result is the same whether disposing is true
 			/// or false.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
-					this.dnw();
+					this.ReleaseNative();
 				}
 				else
 				{
-					this.dnw();
+					this.ReleaseNative();
 				}
 			}
 			/// <summary>
-			/// Suppression comes after cleanup, so a throw from dnw leaves finalization registered.
+			/// Suppression comes after cleanup, so a throw from ReleaseNative leaves finalization registered.
 			/// </summary>
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
 			public void Dispose()

@@ -9,26 +9,26 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaConfiguration* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmh();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Either branch ends in one dmh call, because DisposeCore calls nothing else, so the
+			/// Either branch ends in one ReleaseNative call, because DisposeCore calls nothing else, so the
 			/// disposing flag changes nothing.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
 				else
 				{
-					this.dmh();
+					this.ReleaseNative();
 				}
 			}
 			/// <summary>
-			/// Suppression follows cleanup, so if dmh throws, the finalizer stays registered.
+			/// Suppression follows cleanup, so if ReleaseNative throws, the finalizer stays registered.
 			/// </summary>
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
 			public void Dispose()
@@ -49,21 +49,21 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaDimension* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmj();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Explicit disposal and the finalizer path both reach dmj, and nothing else.
+			/// Explicit disposal and the finalizer path both reach ReleaseNative, and nothing else.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
 				else
 				{
-					this.dmj();
+					this.ReleaseNative();
 				}
 			}
 			/// <summary>
@@ -88,21 +88,21 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaPosition* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dml();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// DisposeCore adds no step of its own, so both branches run dml once.
+			/// DisposeCore adds no step of its own, so both branches run ReleaseNative once.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
 				else
 				{
-					this.dml();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -117,21 +117,21 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaWindow* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmn();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches run dmn once, whatever the value of the flag.
+			/// Both branches run ReleaseNative once, whatever the value of the flag.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
 				else
 				{
-					this.dmn();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -146,21 +146,21 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaPresentation* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmp();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// dmp is the only cleanup step on either path.
+			/// ReleaseNative is the only cleanup step on either path.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
 				else
 				{
-					this.dmp();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -175,21 +175,21 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaAnimation* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmr();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches end in dmr.
+			/// Both branches end in ReleaseNative.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
 				else
 				{
-					this.dmr();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -211,21 +211,21 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaActivation* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmt();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches end in dmt, so there is no extra work when disposing is true.
+			/// Both branches end in ReleaseNative, so there is no extra work when disposing is true.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
 				else
 				{
-					this.dmt();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -240,21 +240,21 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaDeactivation* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmv();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches end in dmv.
+			/// Both branches end in ReleaseNative.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
 				else
 				{
-					this.dmv();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -269,21 +269,21 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaSettings* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmx();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches end in dmx, so Settings has no cleanup beyond that single call.
+			/// Both branches end in ReleaseNative, so Settings has no cleanup beyond that single call.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
 				else
 				{
-					this.dmx();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -298,21 +298,21 @@ namespace DradaTro.Interactive
 			unsafe internal TellevikPDFCore.Interactive.RichMedia.CRichMediaContent* m_pNativeObj;
 			private void DisposeCore()
 			{
-				this.dmz();
+				this.ReleaseNative();
 			}
 			/// <summary>
-			/// Both branches end in dmz.
+			/// Both branches end in ReleaseNative.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
 				else
 				{
-					this.dmz();
+					this.ReleaseNative();
 				}
 			}
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1816:CallGCSuppressFinalizeCorrectly", Justification = "Finalizable class has no unmanaged resources.")]
@@ -333,11 +333,11 @@ namespace DradaTro.Interactive
 			private string m_strName;
 			/// <summary>
 			/// szName is used only inside this constructor and the pointer itself is never stored.
-			/// Only the string built from it by aas is kept.
+			/// Only the string built from it by Utf8ToStr is kept.
 			/// </summary>
 			unsafe internal ChangeRMToolEventArgs(sbyte* szName)
 			{
-				m_strName = Module1.aas(szName);
+				m_strName = Module1.Utf8ToStr(szName);
 				// Keeps this instance reachable until the field assignment above has completed.
 				global::System.GC.KeepAlive(this);
 			}
@@ -366,9 +366,9 @@ namespace DradaTro.Interactive
 			/// Disposal only drops a managed string, so both branches do the same thing.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -405,8 +405,8 @@ namespace DradaTro.Interactive
 			/// </summary>
 			unsafe internal AddToolEventArgs(sbyte* szName, sbyte* szLabel, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool isPush)
 			{
-				m_strName = Module1.aas(szName);
-				m_strLabel = Module1.aas(szLabel);
+				m_strName = Module1.Utf8ToStr(szName);
+				m_strLabel = Module1.Utf8ToStr(szLabel);
 				m_bPush = isPush;
 				// Keeps this instance reachable until all three field stores above are done.
 				global::System.GC.KeepAlive(this);
@@ -459,9 +459,9 @@ namespace DradaTro.Interactive
 			/// Both branches go to ClearData, so the flag makes no difference.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -491,7 +491,7 @@ namespace DradaTro.Interactive
 			/// </summary>
 			unsafe internal EnableToolEventArgs(sbyte* szName, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool isEnable)
 			{
-				m_strName = Module1.aas(szName);
+				m_strName = Module1.Utf8ToStr(szName);
 				m_bEnable = isEnable;
 				// Keeps this instance reachable until both field stores above are done.
 				global::System.GC.KeepAlive(this);
@@ -533,9 +533,9 @@ namespace DradaTro.Interactive
 			/// Both branches go to ClearData.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
@@ -561,7 +561,7 @@ namespace DradaTro.Interactive
 			/// </summary>
 			unsafe internal RemoveToolEventArgs(sbyte* szName)
 			{
-				m_strName = Module1.aas(szName);
+				m_strName = Module1.Utf8ToStr(szName);
 				// Keeps this instance reachable until the assignment above is done.
 				global::System.GC.KeepAlive(this);
 			}
@@ -590,9 +590,9 @@ namespace DradaTro.Interactive
 			/// Both branches go to ClearData, so the flag makes no difference.
 			/// </summary>
 			[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					this.DisposeCore();
 				}
