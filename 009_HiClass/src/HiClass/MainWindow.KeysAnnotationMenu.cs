@@ -40,9 +40,8 @@ namespace HiClass
 
         /// <summary>
         /// Modifier state is tracked by hand: OnKeyDown sets these flags and this handler clears
-        /// them, and every shortcut reads the flags; Ctrl+E also checks Keyboard.Modifiers. If a key-up is
-        /// never seen, for example because focus left the window, a flag stays set until that key
-        /// is pressed again.
+        /// them, and every shortcut reads the flags rather than Keyboard.Modifiers. A key-up is
+        /// not seen once focus has left the window, so OnDeactivated clears the flags.
         /// </summary>
         protected override void OnKeyUp(KeyEventArgs e)
         {
@@ -64,6 +63,12 @@ namespace HiClass
                     Debug.Write("<AltUp>");
                     break;
             }
+        }
+
+        protected override void OnDeactivated(EventArgs e)
+        {
+            base.OnDeactivated(e);
+            ControlKeyPressed = ShiftKeyPressed = AltKeyPressed = false;
         }
         //
         private void xmit_CurrentPageStreamer()
@@ -412,7 +417,7 @@ namespace HiClass
                     break;
                 case Key.E:
                     // clear screen
-                    if (TPenPanel.Visibility != Visibility.Visible && ControlKeyPressed && (Keyboard.Modifiers & ModifierKeys.Control) != 0)
+                    if (TPenPanel.Visibility != Visibility.Visible && ControlKeyPressed)
                     {
                         Debug.Write("[ClearScreen]");
                         PenDoc[curLayerNumber].Clear_Screen();
