@@ -101,6 +101,8 @@ namespace EasyUIControl {
         public void AV_Play() {
             if (_avstate == MediaState.Close) {
                 AVBox.Play(); _avstate = MediaState.Play;
+                _timer.Interval = new TimeSpan(0, 0, 1);
+                _timer.Start();
             }
             else if (_avstate == MediaState.Pause) {
                 AVBox.Play();
