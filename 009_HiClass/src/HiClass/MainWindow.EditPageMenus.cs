@@ -48,6 +48,36 @@ namespace HiClass
     public partial class MainWindow : System.Windows.Window
     {
         #region 메뉴 명령 정의
+        /// <summary>
+        /// Another application may have put the XAML on the clipboard, so it is built only when it
+        /// holds no more than a copied annotation is made of: primitives and strings, x:Null, WPF's
+        /// own elements, brushes and geometries (DependencyObjects of System.Windows.*) and this
+        /// program's annotations. Of the XAML directives only those WPF's restrictive reader lets
+        /// through, and initialization text, pass.
+        /// </summary>
+        private static bool IsAnnotationXaml(string xaml)
+        {
+            using (System.Xaml.XamlXmlReader reader = new System.Xaml.XamlXmlReader(XmlReader.Create(new StringReader(xaml)), System.Windows.Markup.XamlReader.GetWpfSchemaContext()))
+            {
+                while (reader.Read())
+                {
+                    if (reader.NodeType == System.Xaml.XamlNodeType.StartObject)
+                    {
+                        Type type = reader.Type.UnderlyingType;
+                        if (type == null || !(type.IsPrimitive || type == typeof(string) || type == typeof(System.Windows.Markup.NullExtension)
+                            || type.IsSubclassOf(typeof(DependencyObject)) && (type.Namespace?.StartsWith("System.Windows") == true || type.Assembly == typeof(IEasyAnnotation).Assembly)))
+                            return false;
+                    }
+                    else if (reader.NodeType == System.Xaml.XamlNodeType.StartMember && reader.Member.IsDirective
+                        && System.Xaml.XamlLanguage.XamlNamespaces.Contains(reader.Member.PreferredXamlNamespace)
+                        && reader.Member != System.Xaml.XamlLanguage.Name && reader.Member != System.Xaml.XamlLanguage.Key && reader.Member != System.Xaml.XamlLanguage.Items
+                        && reader.Member != System.Xaml.XamlLanguage.PositionalParameters && reader.Member != System.Xaml.XamlLanguage.Initialization)
+                        return false;
+                }
+            }
+            return true;
+        }
+
         private void fnPaste()
         {
             if (PenDoc[curLayerNumber].CurInkPage.CanPaste())
@@ -58,6 +88,7 @@ namespace HiClass
                     FrameworkElement fe;
                     try
                     {
+                        if (!IsAnnotationXaml(value)) return;
                         StringReader stringReader = new StringReader(value);
                         XmlReader xmlReader = XmlReader.Create(stringReader);
                         fe = (FrameworkElement)System.Windows.Markup.XamlReader.Load(xmlReader);
