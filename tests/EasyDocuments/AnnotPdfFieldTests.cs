@@ -66,6 +66,7 @@ namespace HiClass.Tests.EasyDocuments
                 Assert.Equal("B", radio.GetOnStateName());
                 Assert.Equal("x()", Assert.IsType<CJavaScriptActionWrap>(radio.GetAdditionalAction(ETADDActionTypeWrap.eADDActionE)).GetJavaScript());
                 Assert.Null(radio.GetAdditionalAction(ETADDActionTypeWrap.eADDActionX));
+                Assert.Equal(PDFFieldTypeWrap.ET_FORMFIELD_OPTION, new CRadioButtonFieldWrap(doc).GetFieldType());
 
                 CTextBoxFieldWrap text = Assert.IsType<CTextBoxFieldWrap>(page.GetAnnot(1));
                 Assert.Equal("person.name", text.GetFieldName());

@@ -15,7 +15,7 @@ namespace DradaTro.Interactive.AcroForm
         /// 创建单选域
         /// </summary>
         public CRadioButtonFieldWrap(CPDFDocWrap p_pdoc) :
-            base(p_pdoc, PDFFieldTypeWrap.ET_FORMFIELD_BUTTON) 
+            base(p_pdoc, PDFFieldTypeWrap.ET_FORMFIELD_OPTION) 
         {
             
         }
