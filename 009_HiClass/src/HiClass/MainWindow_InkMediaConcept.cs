@@ -153,15 +153,16 @@ namespace HiClass
 			}
 			_inkreader.Close();
 			_inkplayfile.Close();
-			_playingState = en_PlayingState.none;
 			PenDoc[curLayerNumber].IsInkTagEnabled = false;
 			Debug.Write("==[ End Of Playing : " + _playingState.ToString() + " ] ==>");
 
 			// Keeps the finished drawing on screen for about a second. After that the strokes
-			// tagged with this serial number are removed on the UI thread.
+			// tagged with this serial number are removed on the UI thread. Only then does the
+			// state return to none, so a new playback cannot start before the removal.
 			Thread.Sleep(1000);
 			byte[] buffer2 = encode_Command(enTokenCMD.ink_RemoveStrokes, 0, 0);
 			this.Dispatcher.Invoke(DispatcherPriority.Send, new OneArgDelegate(_fromThread_toInkMediaPlayer), buffer2);
+			_playingState = en_PlayingState.none;
 
 
 		}
