@@ -565,8 +565,7 @@ namespace HiClass
         DefaultPDF = 0,
         DefaultImage = 1,
         UserPDF = 2,
-        UserImage = 3,
-        TargetPage = 4
+        UserImage = 3
     }
     #endregion
     public enum enTeachingMode

@@ -720,7 +720,7 @@ namespace HiClass
                 switch (e.Command)
                 {
                     case 0:
-                        if (nteDg.TemPlateIs == enTemplateIs.TargetPage || _noteTemplateDialog.TemPlateIs == enTemplateIs.UserPDF)
+                        if (nteDg.TemPlateIs == enTemplateIs.DefaultPDF || _noteTemplateDialog.TemPlateIs == enTemplateIs.UserPDF)
                         {
                             CPDFPageWrap curpage = nteDg.GetPage();
                             if (curpage != null)

@@ -91,9 +91,8 @@ namespace HiClass
         }
 
         /// <summary>
-        /// _templateIs still holds its field default here, since property setters run only after
-        /// the constructor. So the PDF branch always runs and DefaultPDF is always the one
-        /// highlighted. Setting TemPlateIs afterwards changes neither the list nor the border.
+        /// The list is filled when the window loads, since the caller sets TemPlateIs only after
+        /// the constructor.
         /// </summary>
         public NoteTemplateDialog(double width, double height, string _path, string _imagepath)
         {
@@ -104,7 +103,15 @@ namespace HiClass
 
             _noteTemplateFile = _path;
             _imageTemplateFolder = _imagepath;
+        }
 
+        bool _loaded = false;
+        /// <summary>
+        /// Fills the list from the PDF or the image folder that TemPlateIs names and highlights
+        /// its button. Selection events raised during that fill are ignored through _loaded.
+        /// </summary>
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
             if (_templateIs == enTemplateIs.DefaultPDF || _templateIs == enTemplateIs.UserPDF)       // PDF Type...
             {
                 pdf_LoadPDFTemplates(_noteTemplateFile);
@@ -123,15 +130,6 @@ namespace HiClass
                 else
                     TemplateImageBtn.BorderThickness = new Thickness(1);
             }
-        }
-
-        bool _loaded = false;
-        /// <summary>
-        /// The list is filled in the constructor, before Loaded fires. Selection events raised
-        /// during that fill are ignored through _loaded.
-        /// </summary>
-        private void Window_Loaded(object sender, RoutedEventArgs e)
-        {
             _loaded = true;
         }
 
