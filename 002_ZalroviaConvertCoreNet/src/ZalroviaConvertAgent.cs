@@ -117,9 +117,12 @@ namespace ZalroviaConvertCoreNet
             pchrOutFile = NativeMethods.StringToNativeChars(strOutFile);
             if (pchrOutFile == null)
             {
+                // The engine never gets the source path, so it is freed here.
+                Marshal.FreeHGlobal((IntPtr)pchrInFile);
                 return (-2147024809);
             }
 
+            // The engine converts on its own after this returns and frees both paths itself.
             return NativeMethods.CoreDataMngConvert(m_objNativeCore, pchrInFile, pchrOutFile, 0);
         }
 
